@@ -1,0 +1,42 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+public class SliderController : MonoBehaviour {
+
+	private static SliderController _instance = null;
+	public Slider MainSlider;
+    public GameObject slidercontrol, slidercontrol2;
+
+    void Awake()
+	{
+		_instance = this;
+	}
+
+	public static SliderController Instance
+	{
+		get
+		{
+			if(_instance == null)
+			{
+				_instance = new GameObject("SliderController").AddComponent<SliderController>();
+			}
+
+			return _instance;
+		}
+	}
+	
+	public void OnChangeSliderValue()
+	{
+		
+		GameController.Instance.power = MainSlider.value;
+
+        float a = MainSlider.value / PlayerPrefs.GetFloat("Power");
+        float b = PlayerPrefs.GetFloat("Power") - MainSlider.value;
+        float d = b / PlayerPrefs.GetFloat("Power");
+
+        slidercontrol.transform.GetComponent<Renderer>().material.color = new Color(255, 0, 0, a);
+        slidercontrol2.transform.GetComponent<Renderer>().material.color = new Color(255, 255, 255, d);
+
+    }
+}

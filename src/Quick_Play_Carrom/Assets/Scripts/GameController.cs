@@ -352,16 +352,6 @@ public partial class GameController : MonoBehaviour
             Power_On = false;
         }
     }
-    public struct CentreToCoinPosStruct
-    {
-        public float StructCentreToCoinDist;
-        public GameObject StructCoin;
-    }
-    public struct ArcPointStruct
-    {
-        public float Distance;
-        public Vector3 PositionNearToArcOfCoin;
-    }
     public void ArcPointsCalculations(int TokenNo, int Removed1, int Removed2)
     {
         for (int i = 0; i < CoinGroup.transform.childCount; i++)

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using DG.Tweening;
 using AdsModule;
-using StoreSpace;
 
 public partial class GameController : MonoBehaviour
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using System;
-using Assets.Scripts.Utilities;
 using DG.Tweening;
 using System.Linq;
 using System.Security.Cryptography;

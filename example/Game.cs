@@ -1,0 +1,103 @@
+// The player's hand and eye: the commands of shared/DESIGN.md, run against the stand-in engine.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace CarromExample
+{
+    public class Game
+    {
+        static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+
+        /// <summary>Registers the scenes and loads the splash scene "Loader", as the phone starts the game.</summary>
+        public void Start()
+        {
+            Engine.Reset();
+            Scenes.Register();
+            Engine.LoadSceneNow("Loader");
+            Engine.Frame();
+        }
+
+        public string Do(string line)
+        {
+            var w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            float F(int i) => float.Parse(w[i], Inv);
+            switch (w[0])
+            {
+                case "wait": Engine.Run(F(1)); return "";
+                case "click": Click(w[1], w.Length > 2 ? string.Join(" ", w.Skip(2)) : null); return "";
+                case "down": Input.PointerDown(new Vector2(F(1), F(2))); Engine.Frame(); return "";
+                case "drag": Input.PointerMove(new Vector2(F(1), F(2))); Engine.Frame(); return "";
+                case "up": Input.PointerUp(new Vector2(F(1), F(2))); Engine.Frame(); return "";
+                case "press":
+                    var held = Object(w[1]);
+                    Input.PointerDown(Camera.main != null ? (Vector2)Camera.main.WorldToScreenPoint(held.transform.position) : Vector2.zero);
+                    Input.pointerHeldObject = held;
+                    Engine.Frame();
+                    return "";
+                case "release": Input.PointerUp(Input.mousePosition); Engine.Frame(); return "";
+                case "slider": Object(w[1]).GetComponent<Slider>().value = F(2); Engine.Frame(); return "";
+                case "type":
+                    var field = Object(w[1]).GetComponent<InputField>();
+                    field.text = string.Join(" ", w.Skip(2));
+                    field.onEndEdit.Invoke(field.text);
+                    Engine.Frame();
+                    return "";
+                case "pick": Object(w[1]).GetComponent<Dropdown>().value = int.Parse(w[2]); Engine.Frame(); return "";
+                case "pocket":
+                    Engine.SendEvent(Object(w[2]), "OnTriggerEnter", Object(w[1]).GetComponent<Collider>());
+                    Engine.Frame();
+                    return "";
+                case "hit":
+                    GameObject piece = Object(w[1]), other = Object(w[2]);
+                    Engine.SendEvent(other, "OnCollisionEnter", new Collision(piece.GetComponent<Collider>(), piece.transform.position));
+                    Engine.SendEvent(piece, "OnCollisionEnter", new Collision(other.GetComponent<Collider>(), piece.transform.position));
+                    Engine.Frame();
+                    return "";
+                case "screen": return Screen();
+                case "prefs": return string.Join("\n", PlayerPrefs.All.OrderBy(k => k.Key, StringComparer.Ordinal).Select(k => k.Key + " = " + Convert.ToString(k.Value, Inv)));
+                default: return "unknown command: " + w[0];
+            }
+        }
+
+        static GameObject Object(string name) => Build.Find(name) ?? throw new ArgumentException("no object named " + name);
+
+        /// <summary>A tap on a button: the pointer goes down and the handler the button is wired to runs on the scene's instance.</summary>
+        void Click(string target, string arg)
+        {
+            var parts = target.Split('.');
+            var type = typeof(GameManager).Assembly.GetType(parts[0]) ?? throw new ArgumentException("no script " + parts[0]);
+            var instance = Engine.AllObjects.Select(g => g.GetComponent(type)).Where(c => c != null)
+                .OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).FirstOrDefault() ?? throw new ArgumentException("no " + parts[0] + " in the scene");
+            var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public).First(m => m.Name == parts[1] && m.GetParameters().Length == (arg == null ? 0 : 1));
+            var args = arg == null ? null : new[] { Arg(method.GetParameters()[0].ParameterType, arg) };
+            Input.PointerDown(new Vector2(UnityEngine.Screen.width / 2f, UnityEngine.Screen.height / 2f));
+            try { method.Invoke(instance, args); }
+            catch (TargetInvocationException e) { Engine.Exceptions.Add(e.InnerException); Debug.Log("Exception: " + e.InnerException); }
+            Engine.Frame();
+            Input.PointerUp(Input.mousePosition);
+            Engine.Frame();
+        }
+
+        static object Arg(Type t, string s) =>
+            typeof(Component).IsAssignableFrom(t) ? Object(s).GetComponent(t) : t == typeof(GameObject) ? Object(s) : Convert.ChangeType(s, t, Inv);
+
+        /// <summary>What the screen shows: the scene, the open panels and every visible text.</summary>
+        public static string Screen()
+        {
+            var sb = new StringBuilder("scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name + "\npanels:");
+            foreach (var g in Engine.AllObjects.Where(g => g.activeInHierarchy && (g.name.Contains("Panel") || g.name.Contains("PopUp") || g.name.Contains("Window"))))
+                sb.Append(' ').Append(g.name);
+            foreach (var t in Engine.AllObjects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Text>()).Where(t => t != null && t.enabled && !string.IsNullOrEmpty(t.text)))
+                sb.Append("\n  ").Append(Path(t.transform)).Append(": ").Append(t.text);
+            return sb.ToString();
+        }
+
+        static string Path(Transform t) =>
+            t.parent == null || t.parent.name == "Canvas" ? t.name : char.IsDigit(t.name[0]) ? Path(t.parent) + "/" + t.name : t.name;
+    }
+}

@@ -1,0 +1,119 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+// The rest of ButtonHandler (see also EVDEVEL-StrikerSoccerLeague_Unity/.../ButtonHandler.cs):
+// the mode buttons of the intro, the settings button and the update panel.
+public partial class ButtonHandler : MonoBehaviour
+{
+    private static ButtonHandler _instance = null;
+
+    public static ButtonHandler Instance
+    {
+        get
+        {
+            if (_instance == null)
+            {
+                _instance = new GameObject("ButtonHandler").AddComponent<ButtonHandler>();
+            }
+            return _instance;
+        }
+    }
+
+    public bool b_watch_video;         // a reward video is being watched for the wheel (WheelScript)
+
+    void Awake()
+    {
+        _instance = this;
+    }
+
+    // Intro: "Local Mode" button, and back from the name / toss panel (OnClickBackGameSelection).
+    public void OnClickLocalMode()
+    {
+        Sound_handler.Instance.Play_ClickSound();
+
+        GameManager.Instance.b_LocalMode = true;
+        GameManager.Instance.b_VsComputer = false;
+        IntroScript.Instance.b_GameSelectionPanel = true;
+        IntroScript.Instance.back.SetActive(true);
+        IntroScript.Instance.backgameselection.SetActive(false);
+        IntroScript.Instance.CoinAnimation.SetActive(false);
+        IntroScript.Instance.btn_GameSelectionPanel_PlayAs.transform.localScale = Vector3.zero;
+        IntroScript.Instance.GameSelectionPanel_LocalModeInfo.transform.localScale = Vector3.one;
+        IntroScript.Instance.GameSelectionPanel.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+    }
+
+    // Intro: "Vs Computer" button, and back from the toss (OnClickBackGameSelection): shows again
+    // what OnClickFreestyle / OnClickBlackAndWhite hid for the toss.
+    public void OnClickVsComputer()
+    {
+        Sound_handler.Instance.Play_ClickSound();
+
+        GameManager.Instance.b_VsComputer = true;
+        GameManager.Instance.b_LocalMode = false;
+        IntroScript.Instance.b_GameSelectionPanel = true;
+        IntroScript.Instance.back.SetActive(true);
+        IntroScript.Instance.backgameselection.SetActive(false);
+        IntroScript.Instance.CoinAnimation.SetActive(false);
+        IntroScript.Instance.GameSelectionPanel_LocalModeInfo.transform.localScale = Vector3.zero;
+
+        IntroScript.Instance.Btn_GameSelectionPanel_Freestyle.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.Btn_GameSelectionPanel_BlackAndWhite.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.GameSelectionPanel_Rules.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.txt_GameSelectionPanel_TableAMT.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.txt_GameSelectionPanel_WinAMT.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.GameSelectionPanel_Box.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.txt_GameSelectionPanel_WinAMT2.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.btn_GameSelectionPanel_Min.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.btn_GameSelectionPanel_Plus.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.btn_GameSelectionPanel_PlayAs.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.GameSelectionPanel.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+    }
+
+    // Settings button. Intro: opens the settings panel (OnClickBackSettings closes it). In a game
+    // it opens or closes the game's settings panel; the game's board, striker and rules panels
+    // call it on their way back.
+    public void OnClickSettings()
+    {
+        Sound_handler.Instance.Play_ClickSound();
+
+        if (SceneManager.GetActiveScene().name == "IntroScene")
+        {
+            AdsModule.AdController.Instance.HideBanner(AdsModule.BannerType.Banner);
+            IntroScript.Instance.SettingPanel.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.IntroPatch.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.b_SettingPanel = true;
+        }
+        if (SceneManager.GetActiveScene().name == "GameScene" || SceneManager.GetActiveScene().name == "LocalModeScene" || SceneManager.GetActiveScene().name == "Local1")
+        {
+            if (GameController.Instance.b_SettingPanel)
+            {
+                AdsModule.AdController.Instance.HideBanner(AdsModule.BannerType.Banner);
+                GameController.Instance.SettingPanel.transform.DOScale(Vector3.zero, 0.3f).SetEase(Ease.InBack);
+                GameController.Instance.ScenePatch.transform.DOScale(Vector3.zero, 0.3f).SetEase(Ease.InBack);
+                GameController.Instance.b_SettingPanel = false;
+            }
+            else
+            {
+                AdsModule.AdController.Instance.ShowBanner(AdsModule.BannerType.Banner);
+                GameController.Instance.SettingPanel.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+                GameController.Instance.ScenePatch.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+                GameController.Instance.b_SettingPanel = true;
+            }
+        }
+    }
+
+    // When the intro's settings panel has closed: it opens next time on its buttons, its support
+    // part shut.
+    public void SettingButtonsRePosition()
+    {
+        IntroScript.Instance.SettingPanel_Support.SetActive(false);
+    }
+
+    // Intro: a newer version is out (ThirdParty.is_updateAvailable, from the remote config).
+    public void OpenUpdatePanel()
+    {
+        IntroScript.Instance.UpdatePanel.SetActive(true);
+        IntroScript.Instance.is_update_open = true;
+    }
+}

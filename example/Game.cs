@@ -30,9 +30,9 @@ namespace CarromExample
             {
                 case "wait": Engine.Run(F(1)); return "";
                 case "click": Click(w[1], w.Length > 2 ? string.Join(" ", w.Skip(2)) : null); return "";
-                case "down": Input.PointerDown(new Vector2(F(1), F(2))); Engine.Frame(); return "";
+                case "down": Input.PointerDown(new Vector2(F(1), F(2))); Trigger(w); Engine.Frame(); return "";
                 case "drag": Input.PointerMove(new Vector2(F(1), F(2))); Engine.Frame(); return "";
-                case "up": Input.PointerUp(new Vector2(F(1), F(2))); Engine.Frame(); return "";
+                case "up": Input.PointerUp(new Vector2(F(1), F(2))); Trigger(w); Engine.Frame(); return "";
                 case "press":
                     var held = Object(w[1]);
                     Input.PointerDown(Camera.main != null ? (Vector2)Camera.main.WorldToScreenPoint(held.transform.position) : Vector2.zero);
@@ -66,8 +66,11 @@ namespace CarromExample
 
         static GameObject Object(string name) => Build.Find(name) ?? throw new ArgumentException("no object named " + name);
 
+        /// <summary>`down X Y Component.Method` / `up X Y Component.Method`: the finger touches an object whose EventTrigger runs that handler where the finger is.</summary>
+        void Trigger(string[] w) { if (w.Length > 3) Click(w[3], null, false); }
+
         /// <summary>A tap on a button: the pointer goes down and the handler the button is wired to runs on the scene's instance.</summary>
-        void Click(string target, string arg)
+        void Click(string target, string arg, bool tap = true)
         {
             var parts = target.Split('.');
             var type = typeof(GameManager).Assembly.GetType(parts[0]) ?? throw new ArgumentException("no script " + parts[0]);
@@ -75,12 +78,18 @@ namespace CarromExample
                 .OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).FirstOrDefault() ?? throw new ArgumentException("no " + parts[0] + " in the scene");
             var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public).First(m => m.Name == parts[1] && m.GetParameters().Length == (arg == null ? 0 : 1));
             var args = arg == null ? null : new[] { Arg(method.GetParameters()[0].ParameterType, arg) };
+            if (!tap) { Invoke(method, instance, args); return; }
             Input.PointerDown(new Vector2(UnityEngine.Screen.width / 2f, UnityEngine.Screen.height / 2f));
-            try { method.Invoke(instance, args); }
-            catch (TargetInvocationException e) { Engine.Exceptions.Add(e.InnerException); Debug.Log("Exception: " + e.InnerException); }
+            Invoke(method, instance, args);
             Engine.Frame();
             Input.PointerUp(Input.mousePosition);
             Engine.Frame();
+        }
+
+        static void Invoke(MethodInfo method, Component instance, object[] args)
+        {
+            try { method.Invoke(instance, args); }
+            catch (TargetInvocationException e) { Engine.Exceptions.Add(e.InnerException); Debug.Log("Exception: " + e.InnerException); }
         }
 
         static object Arg(Type t, string s) =>
@@ -90,12 +99,15 @@ namespace CarromExample
         public static string Screen()
         {
             var sb = new StringBuilder("scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name + "\npanels:");
-            foreach (var g in Engine.AllObjects.Where(g => g.activeInHierarchy && (g.name.Contains("Panel") || g.name.Contains("PopUp") || g.name.Contains("Window"))))
+            foreach (var g in Engine.AllObjects.Where(g => Shown(g) && (g.name.Contains("Panel") || g.name.Contains("PopUp") || g.name.Contains("Window"))))
                 sb.Append(' ').Append(g.name);
-            foreach (var t in Engine.AllObjects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Text>()).Where(t => t != null && t.enabled && !string.IsNullOrEmpty(t.text)))
+            foreach (var t in Engine.AllObjects.Where(Shown).Select(g => g.GetComponent<Text>()).Where(t => t != null && t.enabled && !string.IsNullOrEmpty(t.text)))
                 sb.Append("\n  ").Append(Path(t.transform)).Append(": ").Append(t.text);
             return sb.ToString();
         }
+
+        /// <summary>Active and not scaled to nothing (panels open and shut by DOScale).</summary>
+        static bool Shown(GameObject g) => g.activeInHierarchy && g.transform.lossyScale.x != 0f;
 
         static string Path(Transform t) =>
             t.parent == null || t.parent.name == "Canvas" ? t.name : char.IsDigit(t.name[0]) ? Path(t.parent) + "/" + t.name : t.name;

@@ -13,7 +13,7 @@ namespace CarromTests
         /// <summary>A new game at the splash scene; prefs start empty unless kept from the last start.</summary>
         public static Game Start(bool keepPrefs = false)
         {
-            var file = Path.Combine(Path.GetTempPath(), "carrom-tests", "prefs.json");
+            var file = Path.Combine(Path.GetTempPath(), "carrom-tests", "prefs-" + System.Environment.ProcessId + ".json");
             if (!keepPrefs && File.Exists(file)) File.Delete(file);
             PlayerPrefs.UseFile(file);
             var game = new Game();

@@ -145,27 +145,27 @@ public class SwipeCoin : MonoBehaviour
 
     public void CoinSelectionStart()
     {
-        if(PlayerPrefs.GetInt("CoinSelectedNo") == 0)
+        if(PlayerPrefs.GetInt("CoinNo") == 0)
         {
             Coin_Object.transform.localPosition = new Vector3(0, 0, 0);
             Coin_Object.transform.GetChild(0).gameObject.transform.localScale = new Vector3(1,1,1);
         }
-        else if(PlayerPrefs.GetInt("CoinSelectedNo") == 1)
+        else if(PlayerPrefs.GetInt("CoinNo") == 1)
         {
             Coin_Object.transform.localPosition = new Vector3(-400, 0, 0);
             Coin_Object.transform.GetChild(1).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
-        else if (PlayerPrefs.GetInt("CoinSelectedNo") == 2)
+        else if (PlayerPrefs.GetInt("CoinNo") == 2)
         {
             Coin_Object.transform.localPosition = new Vector3(-800, 0, 0);
             Coin_Object.transform.GetChild(2).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
-        else if (PlayerPrefs.GetInt("CoinSelectedNo") == 3)
+        else if (PlayerPrefs.GetInt("CoinNo") == 3)
         {
             Coin_Object.transform.localPosition = new Vector3(-1200, 0, 0);
             Coin_Object.transform.GetChild(3).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
-        else if (PlayerPrefs.GetInt("CoinSelectedNo") == 4)
+        else if (PlayerPrefs.GetInt("CoinNo") == 4)
         {
             Coin_Object.transform.localPosition = new Vector3(-1600, 0, 0);
             Coin_Object.transform.GetChild(4).gameObject.transform.localScale = new Vector3(1, 1, 1);

@@ -133,7 +133,7 @@ namespace UnityEngine
             }
             set => this = Euler(value);
         }
-        static float Wrap(float a) { a %= 360f; if (a < 0) a += 360f; if (a >= 359.9995f) a = 0; return (float)Math.Round(a, 3); }
+        static float Wrap(float a) { a %= 360f; if (a < 0) a += 360f; if (a >= 359.9995f) a = 0; a = (float)Math.Round(a, 3); return a == 0 ? 0f : a; }
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
             a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
@@ -233,7 +233,8 @@ namespace UnityEngine
         /// <summary>Stand-in only: seeds the generator (as Random.InitState does).</summary>
         public static void InitState(int seed) { rng = new System.Random(seed); }
         public static float value => (float)rng.NextDouble();
-        public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
+        // As Unity: with max below min, a value in (max, min].
+        public static int Range(int min, int max) => max == min ? min : max < min ? min - rng.Next(min - max) : rng.Next(min, max);
         public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
     }
 }

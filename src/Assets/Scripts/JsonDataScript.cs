@@ -54,7 +54,7 @@ public class JsonDataScript : MonoBehaviour {
 		yield return request;
 		if (request.error != null) {
 				if (GameManager.Instance.b_Debug)
-					Debug.Log ("error in getting json : " + request.text);
+					Debug.Log ("error in getting json : " + request.error);
 
 			if (!PlayerPrefs.HasKey ("P1_VIDEO_AVAILABLE") && !PlayerPrefs.HasKey ("P2_VIDEO_AVAILABLE")) {
 				PlayerPrefs.SetInt ("P1_VIDEO_AVAILABLE", UnityEngine.Random.Range (2, 6));

@@ -679,12 +679,14 @@ public class SwipeBoard : MonoBehaviour
         var No = PlayerPrefs.GetInt("BoardNo");
         if (Item[No].isPurchased && Item[No].isActive)
         {
+            PlayerPrefs.SetInt("BoardSelectedNo", No);
             Select.SetActive(true);
             Use.SetActive(false);
             Lock.SetActive(false);
         }
         else if (Item[No].isPurchased && !Item[No].isActive)
         {
+            PlayerPrefs.SetInt("BoardSelectedNo", No);
             Select.SetActive(false);
             Use.SetActive(true);
             Lock.SetActive(false);

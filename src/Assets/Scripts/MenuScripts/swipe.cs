@@ -111,7 +111,7 @@ public class swipe : MonoBehaviour
     }
     public void CarpetSelectionStart()
     {
-        if(PlayerPrefs.GetInt("CarpetSelectedNo") == 0)
+        if(PlayerPrefs.GetInt("CarpetNo") == 0)
         {
             _object.transform.localPosition = new Vector3(0, 0, 0);
             _object.transform.GetChild(0).gameObject.transform.localScale = new Vector3(1, 1, 1);
@@ -121,7 +121,7 @@ public class swipe : MonoBehaviour
             _object.transform.GetChild(3).gameObject.transform.GetComponent<Outline>().enabled = false;
             _object.transform.GetChild(4).gameObject.transform.GetComponent<Outline>().enabled = false;
         }
-        else if (PlayerPrefs.GetInt("CarpetSelectedNo") == 1)
+        else if (PlayerPrefs.GetInt("CarpetNo") == 1)
         {
             _object.transform.localPosition = new Vector3(-400, 0, 0);
             _object.transform.GetChild(1).gameObject.transform.localScale = new Vector3(1, 1, 1);
@@ -131,7 +131,7 @@ public class swipe : MonoBehaviour
             _object.transform.GetChild(3).gameObject.transform.GetComponent<Outline>().enabled = false;
             _object.transform.GetChild(4).gameObject.transform.GetComponent<Outline>().enabled = false;
         }
-        else if (PlayerPrefs.GetInt("CarpetSelectedNo") == 2)
+        else if (PlayerPrefs.GetInt("CarpetNo") == 2)
         {
             _object.transform.localPosition = new Vector3(-800, 0, 0);
             _object.transform.GetChild(2).gameObject.transform.localScale = new Vector3(1, 1, 1);
@@ -141,7 +141,7 @@ public class swipe : MonoBehaviour
             _object.transform.GetChild(3).gameObject.transform.GetComponent<Outline>().enabled = false;
             _object.transform.GetChild(4).gameObject.transform.GetComponent<Outline>().enabled = false;
         }
-        else if (PlayerPrefs.GetInt("CarpetSelectedNo") == 3)
+        else if (PlayerPrefs.GetInt("CarpetNo") == 3)
         {
             _object.transform.localPosition = new Vector3(-1200, 0, 0);
             _object.transform.GetChild(3).gameObject.transform.localScale = new Vector3(1, 1, 1);
@@ -151,7 +151,7 @@ public class swipe : MonoBehaviour
             _object.transform.GetChild(0).gameObject.transform.GetComponent<Outline>().enabled = false;
             _object.transform.GetChild(4).gameObject.transform.GetComponent<Outline>().enabled = false;
         }
-        else if (PlayerPrefs.GetInt("CarpetSelectedNo") == 4)
+        else if (PlayerPrefs.GetInt("CarpetNo") == 4)
         {
             _object.transform.localPosition = new Vector3(-1600, 0, 0);
             _object.transform.GetChild(4).gameObject.transform.localScale = new Vector3(1, 1, 1);

@@ -352,6 +352,8 @@ public partial class ButtonHandler : MonoBehaviour
 
     public void TossResultInLocal()
     {
+        IntroScript.Instance.btn_EnterNamePanel_Play.gameObject.SetActive(true);
+        IntroScript.Instance.txt_EnterNamePanel_TossWinner.gameObject.SetActive(true);
         IntroScript.Instance.btn_EnterNamePanel_Play.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
         IntroScript.Instance.txt_EnterNamePanel_TossWinner.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
 

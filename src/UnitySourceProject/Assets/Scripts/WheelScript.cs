@@ -482,18 +482,18 @@ public class WheelScript : MonoBehaviour
             }
             if ((GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins"))) - PlayerPrefs.GetInt("TableAMT") > 0)
             {
-                IntroScript.Instance.txt_LocalModeInfo_P2Name.text = ((GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins")))
+                IntroScript.Instance.txt_LocalModeInfo_P2Coins.text = ((GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins")))
                     - PlayerPrefs.GetInt("TableAMT")).ToString("#,#");
             }
             else if ((GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins"))) - PlayerPrefs.GetInt("TableAMT") == 0)
             {
-                IntroScript.Instance.txt_LocalModeInfo_P2Name.text = ((GameManager.Instance.Conversion_Of_String_To_Double(
+                IntroScript.Instance.txt_LocalModeInfo_P2Coins.text = ((GameManager.Instance.Conversion_Of_String_To_Double(
                     PlayerPrefs.GetString("Player2Coins")))
                     - PlayerPrefs.GetInt("TableAMT")).ToString();
             }
             else
             {
-                IntroScript.Instance.txt_LocalModeInfo_P2Name.text =
+                IntroScript.Instance.txt_LocalModeInfo_P2Coins.text =
                     (GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins"))).ToString();
             }
 
@@ -698,7 +698,7 @@ public class WheelScript : MonoBehaviour
             PlayerPrefs.SetInt("P1_HOURLY_PREV_YEAR", DateTime.Now.Year); //These I set the present time to now
             PlayerPrefs.SetInt("P1_HOURLY_PREV_MONTH", DateTime.Now.Month);
             PlayerPrefs.SetInt("P1_HOURLY_PREV_DAY", DateTime.Now.Day);
-            PlayerPrefs.SetInt("P1_HOURLY_PREV_HOURS", DateTime.Now.Hour - 1);
+            PlayerPrefs.SetInt("P1_HOURLY_PREV_HOURS", DateTime.Now.AddHours(-1).Hour);
             PlayerPrefs.SetInt("P1_HOURLY_PREV_MINUTE", DateTime.Now.Minute);
             PlayerPrefs.SetInt("P1_HOURLY_PREV_SECOND", DateTime.Now.Second);
             PlayerPrefs.SetInt("P1VideoWatched", 0);
@@ -706,7 +706,7 @@ public class WheelScript : MonoBehaviour
             PlayerPrefs.SetInt("P2_HOURLY_PREV_YEAR", DateTime.Now.Year); //These I set the present time to now
             PlayerPrefs.SetInt("P2_HOURLY_PREV_MONTH", DateTime.Now.Month);
             PlayerPrefs.SetInt("P2_HOURLY_PREV_DAY", DateTime.Now.Day);
-            PlayerPrefs.SetInt("P2_HOURLY_PREV_HOURS", DateTime.Now.Hour - 1);
+            PlayerPrefs.SetInt("P2_HOURLY_PREV_HOURS", DateTime.Now.AddHours(-1).Hour);
             PlayerPrefs.SetInt("P2_HOURLY_PREV_MINUTE", DateTime.Now.Minute);
             PlayerPrefs.SetInt("P2_HOURLY_PREV_SECOND", DateTime.Now.Second);
             PlayerPrefs.SetInt("P2VideoWatched", 0);

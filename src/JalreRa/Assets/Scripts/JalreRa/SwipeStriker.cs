@@ -705,12 +705,14 @@ public class SwipeStriker : MonoBehaviour
 
         if(Item[No].isActive)
         {
+            PlayerPrefs.SetInt("StrikerSelectedNo", No);
             Select.SetActive(true);
             Use.SetActive(false);
             Lock.SetActive(false);
         }
         else if(Item[No].isPurchased && !Item[No].isActive)
         {
+            PlayerPrefs.SetInt("StrikerSelectedNo", No);
             Select.SetActive(false);
             Use.SetActive(true);
             Lock.SetActive(false);

@@ -340,14 +340,14 @@ public partial class GameController : MonoBehaviour
 
         if (PlayerPrefs.GetInt("StrikerNo") == 0)
         {
-            BoardSelectionPanel_PopUp.gameObject.transform.GetChild(3).gameObject.transform.GetChild(0).gameObject.transform.GetComponent<Image>().color = SwipeStriker.Instance.DisableColorList[1];
-            BoardSelectionPanel_PopUp.gameObject.transform.GetChild(2).gameObject.transform.GetChild(0).gameObject.transform.GetComponent<Image>().color = SwipeStriker.Instance.DisableColorList[0];
+            StrikerSelectionPanel_PopUp.gameObject.transform.GetChild(3).gameObject.transform.GetChild(0).gameObject.transform.GetComponent<Image>().color = SwipeStriker.Instance.DisableColorList[1];
+            StrikerSelectionPanel_PopUp.gameObject.transform.GetChild(2).gameObject.transform.GetChild(0).gameObject.transform.GetComponent<Image>().color = SwipeStriker.Instance.DisableColorList[0];
         }
 
         if (PlayerPrefs.GetInt("StrikerNo") == 4)
         {
-            BoardSelectionPanel_PopUp.gameObject.transform.GetChild(3).gameObject.transform.GetChild(0).gameObject.transform.GetComponent<Image>().color = SwipeStriker.Instance.DisableColorList[0];
-            BoardSelectionPanel_PopUp.gameObject.transform.GetChild(2).gameObject.transform.GetChild(0).gameObject.transform.GetComponent<Image>().color = SwipeStriker.Instance.DisableColorList[1];
+            StrikerSelectionPanel_PopUp.gameObject.transform.GetChild(3).gameObject.transform.GetChild(0).gameObject.transform.GetComponent<Image>().color = SwipeStriker.Instance.DisableColorList[0];
+            StrikerSelectionPanel_PopUp.gameObject.transform.GetChild(2).gameObject.transform.GetChild(0).gameObject.transform.GetComponent<Image>().color = SwipeStriker.Instance.DisableColorList[1];
         }
     }
     private void RotateBoardArrow()// For Single Player Mode

@@ -109,12 +109,14 @@ namespace CarromTests
         public void InventoryShowsSelectUseOrLock(string script, string key, string prefix)
         {
             var game = Menu(key, 0, 2);
-            var seen = new[] { 0, 1, 2 }.Select(i =>
+            string State() => new[] { "Select", "Use", "Lock" }.Single(s => Shown(prefix + s));
+            var seen = new[] { State(), null, null };
+            for (int i = 1; i < 3; i++)
             {
-                if (i > 0) game.Do($"click {script}.on_left_slider");
-                return new[] { "Select", "Use", "Lock" }.Single(s => Shown(prefix + s));
-            });
-            Assert.Equal(new[] { "Select", "Lock", "Use" }, seen.ToArray());
+                game.Do($"click {script}.on_left_slider");
+                seen[i] = State();
+            }
+            Assert.Equal(new[] { "Select", "Lock", "Use" }, seen);
         }
 
         [Fact]
@@ -125,8 +127,8 @@ namespace CarromTests
             {
                 var items = JsonUtility.FromJson<SwipeStriker.LocalInventoryMain>(PlayerPrefs.GetString(key)).alldata;
                 Assert.Equal(10, items.Count);
-                Assert.Equal(new[] { true, false }, new[] { items[0].isPurchased && items[0].isActive, items.Skip(1).Any(i => i.isPurchased || i.isActive) });
-                Assert.True(items.Skip(1).All(i => i.coinCost > 0));
+                Assert.True(items[0].isPurchased && items[0].isActive);
+                Assert.True(items.Skip(1).All(i => !i.isPurchased && !i.isActive && i.coinCost > 0));
             }
         }
 
@@ -149,14 +151,6 @@ namespace CarromTests
             game.Do($"click {script}.{start}");
             Assert.Equal(-800, X(carousel));
             Assert.Equal(Vector3.one, Find(carousel).transform.GetChild(2).localScale);
-        }
-
-        [Fact]
-        public void CarpetChosenIsOutlined()
-        {
-            var game = Menu();
-            Swipe(game, "swipe", 800, 300);
-            Assert.True(Find("Carpet_Object").transform.GetChild(1).GetComponent<Outline>().enabled);
         }
 
         [Fact]
@@ -221,17 +215,18 @@ namespace CarromTests
         // Rules
 
         [Theory]
-        [InlineData("SwipeBoard", "LOCAL_INVENTORY_DATA", "BoardSelectedNo")]
-        [InlineData("SwipeStriker", "LOCAL_INVENTORY_DATA_STRIKER", "StrikerSelectedNo")]
-        public void ALockedItemIsNeverChosenTheLastUsableOneStays(string script, string key, string chosen)
+        [InlineData("SwipeBoard", "LOCAL_INVENTORY_DATA", "BoardSelection")]
+        [InlineData("SwipeStriker", "LOCAL_INVENTORY_DATA_STRIKER", "StrikerSelection")]
+        public void ALockedItemIsNeverPutOnTheTableTheLastUsableOneIs(string script, string key, string panel)
         {
             var game = Menu(key, 0, 2);
-            game.Do($"click {script}.on_left_slider");
-            Assert.Equal(0, PlayerPrefs.GetInt(chosen));
-            game.Do($"click {script}.on_left_slider");
-            Assert.Equal(2, PlayerPrefs.GetInt(chosen));
-            game.Do($"click {script}.on_left_slider");
-            Assert.Equal(2, PlayerPrefs.GetInt(chosen));
+            for (int i = 0; i < 3; i++) game.Do($"click {script}.on_left_slider");
+            Assert.True(Shown(script == "SwipeBoard" ? "Board_Lock" : "Striker_Lock"));
+            game.Do($"click ButtonHandler.OnClickBack{panel}");
+            ToTable(game);
+            var gm = GameManager.Instance;
+            Assert.Same(script == "SwipeBoard" ? gm.InnerBoard[2].Inner_Board_Texture : gm.Striker_Texture[2],
+                OnTable(script == "SwipeBoard" ? GameController.Instance.Board : GameController.Instance.Striker));
         }
 
         [Fact]

@@ -84,18 +84,18 @@ namespace CarromExample
                 (Build.Find(n) ?? Build.UI(n)).transform.localScale = Vector3.zero;
             Build.UI("RulesPanel").SetActive(false);
             Build.UI("Turn_Change_Panel").SetActive(false);
-            Build.Kids(Build.UI("BoardSelectionPanel_PopUp"), 4, 1, 1);
-            Build.Kids(Build.UI("StrikerSelectionPanel_PopUp"), 4, 1, 1);
+            Build.Kids(Build.UI("BoardSelectionPanel_PopUp", Build.Find("BoardSelectionPanel").transform), 4, 1, 1);
+            Build.Kids(Build.UI("StrikerSelectionPanel_PopUp", Build.Find("StrikerSelectionPanel").transform), 4, 1, 1);
             Build.Kids(Build.UI("SettingPanel_PopUp"), 7, 2);
             Build.Kids(Build.UI("Board_Object"), 10);
             Build.Kids(Build.UI("Striker_Object"), 10);
             Build.Node("ButtonHandler", null, typeof(ButtonHandler));
             // The in-game board and striker selection (the inventory as the menu keeps it; the first item owned).
             var boards = Build.Node("SwipeBoard", null, typeof(SwipeBoard)).GetComponent<SwipeBoard>();
-            boards.DisableColorList.AddRange(new[] { Color.gray, Color.white });
+            boards.DisableColorList.AddRange(new[] { Color.white, Color.gray });
             boards.Item = Build.Many(10, i => new SwipeBoard.LocalInventoryData { isPurchased = i == 0, isActive = i == 0 }).ToList();
             var strikers = Build.Node("SwipeStriker", null, typeof(SwipeStriker)).GetComponent<SwipeStriker>();
-            strikers.DisableColorList.AddRange(new[] { Color.gray, Color.white });
+            strikers.DisableColorList.AddRange(new[] { Color.white, Color.gray });
             strikers.Item = Build.Many(10, i => new SwipeStriker.LocalInventoryData { isPurchased = i == 0, isActive = i == 0 }).ToList();
             PhysicsPanel();
         }
@@ -115,14 +115,17 @@ namespace CarromExample
         static void PhysicsPanel()
         {
             var pe = Build.Node("PhysicsEditor", null, typeof(PhysicsEditor)).GetComponent<PhysicsEditor>();
+            var panel = Build.UI("EditorPanel");
+            panel.transform.localScale = Vector3.zero;
             foreach (var f in typeof(PhysicsEditor).GetFields().Where(f => f.FieldType == typeof(InputField) || f.FieldType == typeof(Dropdown)))
             {
-                var ui = Build.UI(f.Name);
+                var ui = Build.UI(f.Name, panel.transform);
                 var handler = typeof(PhysicsEditor).GetMethod("OnClick" + f.Name);
                 if (f.FieldType == typeof(InputField))
                 {
                     var field = ui.AddComponent<InputField>();
                     field.onEndEdit.AddListener(s => handler.Invoke(pe, new object[] { field }));
+                    field.onValueChanged.AddListener(s => ui.GetComponent<Text>().text = s); // its text component shows what it holds
                     f.SetValue(pe, field);
                 }
                 else
@@ -130,6 +133,7 @@ namespace CarromExample
                     var list = ui.AddComponent<Dropdown>();
                     list.options.AddRange(new[] { "Average", "Minimum", "Multiply", "Maximum" }.Select(o => new Dropdown.OptionData(o)));
                     list.onValueChanged.AddListener(i => handler.Invoke(pe, new object[] { list }));
+                    list.captionText = ui.GetComponent<Text>();
                     f.SetValue(pe, list);
                 }
             }

@@ -39,6 +39,16 @@ namespace CarromExample
             return g;
         }
 
+        /// <summary>The scene's Main Camera, above the board's centre looking down.</summary>
+        public static GameObject Camera()
+        {
+            var cam = Node("Main Camera", null, typeof(UnityEngine.Camera));
+            cam.tag = "MainCamera";
+            cam.transform.position = new Vector3(0, 11.5f, 0);
+            cam.transform.eulerAngles = new Vector3(90, 0, 0);
+            return cam;
+        }
+
         public static Texture2D Blank(int w = 64, int h = 64) => new Texture2D(w, h);
         public static Sprite BlankSprite() => Sprite.Create(Blank(), new Rect(0, 0, 64, 64), new Vector2(0.5f, 0.5f));
         public static Mesh BlankMesh(Vector3 size) => new Mesh { bounds = new Bounds(Vector3.zero, size) };

@@ -99,7 +99,7 @@ namespace CarromExample
         public static string Screen()
         {
             var sb = new StringBuilder("scene: " + UnityEngine.SceneManagement.SceneManager.GetActiveScene().name + "\npanels:");
-            foreach (var g in Engine.AllObjects.Where(g => Shown(g) && (g.name.Contains("Panel") || g.name.Contains("PopUp") || g.name.Contains("Window"))))
+            foreach (var g in Engine.AllObjects.Where(g => Shown(g) && (g.name.EndsWith("Panel") || g.name.EndsWith("PopUp") || g.name.EndsWith("Window"))))
                 sb.Append(' ').Append(g.name);
             foreach (var t in Engine.AllObjects.Where(Shown).Select(g => g.GetComponent<Text>()).Where(t => t != null && t.enabled && !string.IsNullOrEmpty(t.text)))
                 sb.Append("\n  ").Append(Path(t.transform)).Append(": ").Append(t.text);

@@ -8,7 +8,7 @@ namespace CarromExample
         /// (1 the sentence, 4 the table of pieces and points, 5 its header, 6-8 the statistics titles, 9-14 the statistics).</summary>
         static void GameOverScene()
         {
-            Build.Node("Main Camera", null, typeof(Camera)).tag = "MainCamera";
+            Build.Camera();
             var panel = Build.Kids(Build.UI("GameoverPanel"), 15, 6);
             for (int i = 6; i < 14; i++) Build.UI(i.ToString(), panel.transform.GetChild(4));
             Build.Node("GameOverScript", null, typeof(GameOverScript)).GetComponent<GameOverScript>().GameoverPanel = panel;

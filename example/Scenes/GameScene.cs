@@ -13,10 +13,7 @@ namespace CarromExample
     {
         static void GameScene()
         {
-            var cam = Build.Node("Main Camera", null, typeof(Camera));
-            cam.tag = "MainCamera";
-            cam.transform.position = new Vector3(0, 11.5f, 0);
-            cam.transform.eulerAngles = new Vector3(90, 0, 0);
+            Build.Camera();
 
             var gc = Build.Node("GameController", null, typeof(GameController)).GetComponent<GameController>();
             var board = Build.Node("BoardParent").transform;
@@ -86,7 +83,8 @@ namespace CarromExample
             Build.UI("Turn_Change_Panel").SetActive(false);
             Build.Kids(Build.UI("BoardSelectionPanel_PopUp", Build.Find("BoardSelectionPanel").transform), 4, 1, 1);
             Build.Kids(Build.UI("StrikerSelectionPanel_PopUp", Build.Find("StrikerSelectionPanel").transform), 4, 1, 1);
-            Build.Kids(Build.UI("SettingPanel_PopUp"), 7, 2);
+            Build.Kids(Build.UI("SettingPanel_PopUp", Build.Find("SettingPanel").transform), 7, 2);
+            Build.UI("confirmation_Panel").SetActive(false);
             Build.Kids(Build.UI("Board_Object"), 10);
             Build.Kids(Build.UI("Striker_Object"), 10);
             Build.Node("ButtonHandler", null, typeof(ButtonHandler));

@@ -9,10 +9,7 @@ namespace CarromExample
         /// <summary>The tutorial: HelpController with the board its steps walk through, and the green points the player drags to.</summary>
         static void HelpScene()
         {
-            var cam = Build.Node("Main Camera", null, typeof(Camera));
-            cam.tag = "MainCamera";
-            cam.transform.position = new Vector3(0, 11.5f, 0);
-            cam.transform.eulerAngles = new Vector3(90, 0, 0);
+            Build.Camera();
 
             // BoardParentPref's children in the order HelpController.LoadObjects reads them.
             var board = Build.Node("BoardParentPref").transform;

@@ -16,7 +16,7 @@ namespace CarromExample
         /// <summary>The menu: IntroScript, ButtonHandler and the panels they open.</summary>
         static void IntroMenu()
         {
-            Build.Node("Main Camera", null, typeof(Camera)).tag = "MainCamera";
+            Build.Camera();
             Build.Node("IntroScript", null, typeof(IntroScript));
             Build.Node("ButtonHandler", null, typeof(ButtonHandler));
 

@@ -22,7 +22,7 @@ namespace CarromExample
         /// <summary>The splash, and the objects that live across scenes.</summary>
         static void Loader()
         {
-            Build.Node("Main Camera", null, typeof(Camera)).tag = "MainCamera";
+            Build.Camera();
             Build.Node("Loader", null, typeof(Loader));
             var gm = Build.Node("GameManager", null, typeof(GameManager)).GetComponent<GameManager>();
             gm.b_Debug = Environment.GetEnvironmentVariable("CARROM_DEBUG") != "0";

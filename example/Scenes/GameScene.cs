@@ -95,6 +95,7 @@ namespace CarromExample
             var strikers = Build.Node("SwipeStriker", null, typeof(SwipeStriker)).GetComponent<SwipeStriker>();
             strikers.DisableColorList.AddRange(new[] { Color.white, Color.gray });
             strikers.Item = Build.Many(10, i => new SwipeStriker.LocalInventoryData { isPurchased = i == 0, isActive = i == 0 }).ToList();
+            Build.Node("ComputerShotLog", null, typeof(ComputerShotLog));
             PhysicsPanel();
         }
 

@@ -37,7 +37,7 @@ public partial class GameController : MonoBehaviour
             Selected_Coin = SelectedCoins1[0].StructCoin;
           
 
-             float Dist=Mathf.Sqrt (Mathf.Pow( Selected_Coin.transform.position.x-Striker.transform.position.x,2)+Mathf.Pow( Selected_Coin.transform.position.y-Striker.transform.position.y,2));
+             float Dist=Mathf.Sqrt (Mathf.Pow( Selected_Coin.transform.position.x-Striker.transform.position.x,2)+Mathf.Pow( Selected_Coin.transform.position.z-Striker.transform.position.z,2));
 
             if (SelectedCoins1[0].StructAngleDifference >= 7)
             {

@@ -13,8 +13,6 @@ namespace DG.Tweening.Core
         private static DOTweenComponent instance;
         private static readonly List<Tween> tweens = new List<Tween>();
 
-        // Number of tweens still running (for tests).
-        public static int ActiveTweens => tweens.Count;
 
         internal static void Add(Tween tween)
         {

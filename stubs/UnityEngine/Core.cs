@@ -18,7 +18,6 @@ namespace UnityEngine
         string _name;
         internal bool destroyed;
         public virtual string name { get => _name; set => _name = value; }
-        public int GetInstanceID() => GetHashCode();
 
         static bool Alive(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
         public static bool operator ==(Object a, Object b) => Alive(a) ? ReferenceEquals(a, b) : !Alive(b);
@@ -28,20 +27,12 @@ namespace UnityEngine
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name + " (" + GetType().Name + ")";
 
-        public static void Destroy(Object obj) => Destroy(obj, 0f);
-        public static void Destroy(Object obj, float t)
-        {
-            if (!Alive(obj)) return;
-            if (t <= 0) Engine.pendingDestroy.Add(obj); else Engine.After(t, () => Destroy(obj));
-        }
-        public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
+        public static void Destroy(Object obj) { if (Alive(obj)) Engine.pendingDestroy.Add(obj); }
         public static void DontDestroyOnLoad(Object obj)
         {
             var go = obj as GameObject ?? (obj as Component)?.gameObject;
             if (go != null) go.transform.root.gameObject.keep = true;
         }
-        public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null);
-        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Engine.Clone(original, parent);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             var o = (T)Engine.Clone(original, null);
@@ -49,8 +40,6 @@ namespace UnityEngine
             if (tr != null) { tr.position = position; tr.rotation = rotation; }
             return o;
         }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Instantiate<Object>(original, position, rotation);
-        public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType<T>().FirstOrDefault();
         public static T[] FindObjectsOfType<T>() where T : Object =>
             Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().ToArray();
     }
@@ -99,18 +88,10 @@ namespace UnityEngine
         }
         public T GetComponent<T>() => components.Where(c => !c.destroyed).OfType<T>().FirstOrDefault();
         public Component GetComponent(Type t) => components.FirstOrDefault(c => !c.destroyed && t.IsInstanceOfType(c));
-        public Component GetComponent(string type) => components.FirstOrDefault(c => !c.destroyed && c.GetType().Name == type);
         public T[] GetComponents<T>() => components.Where(c => !c.destroyed).OfType<T>().ToArray();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => transform.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.GetComponentsInChildren<T>(includeInactive);
-        public bool CompareTag(string t) => tag == t;
-        public void SendMessage(string method, object arg = null) => Engine.Send(this, method, arg == null ? null : new[] { arg });
 
         public static GameObject Find(string name) =>
             Engine.objects.FirstOrDefault(g => g.activeInHierarchy && (g.name == name || name.Contains('/') && Engine.PathOf(g).EndsWith(name.TrimStart('/'))));
-        public static GameObject FindWithTag(string tag) => Engine.objects.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
-        public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.objects.Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
     }
 
     public class Component : Object
@@ -121,13 +102,6 @@ namespace UnityEngine
         public override string name { get => go.name; set => go.name = value; }
         public string tag { get => go.tag; set => go.tag = value; }
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type t) => go.GetComponent(t);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() { for (var t = transform; t != null; t = t.parent) { var c = t.go.GetComponent<T>(); if (c != null) return c; } return default; }
-        public bool CompareTag(string t) => go.tag == t;
-        public void SendMessage(string method, object arg = null) => go.SendMessage(method, arg);
     }
 
     public class Behaviour : Component
@@ -155,9 +129,6 @@ namespace UnityEngine
     }
     public class YieldInstruction { }
     public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float s) { seconds = s; } }
-    public sealed class WaitForSecondsRealtime : YieldInstruction { internal float seconds; public WaitForSecondsRealtime(float s) { seconds = s; } }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-    public sealed class WaitForFixedUpdate : YieldInstruction { }
 
     public class MonoBehaviour : Behaviour
     {
@@ -169,7 +140,6 @@ namespace UnityEngine
         public void CancelInvoke() => invokes.Clear();
         public void CancelInvoke(string method) => invokes.RemoveAll(i => i.method == method);
         public bool IsInvoking(string method) => invokes.Any(i => i.method == method);
-        public bool IsInvoking() => invokes.Count > 0;
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -179,11 +149,6 @@ namespace UnityEngine
             Engine.Step(co);
             return co;
         }
-        public Coroutine StartCoroutine(string method) => StartCoroutine((IEnumerator)Engine.Call(this, method));
-        public void StopCoroutine(Coroutine co) { if (co != null) co.done = true; }
-        public void StopCoroutine(IEnumerator routine) { foreach (var c in Engine.coroutines) if (c.stack.Contains(routine)) c.done = true; }
-        public void StopAllCoroutines() { foreach (var c in Engine.coroutines) if (c.owner == this) c.done = true; }
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class Transform : Component, IEnumerable
@@ -199,10 +164,6 @@ namespace UnityEngine
         public int childCount => children.Count;
         public Transform GetChild(int i) => children[i];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
-        public int GetSiblingIndex() => _parent == null ? 0 : _parent.children.IndexOf(this);
-        public void SetSiblingIndex(int i) { if (_parent == null) return; _parent.children.Remove(this); _parent.children.Insert(Math.Min(i, _parent.children.Count), this); }
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
 
         public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
@@ -232,8 +193,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string path) => Find(path);
-        public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t._parent) if (t == p) return true; return false; }
 
         public Vector3 position
         {
@@ -248,7 +207,7 @@ namespace UnityEngine
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
         public Vector3 lossyScale => _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale);
-        public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
+        public Vector3 forward => rotation * Vector3.forward;
         public Vector3 right => rotation * Vector3.right;
         public Vector3 up => rotation * Vector3.up;
 
@@ -260,42 +219,13 @@ namespace UnityEngine
             return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
         }
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-        public void Translate(Vector3 d) => localPosition += localRotation * d;
-        public void Rotate(Vector3 e) => localRotation = localRotation * Quaternion.Euler(e);
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            var q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-        public void LookAt(Vector3 target) { var d = target - position; if (d.sqrMagnitude > 0) rotation = Quaternion.LookRotation(d); }
-        public void LookAt(Transform target) => LookAt(target.position);
-
-        internal T GetComponentInChildren<T>(bool inactive)
-        {
-            if (!inactive && !go.activeInHierarchy) return default;
-            var c = go.GetComponent<T>();
-            if (c != null) return c;
-            foreach (var ch in children) { var r = ch.GetComponentInChildren<T>(inactive); if (r != null) return r; }
-            return default;
-        }
-        internal T[] GetComponentsInChildren<T>(bool inactive)
-        {
-            var list = new List<T>();
-            void Walk(Transform t) { if (!inactive && !t.go.activeInHierarchy) return; list.AddRange(t.go.GetComponents<T>()); foreach (var ch in t.children) Walk(ch); }
-            Walk(this);
-            return list.ToArray();
-        }
     }
 
     /// <summary>Every stand-in GameObject carries a RectTransform, so UI code and 3D code both find theirs.</summary>
     public class RectTransform : Transform
     {
-        public Vector2 anchorMin = new Vector2(0.5f, 0.5f), anchorMax = new Vector2(0.5f, 0.5f), pivot = new Vector2(0.5f, 0.5f), sizeDelta = new Vector2(100, 100);
+        public Vector2 anchorMin = new Vector2(0.5f, 0.5f), anchorMax = new Vector2(0.5f, 0.5f);
         public Vector2 anchoredPosition { get => new Vector2(localPosition.x, localPosition.y); set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
-        public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
     }
 
     public static class Time
@@ -304,10 +234,7 @@ namespace UnityEngine
         public static float time { get; internal set; }
         public static float unscaledTime { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
         public static float fixedDeltaTime = 0.02f;
-        public static float realtimeSinceStartup => unscaledTime;
-        public static float timeSinceLevelLoad => time - Engine.sceneLoadTime;
         public static int frameCount { get; internal set; }
     }
 
@@ -316,40 +243,27 @@ namespace UnityEngine
         /// <summary>Stand-in only: where the log goes (the console by default).</summary>
         public static Action<string> sink = Console.WriteLine;
         public static void Log(object m) => sink?.Invoke(m?.ToString() ?? "Null");
-        public static void Log(object m, Object ctx) => Log(m);
-        public static void LogWarning(object m) => Log("Warning: " + m);
         public static void LogError(object m) => Log("Error: " + m);
-        public static void LogException(Exception e) => Log("Exception: " + e);
-        public static void DrawLine(Vector3 a, Vector3 b, Color c = default, float d = 0) { }
-        public static void DrawRay(Vector3 a, Vector3 d, Color c = default, float t = 0) { }
     }
 
     public static partial class Application
     {
         public static string version = "1.0";
         public static string identifier = "com.carromking.game";
-        public static string productName = "Carrom King";
         public static int targetFrameRate = -1;
-        public static RuntimePlatform platform = RuntimePlatform.Android;
-        public static bool isMobilePlatform => true;
-        public static string persistentDataPath => Path.GetDirectoryName(PlayerPrefs.path);
         public static void OpenURL(string url) => Debug.Log("OpenURL: " + url);
-        public static void Quit() => Debug.Log("Application.Quit");
     }
-    public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, OSXEditor, LinuxPlayer }
 
     public static class SystemInfo
     {
         public static string deviceUniqueIdentifier =>
             Environment.GetEnvironmentVariable("CARROM_DEVICE_ID") ?? Convert.ToHexString(System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(Environment.MachineName + Environment.UserName))).ToLowerInvariant();
-        public static string deviceModel => "Stand-in device";
     }
 
     public static class Screen
     {
         public static int width = 1080, height = 1920;
         public static int sleepTimeout;
-        public static float dpi = 420;
     }
     public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
@@ -387,8 +301,6 @@ namespace UnityEngine
         public static float GetFloat(string k, float d = 0) => Values.TryGetValue(k, out var v) && v is float f ? f : d;
         public static string GetString(string k, string d = "") => Values.TryGetValue(k, out var v) && v is string s ? s : d;
         public static bool HasKey(string k) => Values.ContainsKey(k);
-        public static void DeleteKey(string k) { Values.Remove(k); dirty = true; }
-        public static void DeleteAll() { Values.Clear(); dirty = true; }
         static string FloatText(float x)
         {
             if (!float.IsFinite(x)) x = float.IsNaN(x) ? 0 : Math.Sign(x) * float.MaxValue;
@@ -420,21 +332,14 @@ namespace UnityEngine
     {
         static readonly JsonSerializerOptions opts = new JsonSerializerOptions { IncludeFields = true };
         public static string ToJson(object o) => JsonSerializer.Serialize(o, o.GetType(), opts);
-        public static string ToJson(object o, bool pretty) => JsonSerializer.Serialize(o, o.GetType(), new JsonSerializerOptions(opts) { WriteIndented = pretty });
         public static T FromJson<T>(string json) => JsonSerializer.Deserialize<T>(json, opts);
-        public static object FromJson(string json, Type t) => JsonSerializer.Deserialize(json, t, opts);
     }
 
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string h) { } }
     [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float a, float b) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string t) { } }
     [AttributeUsage(AttributeTargets.Field)] public class SpaceAttribute : Attribute { public SpaceAttribute(float h = 8) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { public TextAreaAttribute(int a = 3, int b = 3) { } }
-    [AttributeUsage(AttributeTargets.Class)] public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
-    [AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
-    [AttributeUsage(AttributeTargets.Class)] public class DisallowMultipleComponent : Attribute { }
 
     /// <summary>Stand-in only: the frame loop that plays Unity's part.</summary>
     public static class Engine
@@ -442,7 +347,6 @@ namespace UnityEngine
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Object> pendingDestroy = new List<Object>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly List<(float due, Action act)> timers = new List<(float, Action)>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static string pendingScene;
         internal static float sceneLoadTime;
@@ -460,7 +364,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var g in objects) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
-            objects.Clear(); Exceptions.Clear(); pendingDestroy.Clear(); coroutines.Clear(); timers.Clear(); pendingScene = null; activeScene = "";
+            objects.Clear(); Exceptions.Clear(); pendingDestroy.Clear(); coroutines.Clear(); pendingScene = null; activeScene = "";
             Time.time = Time.unscaledTime = 0; Time.timeScale = 1; Time.frameCount = 0; sceneLoadTime = 0;
             Input.Reset();
             Event.current = new Event();
@@ -492,7 +396,6 @@ namespace UnityEngine
 
         public static void Frame()
         {
-            Time.unscaledDeltaTime = FrameStep;
             Time.deltaTime = FrameStep * Time.timeScale;
             Time.unscaledTime += FrameStep;
             Time.time += Time.deltaTime;
@@ -520,7 +423,6 @@ namespace UnityEngine
                     i = Math.Min(i, b.invokes.Count - 1);
                 }
             }
-            foreach (var t in timers.Where(t => t.due <= Time.time + 1e-5f).ToList()) { timers.Remove(t); t.act(); }
             foreach (var co in coroutines.ToList()) Step(co);
             coroutines.RemoveAll(c => c.done);
 
@@ -531,8 +433,6 @@ namespace UnityEngine
             PlayerPrefs.Save();
             if (pendingScene != null) LoadSceneNow(pendingScene);
         }
-
-        internal static void After(float t, Action a) => timers.Add((Time.time + t, a));
 
         internal static void Step(Coroutine co)
         {
@@ -547,7 +447,6 @@ namespace UnityEngine
                 switch (top.Current)
                 {
                     case WaitForSeconds w: co.waitUntil = Time.time + w.seconds; return;
-                    case WaitForSecondsRealtime w: co.waitUntil = Time.time + w.seconds; return;
                     case Coroutine inner: co.stack.Push(Until(() => inner.done)); return;
                     case IEnumerator e: co.stack.Push(e); if (e is CustomYieldInstruction) continue; return;
                     default: return;
@@ -651,7 +550,7 @@ namespace UnityEngine
             var t = (RectTransform)g.transform; var st = (RectTransform)src.transform;
             t.SetParent(parent, false);
             t.localPosition = st.localPosition; t.localRotation = st.localRotation; t.localScale = st.localScale;
-            t.sizeDelta = st.sizeDelta; t.anchorMin = st.anchorMin; t.anchorMax = st.anchorMax; t.pivot = st.pivot;
+            t.anchorMin = st.anchorMin; t.anchorMax = st.anchorMax;
             foreach (var c in src.components.Where(c => !(c is Transform)))
             {
                 var nc = (Component)Activator.CreateInstance(c.GetType(), true);
@@ -680,20 +579,16 @@ namespace UnityEngine.SceneManagement
     {
         internal string _name;
         public string name => _name;
-        public bool IsValid() => _name != null;
-        public bool isLoaded => _name != null && _name == Engine.activeScene;
         public static bool operator ==(Scene a, Scene b) => a._name == b._name;
         public static bool operator !=(Scene a, Scene b) => a._name != b._name;
         public override bool Equals(object o) => o is Scene s && s == this;
         public override int GetHashCode() => _name?.GetHashCode() ?? 0;
     }
-    public enum LoadSceneMode { Single, Additive }
 
     public static class SceneManager
     {
         public static Scene GetActiveScene() => new Scene { _name = Engine.activeScene };
         public static Scene GetSceneByName(string name) => name == Engine.activeScene ? GetActiveScene() : default;
         public static void LoadScene(string name) => Engine.RequestScene(name);
-        public static void LoadScene(string name, LoadSceneMode mode) => Engine.RequestScene(name);
     }
 }

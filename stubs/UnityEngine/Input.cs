@@ -13,7 +13,7 @@ namespace UnityEngine
         public TouchPhase phase;
         public int fingerId, tapCount;
     }
-    public enum KeyCode { None, Mouse0, Mouse1, Mouse2, Escape, Space, Return, UpArrow, DownArrow, LeftArrow, RightArrow }
+    public enum KeyCode { None, Mouse0 }
 
     public static class Input
     {
@@ -25,16 +25,11 @@ namespace UnityEngine
         public static GameObject pointerHeldObject;
 
         public static Vector3 mousePosition => mouse;
-        public static bool GetMouseButton(int b) => b == 0 && held;
-        public static bool GetMouseButtonDown(int b) => b == 0 && downThisFrame;
-        public static bool GetMouseButtonUp(int b) => b == 0 && upThisFrame;
         public static bool GetKey(KeyCode k) => k == KeyCode.Mouse0 && held;
         public static bool GetKeyDown(KeyCode k) => k == KeyCode.Mouse0 && downThisFrame;
         public static bool GetKeyUp(KeyCode k) => k == KeyCode.Mouse0 && upThisFrame;
         public static int touchCount => _touches.Length;
-        public static Touch[] touches => _touches.ToArray();
         public static Touch GetTouch(int i) => _touches[i];
-        public static bool multiTouchEnabled = true;
 
         /// <summary>Stand-in only: the finger goes down at a screen point.</summary>
         public static void PointerDown(Vector2 p)
@@ -88,10 +83,8 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        public float fieldOfView = 60f, orthographicSize = 10f, nearClipPlane = 0.3f, farClipPlane = 1000f;
-        public bool orthographic;
-        public Color backgroundColor;
-        public static Camera main => Object.FindObjectsOfType<Camera>().Where(c => c.enabled).OrderBy(c => c.CompareTag("MainCamera") ? 0 : 1).FirstOrDefault();
+        public float fieldOfView = 60f, orthographicSize = 10f;
+        public static Camera main => Object.FindObjectsOfType<Camera>().Where(c => c.enabled).OrderBy(c => c.tag == "MainCamera" ? 0 : 1).FirstOrDefault();
 
         float Unit => 2f * orthographicSize / Screen.height;
         public Vector3 ScreenToWorldPoint(Vector3 p) =>

@@ -1,4 +1,4 @@
-// Stand-in for Unity's networking (WWW, WWWForm, UnityEngine.Networking.UnityWebRequest,
+// Stand-in for Unity's networking (WWW, WWWForm, the UnityEngine.Networking namespace,
 // CustomYieldInstruction) and for AndroidJavaClass / AndroidJavaObject.
 // Requests are real HTTP requests (HttpClient, 5 s timeout, no proxy, no redirects), started
 // at once and finished on a worker thread; `isDone` turns true when they are over. A coroutine
@@ -160,56 +160,7 @@ namespace UnityEngine
 
 namespace UnityEngine.Networking
 {
-    public class DownloadHandler
-    {
-        internal byte[] bytes = Array.Empty<byte>();
-        public byte[] data => bytes;
-        public string text => Encoding.UTF8.GetString(bytes);
-    }
-
-    public class DownloadHandlerBuffer : DownloadHandler { }
-
-    public class UnityWebRequest : IDisposable
-    {
-        public enum Result { InProgress, Success, ConnectionError, ProtocolError }
-
-        public string url, method;
-        public DownloadHandler downloadHandler = new DownloadHandlerBuffer();
-        byte[] postData;
-        HttpExchange exchange;
-
-        public UnityWebRequest(string url, string method) { this.url = url; this.method = method; }
-        public static UnityWebRequest Get(string url) => new UnityWebRequest(url, "GET");
-        public static UnityWebRequest Post(string url, WWWForm form) =>
-            new UnityWebRequest(url, "POST") { postData = form.data };
-
-        public UnityWebRequestAsyncOperation SendWebRequest()
-        {
-            exchange = new HttpExchange(url, method, postData, "application/x-www-form-urlencoded");
-            return new UnityWebRequestAsyncOperation(this);
-        }
-
-        public bool isDone
-        {
-            get
-            {
-                if (exchange == null || !exchange.isDone) return false;
-                downloadHandler.bytes = exchange.body;
-                return true;
-            }
-        }
-        public long responseCode => isDone ? exchange.responseCode : 0;
-        public string error => isDone ? exchange.error : null;
-        public Result result => !isDone ? Result.InProgress : exchange.error == null ? Result.Success
-            : exchange.protocolError ? Result.ProtocolError : Result.ConnectionError;
-        public void Dispose() { }
-    }
-
-    public class UnityWebRequestAsyncOperation : CustomYieldInstruction
-    {
-        public UnityWebRequest webRequest { get; }
-        internal UnityWebRequestAsyncOperation(UnityWebRequest request) { webRequest = request; }
-        public bool isDone => webRequest.isDone;
-        public override bool keepWaiting => !isDone;
-    }
+    /// <summary>No script sends one; it is here so that `using UnityEngine.Networking;` compiles
+    /// (the scripts' requests are WWW).</summary>
+    public class UnityWebRequest { }
 }

@@ -8,46 +8,24 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-    [Flags] public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
-    public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic, ContinuousSpeculative }
-    public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
+    public enum ForceMode { Force, Impulse }
+    public enum RigidbodyConstraints { None = 0, FreezeRotation = 112 }
     public enum PhysicMaterialCombine { Average, Multiply, Minimum, Maximum }
-    public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
 
     public class Rigidbody : Component
     {
-        public Vector3 velocity, angularVelocity, centerOfMass;
-        public float mass = 1f, drag, angularDrag = 0.05f, maxAngularVelocity = 7f;
-        public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
+        public Vector3 velocity, centerOfMass;
+        public float mass = 1f, drag, angularDrag = 0.05f;
+        public bool useGravity = true, freezeRotation;
         public RigidbodyConstraints constraints;
-        public CollisionDetectionMode collisionDetectionMode;
-        public RigidbodyInterpolation interpolation;
-        bool sleeping;
-        public Vector3 position { get => transform.position; set => transform.position = value; }
-        public void AddForce(Vector3 f, ForceMode mode = ForceMode.Force)
-        {
-            sleeping = false;
-            switch (mode)
-            {
-                case ForceMode.Force: velocity += f * Time.fixedDeltaTime / mass; break;
-                case ForceMode.Acceleration: velocity += f * Time.fixedDeltaTime; break;
-                case ForceMode.Impulse: velocity += f / mass; break;
-                default: velocity += f; break;
-            }
-        }
-        public void AddForce(float x, float y, float z, ForceMode mode = ForceMode.Force) => AddForce(new Vector3(x, y, z), mode);
+        public void AddForce(Vector3 f, ForceMode mode = ForceMode.Force) =>
+            velocity += mode == ForceMode.Force ? f * Time.fixedDeltaTime / mass : f / mass;
         public void AddForceAtPosition(Vector3 f, Vector3 p, ForceMode mode = ForceMode.Force) => AddForce(f, mode);
-        public void AddTorque(Vector3 t, ForceMode mode = ForceMode.Force) { }
-        public void MovePosition(Vector3 p) => transform.position = p;
-        public void Sleep() { sleeping = true; velocity = angularVelocity = Vector3.zero; }
-        public void WakeUp() => sleeping = false;
-        public bool IsSleeping() => sleeping;
     }
 
     public class PhysicMaterial : Object
     {
-        public float dynamicFriction = 0.6f, staticFriction = 0.6f, bounciness;
+        public float dynamicFriction = 0.6f, bounciness;
         public PhysicMaterialCombine frictionCombine, bounceCombine;
         public PhysicMaterial() { }
         public PhysicMaterial(string name) { this.name = name; }
@@ -57,11 +35,8 @@ namespace UnityEngine
     {
         public bool enabled = true, isTrigger;
         PhysicMaterial _material;
-        public PhysicMaterial sharedMaterial { get => _material; set => _material = value; }
         /// <summary>Unity gives each collider its own instance on first read of material.</summary>
         public PhysicMaterial material { get => _material ??= new PhysicMaterial(); set => _material = value; }
-        public Rigidbody attachedRigidbody => GetComponentInParent<Rigidbody>();
-        public Bounds bounds { get { var (c, e) = Box(); return new Bounds(c, e * 2); } }
 
         /// <summary>World-space box (centre, half extents) that the queries test; spheres override.</summary>
         internal virtual (Vector3 c, Vector3 e) Box()
@@ -110,7 +85,6 @@ namespace UnityEngine
     {
         public Vector3 origin, direction;
         public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-        public Vector3 GetPoint(float d) => origin + direction * d;
     }
     public struct RaycastHit
     {
@@ -118,7 +92,6 @@ namespace UnityEngine
         public Vector3 point, normal;
         public float distance;
         public Transform transform => collider?.transform;
-        public Rigidbody rigidbody => collider?.attachedRigidbody;
     }
     public struct ContactPoint { public Vector3 point, normal; public Collider thisCollider, otherCollider; }
 
@@ -126,7 +99,6 @@ namespace UnityEngine
     public class Collision
     {
         public Collider collider;
-        public Vector3 relativeVelocity;
         public ContactPoint[] contacts;
         public Collision(Collider other, Vector3 point)
         {
@@ -135,34 +107,19 @@ namespace UnityEngine
         }
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public Rigidbody rigidbody => collider.attachedRigidbody;
-    }
-
-    public struct LayerMask
-    {
-        public int value;
-        public static implicit operator int(LayerMask m) => m.value;
-        public static implicit operator LayerMask(int v) => new LayerMask { value = v };
     }
 
     public static class Physics
     {
         public const int DefaultRaycastLayers = ~4;
-        public const int AllLayers = ~0;
-        public static bool queriesHitTriggers = true;
-        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 
         static IEnumerable<Collider> Active(int mask) => Engine.AllObjects.Where(g => g.activeInHierarchy && (mask & (1 << g.layer)) != 0)
-            .SelectMany(g => g.GetComponents<Collider>()).Where(c => c.enabled && (queriesHitTriggers || !c.isTrigger));
+            .SelectMany(g => g.GetComponents<Collider>()).Where(c => c.enabled);
 
         public static bool Raycast(Vector3 origin, Vector3 dir, out RaycastHit hit, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) =>
             SphereCast(origin, 0f, dir, out hit, maxDistance, layerMask);
-        public static bool Raycast(Vector3 origin, Vector3 dir, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) =>
-            Raycast(origin, dir, out _, maxDistance, layerMask);
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) =>
             Raycast(ray.origin, ray.direction, out hit, maxDistance, layerMask);
-        public static bool SphereCast(Ray ray, float radius, out RaycastHit hit, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers) =>
-            SphereCast(ray.origin, radius, ray.direction, out hit, maxDistance, layerMask);
 
         /// <summary>Sweeps a sphere: each shape grown by the radius, nearest hit in front of the origin (shapes that already hold the origin are skipped, as Unity does).</summary>
         public static bool SphereCast(Vector3 origin, float radius, Vector3 dir, out RaycastHit hit, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
@@ -181,7 +138,7 @@ namespace UnityEngine
             return hit.collider != null;
         }
 
-        public static Collider[] OverlapSphere(Vector3 p, float radius, int layerMask = AllLayers) =>
+        public static Collider[] OverlapSphere(Vector3 p, float radius, int layerMask = ~0) =>
             Active(layerMask).Where(c =>
             {
                 if (c.IsSphere(out var sc, out var sr)) return (sc - p).magnitude <= sr + radius;

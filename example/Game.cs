@@ -30,8 +30,8 @@ namespace CarromExample
             {
                 case "wait": Engine.Run(F(1)); return "";
                 case "click": Click(w[1], w.Length > 2 ? string.Join(" ", w.Skip(2)) : null); return "";
-                case "down": Input.PointerDown(new Vector2(F(1), F(2))); Trigger(w); Engine.Frame(); return "";
-                case "drag": Input.PointerMove(new Vector2(F(1), F(2))); Engine.Frame(); return "";
+                case "down": Input.PointerDown(new Vector2(F(1), F(2))); Fingers(w, TouchPhase.Began); Trigger(w); Engine.Frame(); return "";
+                case "drag": Input.PointerMove(new Vector2(F(1), F(2))); Fingers(w, TouchPhase.Moved); Engine.Frame(); return "";
                 case "up": Input.PointerUp(new Vector2(F(1), F(2))); Trigger(w); Engine.Frame(); return "";
                 case "press":
                     var held = Object(w[1]);
@@ -66,8 +66,15 @@ namespace CarromExample
 
         static GameObject Object(string name) => Build.Find(name) ?? throw new ArgumentException("no object named " + name);
 
+        /// <summary>`down X Y X2 Y2`, `drag X Y X2 Y2`: a second finger at X2 Y2 (the two-finger tilt).</summary>
+        static void Fingers(string[] w, TouchPhase phase)
+        {
+            if (w.Length < 5 || !float.TryParse(w[3], NumberStyles.Float, Inv, out var x2)) return;
+            Input.SetTouches(new Touch { position = Input.mousePosition, phase = phase }, new Touch { position = new Vector2(x2, float.Parse(w[4], Inv)), phase = phase });
+        }
+
         /// <summary>`down X Y Component.Method` / `up X Y Component.Method`: the finger touches an object whose EventTrigger runs that handler where the finger is.</summary>
-        void Trigger(string[] w) { if (w.Length > 3) Click(w[3], null, false); }
+        void Trigger(string[] w) { if (w.Length == 4) Click(w[3], null, false); }
 
         /// <summary>A tap on a button: the pointer goes down and the handler the button is wired to runs on the scene's instance.</summary>
         void Click(string target, string arg, bool tap = true)

@@ -216,5 +216,18 @@ namespace CarromTests
             Assert.Equal("GameOverScene", SceneManager.GetActiveScene().name);
             Assert.Equal("Player 1", PlayerPrefs.GetString("Winner"));
         }
+
+        [Fact]
+        public void TwoFingersTiltTheCameraBetween40And90Degrees()
+        {
+            var game = Table();
+            float start = Camera.main.transform.eulerAngles.x;
+            game.Do("down 400 900 700 900");
+            game.Do("drag 400 850 700 850");
+            Assert.Equal(start + 20, Camera.main.transform.eulerAngles.x, 2);
+            game.Do("drag 400 700 700 700");
+            Assert.Equal(90, Camera.main.transform.eulerAngles.x, 2);
+            Assert.False(Gc.Striker_Direction.activeSelf);
+        }
     }
 }

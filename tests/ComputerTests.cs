@@ -14,28 +14,9 @@ namespace CarromTests
         static GameController Gc => GameController.Instance;
         static readonly float[] Spots = { 0, 0.8f, -0.8f, 1.6f, -1.6f, 2.4f, -2.4f, 3.2f, -3.2f };
 
-        /// <summary>A game vs the computer as the menu starts it (mode, rules and toss set), the player to shoot.</summary>
-        static Game Table(bool blackAndWhite = false, string toss = "Head")
-        {
-            var game = Play.ToMenu();
-            var gm = GameManager.Instance;
-            gm.b_VsComputer = true;
-            gm.b_LocalMode = false;
-            gm.b_Freestyle = !blackAndWhite;
-            gm.b_BlackandWhite = blackAndWhite;
-            gm.String_Toss = toss;
-            Engine.LoadSceneNow("GameScene");
-            game.Do("wait 1.1");
-            return game;
-        }
-
-        /// <summary>The player's shot (tap the board, pull the power, let go) and the pieces it pockets.</summary>
-        static void Shoot(Game game, params string[] pocketed)
-        {
-            foreach (var line in new[] { "down 540 1200", "up 540 1200", "press Power_Slider", "slider Power_Slider 800", "release" })
-                game.Do(line);
-            foreach (var piece in pocketed) game.Do("pocket " + piece + " Net1");
-        }
+        /// <summary>A game vs the computer as the menu starts it, the player to shoot.</summary>
+        static Game Table(bool blackAndWhite = false, string toss = "Head") => Play.Table("GameScene", blackAndWhite, toss);
+        static void Shoot(Game game, params string[] pocketed) => Play.Shoot(game, pocketed);
 
         /// <summary>Where the pieces lie when the player's shot is over: the ones named, at (x, z); the rest off the table.</summary>
         static void Lay(params (string piece, float x, float z)[] pieces)

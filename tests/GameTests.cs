@@ -10,27 +10,12 @@ namespace CarromTests
 {
     public class GameTests
     {
-        /// <summary>A game as the menu starts it: mode, rules and toss set, then the scene loads.</summary>
-        static Game Table(string scene = "LocalModeScene", bool blackAndWhite = false, string toss = "Head")
-        {
-            var game = Play.ToMenu();
-            var gm = GameManager.Instance;
-            gm.b_LocalMode = scene == "LocalModeScene";
-            gm.b_VsComputer = !gm.b_LocalMode;
-            gm.b_Freestyle = !blackAndWhite;
-            gm.b_BlackandWhite = blackAndWhite;
-            gm.String_Toss = toss;
-            Engine.LoadSceneNow(scene);
-            game.Do("wait 1.1");
-            return game;
-        }
+        static Game Table(string scene = "LocalModeScene", bool blackAndWhite = false, string toss = "Head") => Play.Table(scene, blackAndWhite, toss);
 
-        /// <summary>A shot as a player makes it (tap the board to aim, pull the power slider, let go), the pieces it pockets, and the 3 s until the turn's rules.</summary>
+        /// <summary>A shot, the pieces it pockets, and the 3 s until the turn's rules.</summary>
         static void Shoot(Game game, params string[] pocketed)
         {
-            foreach (var line in new[] { "down 540 1200", "up 540 1200", "press Power_Slider", "slider Power_Slider 800", "release" })
-                game.Do(line);
-            foreach (var piece in pocketed) game.Do("pocket " + piece + " Net1");
+            Play.Shoot(game, pocketed);
             game.Do("wait 3");
         }
 

@@ -90,11 +90,11 @@ namespace CarromExample
             Build.Node("ButtonHandler", null, typeof(ButtonHandler));
             // The in-game board and striker selection (the inventory as the menu keeps it; the first item owned).
             var boards = Build.Node("SwipeBoard", null, typeof(SwipeBoard)).GetComponent<SwipeBoard>();
-            boards.DisableColorList.AddRange(new[] { Color.white, Color.gray });
-            boards.Item = Build.Many(10, i => new SwipeBoard.LocalInventoryData { isPurchased = i == 0, isActive = i == 0 }).ToList();
+            boards.DisableColorList = ArrowColors();
+            boards.Item = BoardCosts.Select((c, i) => new SwipeBoard.LocalInventoryData { coinCost = c, isPurchased = i == 0, isActive = i == 0 }).ToList();
             var strikers = Build.Node("SwipeStriker", null, typeof(SwipeStriker)).GetComponent<SwipeStriker>();
-            strikers.DisableColorList.AddRange(new[] { Color.white, Color.gray });
-            strikers.Item = Build.Many(10, i => new SwipeStriker.LocalInventoryData { isPurchased = i == 0, isActive = i == 0 }).ToList();
+            strikers.DisableColorList = ArrowColors();
+            strikers.Item = StrikerCosts.Select((c, i) => new SwipeStriker.LocalInventoryData { coinCost = c, isPurchased = i == 0, isActive = i == 0 }).ToList();
             Build.Node("ComputerShotLog", null, typeof(ComputerShotLog));
             PhysicsPanel();
         }

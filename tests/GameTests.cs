@@ -214,5 +214,17 @@ namespace CarromTests
             Assert.Equal(90, Camera.main.transform.eulerAngles.x, 2);
             Assert.False(Gc.Striker_Direction.activeSelf);
         }
+
+        [Fact]
+        public void InTheGameTheSettingsButtonOpensAndClosesTheSettings()
+        {
+            var game = Table();
+            game.Do("click ButtonHandler.OnClickSettings");
+            game.Do("wait 0.5");
+            Assert.Contains("SettingPanel", game.Do("screen").Split('\n')[1]);
+            game.Do("click ButtonHandler.OnClickSettings");
+            game.Do("wait 0.5");
+            Assert.DoesNotContain("SettingPanel", game.Do("screen").Split('\n')[1]);
+        }
     }
 }

@@ -1,6 +1,7 @@
 // One builder a scene, registered under the name the scripts load it by. After a builder has
 // made its objects, Build.Fill sets the references no builder set, then Unity's Awake runs.
 using System;
+using System.Linq;
 using UnityEngine;
 
 namespace CarromExample
@@ -32,8 +33,12 @@ namespace CarromExample
             gm.InnerBoard = Build.Many(10, i => new GameManager.InnerBoardLook { Inner_Board_Texture = Build.Blank(), Inner_Board_Color = Color.white, Tiles_X = 1, Tiles_y = 1 });
             gm.OuterBoard = Build.Many(10, i => new GameManager.OuterBoardLook { Mesh = Build.BlankMesh(Vector3.one), PowderMesh = Build.BlankMesh(Vector3.one), Outer_Board_Texture = Build.Blank(), Outer_Board_Color = Color.white, Net_Color = Color.black, Tiles_X = 1, Tiles_y = 1 });
             gm.BoardDesign = Build.Many(10, i => new GameManager.BoardDesignLook { Mesh = Build.BlankMesh(Vector3.one), Design_Texture = Build.Blank(), Design_Color = Color.white });
-            Build.Node("Sound_handler", null, typeof(Sound_handler));
-            Build.Node("Analytics_Manager", null, typeof(Analytics_Manager), typeof(GoogleAnalyticsV4));
+            // The sounds are children of the kept Sound_handler; the analytics plugin sits on Analytics_Manager.
+            var sound = Build.Node("Sound_handler", null, typeof(Sound_handler));
+            foreach (var f in typeof(Sound_handler).GetFields().Where(f => f.FieldType == typeof(AudioSource)))
+                f.SetValue(sound.GetComponent<Sound_handler>(), Build.Node(f.Name, sound.transform, typeof(AudioSource)).GetComponent<AudioSource>());
+            var analytics = Build.Node("Analytics_Manager", null, typeof(Analytics_Manager), typeof(GoogleAnalyticsV4));
+            analytics.GetComponent<Analytics_Manager>().googleAnalytics = analytics.GetComponent<GoogleAnalyticsV4>();
             Build.Node("JsonDataScript", null, typeof(JsonDataScript));
             Build.Node("LambdaScript", null, typeof(LambdaScript)).GetComponent<LambdaScript>().link_saveAll = Environment.GetEnvironmentVariable("CARROM_LINK_SAVEALL") ?? "https://carrom-api.example/saveAll";
             Build.Node("ThirdParty", null, typeof(ThirdParty));

@@ -47,6 +47,8 @@ namespace CarromExample
             // What the toss shows later (SelectCoinInComputer, TossResultInComputer / TossResultInLocal) starts shut.
             foreach (var n in new[] { "txt_GameSelectionPanel_Select", "btn_GameSelectionPanel_Play", "GameSelectionPanel_Black", "GameSelectionPanel_White", "txt_GameSelectionPanel_TossWinner", "btn_EnterNamePanel_Play", "txt_EnterNamePanel_TossWinner" })
                 Build.Find(n).transform.localScale = Vector3.zero;
+            foreach (var n in new[] { "btn_GameSelectionPanel_Play", "btn_EnterNamePanel_Play" })
+                Build.Find(n).GetComponent<Text>().text = "Play";
             Build.Find("CoinAnimation").AddComponent<Animator>();
 
             // The name panels' pictures (P1Selected_Pic / P2Selected_Pic index them), each with its tick (off) as child 0.

@@ -13,12 +13,11 @@ namespace DG.Tweening.Core
         private static DOTweenComponent instance;
         private static readonly List<Tween> tweens = new List<Tween>();
 
-
         internal static void Add(Tween tween)
         {
-            // A runner that is gone from the world (destroyed, or the world was reset) is replaced,
-            // and the tweens of the old world are dropped.
-            if (instance == null || GameObject.Find("[DOTween]") != instance.gameObject)
+            // A runner that is gone (destroyed, or the world was reset) is replaced, and the
+            // tweens of the old world are dropped.
+            if (instance == null)
             {
                 tweens.Clear();
                 GameObject go = new GameObject("[DOTween]");
@@ -30,8 +29,6 @@ namespace DG.Tweening.Core
 
         private void Update()
         {
-            if (instance != this)
-                return;
             float dt = Time.deltaTime;
             // A copy: OnComplete callbacks may start new tweens; those begin next frame.
             foreach (Tween tween in tweens.ToArray())

@@ -1,5 +1,5 @@
 // Stand-in for DOTween (DG.Tweening), the tween library the game uses. Not the real DOTween.
-// Covers: Tween / Tweener (Kill), TweenCallback, the Ease values src/ uses, and the settings
+// Covers: Tween / Tweener, TweenCallback, the Ease values src/ uses, and the settings
 // SetEase, SetDelay and OnComplete. A tween takes its start value when its first update runs
 // after the delay, moves to the end value over its duration on game time (Time.deltaTime, so
 // Time.timeScale is honoured), then sets the end value exactly and calls OnComplete. Tweens
@@ -32,19 +32,6 @@ namespace DG.Tweening
         internal bool started;
 
         public bool active { get; internal set; } = true;
-
-        // Stops the tween where it is; with complete = true it jumps to the end and calls OnComplete.
-        public void Kill(bool complete = false)
-        {
-            if (!active)
-                return;
-            active = false;
-            if (complete)
-            {
-                ApplyEnd();
-                onComplete?.Invoke();
-            }
-        }
 
         // Advances the tween by dt seconds of game time. Returns false once it is over.
         internal bool Advance(float dt)

@@ -91,10 +91,10 @@ namespace CarromExample
             // The in-game board and striker selection (the inventory as the menu keeps it; the first item owned).
             var boards = Build.Node("SwipeBoard", null, typeof(SwipeBoard)).GetComponent<SwipeBoard>();
             boards.DisableColorList = ArrowColors();
-            boards.Item = BoardCosts.Select((c, i) => new SwipeBoard.LocalInventoryData { coinCost = c, isPurchased = i == 0, isActive = i == 0 }).ToList();
+            boards.Item = BoardItems();
             var strikers = Build.Node("SwipeStriker", null, typeof(SwipeStriker)).GetComponent<SwipeStriker>();
             strikers.DisableColorList = ArrowColors();
-            strikers.Item = StrikerCosts.Select((c, i) => new SwipeStriker.LocalInventoryData { coinCost = c, isPurchased = i == 0, isActive = i == 0 }).ToList();
+            strikers.Item = StrikerItems();
             Build.Node("ComputerShotLog", null, typeof(ComputerShotLog));
             PhysicsPanel();
         }

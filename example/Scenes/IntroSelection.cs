@@ -11,6 +11,8 @@ namespace CarromExample
         // the first of each is purchased and active. The arrows' colours: 0 enabled, 1 disabled.
         static readonly int[] BoardCosts = { 0, 1000, 2500, 5000, 7500, 10000, 15000, 20000, 30000, 75000 };
         static readonly int[] StrikerCosts = { 0, 500, 1000, 2500, 5000, 7500, 10000, 15000, 20000, 50000 };
+        static List<SwipeBoard.LocalInventoryData> BoardItems() => BoardCosts.Select((c, i) => new SwipeBoard.LocalInventoryData { coinCost = c, isPurchased = i == 0, isActive = i == 0 }).ToList();
+        static List<SwipeStriker.LocalInventoryData> StrikerItems() => StrikerCosts.Select((c, i) => new SwipeStriker.LocalInventoryData { coinCost = c, isPurchased = i == 0, isActive = i == 0 }).ToList();
         static List<Color> ArrowColors() => new List<Color> { Color.white, new Color(1f, 1f, 1f, 0.3f) };
 
         /// <summary>The selection panels: SwipeBoard, SwipeStriker, SwipeCoin, swipe, P1PicPicker, SwipeTheme.</summary>
@@ -42,7 +44,7 @@ namespace CarromExample
             s.Board_Object = Build.UI("Board_Object", panel.transform, 10);
             s.txt_BoardName = Build.UI("txt_BoardName", panel.transform).GetComponent<Text>();
             (s.Select, s.Use, s.Lock, s.Coin) = ItemButtons(panel, "Board");
-            s.Item = BoardCosts.Select((c, i) => new SwipeBoard.LocalInventoryData { coinCost = c, isPurchased = i == 0, isActive = i == 0 }).ToList();
+            s.Item = BoardItems();
             s.DisableColorList = ArrowColors();
         }
 
@@ -52,7 +54,7 @@ namespace CarromExample
             s.Striker_Object = Build.UI("Striker_Object", panel.transform, 10);
             s.txt_strikerName = Build.UI("txt_strikerName", panel.transform).GetComponent<Text>();
             (s.Select, s.Use, s.Lock, s.Coin) = ItemButtons(panel, "Striker");
-            s.Item = StrikerCosts.Select((c, i) => new SwipeStriker.LocalInventoryData { coinCost = c, isPurchased = i == 0, isActive = i == 0 }).ToList();
+            s.Item = StrikerItems();
             s.DisableColorList = ArrowColors();
         }
 

@@ -30,14 +30,7 @@ public partial class ButtonHandler : MonoBehaviour
     // Intro: "Local Mode" button, and back from the name / toss panel (OnClickBackGameSelection).
     public void OnClickLocalMode()
     {
-        Sound_handler.Instance.Play_ClickSound();
-
-        GameManager.Instance.b_LocalMode = true;
-        GameManager.Instance.b_VsComputer = false;
-        IntroScript.Instance.b_GameSelectionPanel = true;
-        IntroScript.Instance.back.SetActive(true);
-        IntroScript.Instance.backgameselection.SetActive(false);
-        IntroScript.Instance.CoinAnimation.SetActive(false);
+        OpenGameSelection(false);
         IntroScript.Instance.btn_GameSelectionPanel_PlayAs.transform.localScale = Vector3.zero;
         IntroScript.Instance.GameSelectionPanel_LocalModeInfo.transform.localScale = Vector3.one;
         IntroScript.Instance.GameSelectionPanel.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
@@ -47,14 +40,7 @@ public partial class ButtonHandler : MonoBehaviour
     // what OnClickFreestyle / OnClickBlackAndWhite hid for the toss.
     public void OnClickVsComputer()
     {
-        Sound_handler.Instance.Play_ClickSound();
-
-        GameManager.Instance.b_VsComputer = true;
-        GameManager.Instance.b_LocalMode = false;
-        IntroScript.Instance.b_GameSelectionPanel = true;
-        IntroScript.Instance.back.SetActive(true);
-        IntroScript.Instance.backgameselection.SetActive(false);
-        IntroScript.Instance.CoinAnimation.SetActive(false);
+        OpenGameSelection(true);
         IntroScript.Instance.GameSelectionPanel_LocalModeInfo.transform.localScale = Vector3.zero;
 
         IntroScript.Instance.Btn_GameSelectionPanel_Freestyle.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
@@ -68,6 +54,19 @@ public partial class ButtonHandler : MonoBehaviour
         IntroScript.Instance.btn_GameSelectionPanel_Plus.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
         IntroScript.Instance.btn_GameSelectionPanel_PlayAs.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
         IntroScript.Instance.GameSelectionPanel.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+    }
+
+    // What both mode buttons do: the mode, and the game-selection panel's back button shown.
+    void OpenGameSelection(bool vsComputer)
+    {
+        Sound_handler.Instance.Play_ClickSound();
+
+        GameManager.Instance.b_VsComputer = vsComputer;
+        GameManager.Instance.b_LocalMode = !vsComputer;
+        IntroScript.Instance.b_GameSelectionPanel = true;
+        IntroScript.Instance.back.SetActive(true);
+        IntroScript.Instance.backgameselection.SetActive(false);
+        IntroScript.Instance.CoinAnimation.SetActive(false);
     }
 
     // Settings button. Intro: opens the settings panel (OnClickBackSettings closes it). In a game

@@ -49,6 +49,18 @@ namespace CarromExample
             return cam;
         }
 
+        /// <summary>Wires a button to handlers ("ButtonHandler.OnClickSound", "WheelScript.ToggleWheel 1"), as the
+        /// inspector does: its onClick runs them, and `click` on one of them taps this button.</summary>
+        public static void Wire(GameObject g, params string[] handlers)
+        {
+            var wiring = g.GetComponent<Wiring>() ?? g.AddComponent<Wiring>();
+            foreach (var h in handlers)
+            {
+                wiring.Handlers.Add(h);
+                g.GetComponent<Button>().onClick.AddListener(() => Game.Handler(h)());
+            }
+        }
+
         public static Texture2D Blank(int w = 64, int h = 64) => new Texture2D(w, h);
         public static Sprite BlankSprite() => Sprite.Create(Blank(), new Rect(0, 0, 64, 64), new Vector2(0.5f, 0.5f));
         public static Mesh BlankMesh(Vector3 size) => new Mesh { bounds = new Bounds(Vector3.zero, size) };
@@ -95,5 +107,11 @@ namespace CarromExample
             if (t.IsClass && t.GetCustomAttribute<SerializableAttribute>() != null && t.GetConstructor(Type.EmptyTypes) != null) return Activator.CreateInstance(t);
             return null;
         }
+    }
+
+    /// <summary>The handlers a button is wired to (Build.Wire).</summary>
+    public class Wiring : MonoBehaviour
+    {
+        public readonly List<string> Handlers = new List<string>();
     }
 }

@@ -29,7 +29,7 @@ namespace CarromExample
             switch (w[0])
             {
                 case "wait": Engine.Run(F(1)); return "";
-                case "click": Click(w[1], w.Length > 2 ? string.Join(" ", w.Skip(2)) : null); return "";
+                case "click": return Click(string.Join(" ", w.Skip(1)));
                 case "down": Input.PointerDown(new Vector2(F(1), F(2))); Fingers(w, TouchPhase.Began); Trigger(w); Engine.Frame(); return "";
                 case "drag": Input.PointerMove(new Vector2(F(1), F(2))); Fingers(w, TouchPhase.Moved); Engine.Frame(); return "";
                 case "up": Input.PointerUp(new Vector2(F(1), F(2))); Trigger(w); Engine.Frame(); return "";
@@ -40,14 +40,13 @@ namespace CarromExample
                     Engine.Frame();
                     return "";
                 case "release": Input.PointerUp(Input.mousePosition); Engine.Frame(); return "";
-                case "slider": Object(w[1]).GetComponent<Slider>().value = F(2); Engine.Frame(); return "";
+                case "slider": var bar = Object(w[1]).GetComponent<Slider>(); Script(() => bar.value = F(2)); Engine.Frame(); return "";
                 case "type":
                     var field = Object(w[1]).GetComponent<InputField>();
-                    field.text = string.Join(" ", w.Skip(2));
-                    field.onEndEdit.Invoke(field.text);
+                    Script(() => { field.text = string.Join(" ", w.Skip(2)); field.onEndEdit.Invoke(field.text); });
                     Engine.Frame();
                     return "";
-                case "pick": Object(w[1]).GetComponent<Dropdown>().value = int.Parse(w[2]); Engine.Frame(); return "";
+                case "pick": var list = Object(w[1]).GetComponent<Dropdown>(); Script(() => list.value = int.Parse(w[2])); Engine.Frame(); return "";
                 case "pocket":
                     Engine.SendEvent(Object(w[2]), "OnTriggerEnter", Object(w[1]).GetComponent<Collider>());
                     Engine.Frame();
@@ -74,29 +73,50 @@ namespace CarromExample
         }
 
         /// <summary>`down X Y Component.Method` / `up X Y Component.Method`: the finger touches an object whose EventTrigger runs that handler where the finger is.</summary>
-        void Trigger(string[] w) { if (w.Length == 4) Click(w[3], null, false); }
+        void Trigger(string[] w) { if (w.Length == 4) Click(w[3], false); }
 
-        /// <summary>A tap on a button: the pointer goes down and the handler the button is wired to runs on the scene's instance.</summary>
-        void Click(string target, string arg, bool tap = true)
+        /// <summary>A tap: the pointer goes down on the button wired to the handler (Build.Wire), or, if none is
+        /// wired, the handler runs on the scene's instance. A wired button that is not shown or not interactable
+        /// takes no tap.</summary>
+        string Click(string handler, bool tap = true)
         {
-            var parts = target.Split('.');
-            var type = typeof(GameManager).Assembly.GetType(parts[0]) ?? throw new ArgumentException("no script " + parts[0]);
-            var instance = Engine.AllObjects.Select(g => g.GetComponent(type)).Where(c => c != null)
-                .OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).FirstOrDefault() ?? throw new ArgumentException("no " + parts[0] + " in the scene");
-            var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public).First(m => m.Name == parts[1] && m.GetParameters().Length == (arg == null ? 0 : 1));
-            var args = arg == null ? null : new[] { Arg(method.GetParameters()[0].ParameterType, arg) };
-            if (!tap) { Invoke(method, instance, args); return; }
+            var wired = Engine.AllObjects.Where(g => g.GetComponent<Wiring>()?.Handlers.Contains(handler) == true).ToList();
+            var button = wired.Select(g => g.GetComponent<Button>()).FirstOrDefault(b => Shown(b.gameObject) && b.interactable);
+            if (wired.Count > 0 && button == null)
+                return handler + ": its button is " + (wired.Any(Shown) ? "not interactable" : "not shown") + ", the tap does nothing";
+            Action run = button != null ? button.onClick.Invoke : Handler(handler);
+            if (!tap) { Script(run); return ""; }
             Input.PointerDown(new Vector2(UnityEngine.Screen.width / 2f, UnityEngine.Screen.height / 2f));
-            Invoke(method, instance, args);
+            Script(run);
             Engine.Frame();
             Input.PointerUp(Input.mousePosition);
             Engine.Frame();
+            return "";
         }
 
-        static void Invoke(MethodInfo method, Component instance, object[] args)
+        /// <summary>"Component.Method [arg]": that public handler on the scene's instance of the script.</summary>
+        public static Action Handler(string handler)
         {
-            try { method.Invoke(instance, args); }
-            catch (TargetInvocationException e) { Engine.Exceptions.Add(e.InnerException); Debug.Log("Exception: " + e.InnerException); }
+            var words = handler.Split(' ', 2);
+            var parts = words[0].Split('.');
+            var type = typeof(GameManager).Assembly.GetType(parts[0]) ?? throw new ArgumentException("no script " + parts[0]);
+            var instance = Engine.AllObjects.Select(g => g.GetComponent(type)).Where(c => c != null)
+                .OrderBy(c => c.gameObject.activeInHierarchy ? 0 : 1).FirstOrDefault() ?? throw new ArgumentException("no " + parts[0] + " in the scene");
+            var method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public).First(m => m.Name == parts[1] && m.GetParameters().Length == words.Length - 1);
+            var args = words.Length == 1 ? null : new[] { Arg(method.GetParameters()[0].ParameterType, words[1]) };
+            return () => method.Invoke(instance, args);
+        }
+
+        /// <summary>Raises a script event; a script's exception is logged, as Unity logs it, and the game goes on.</summary>
+        static void Script(Action raise)
+        {
+            try { raise(); }
+            catch (Exception e)
+            {
+                var inner = e is TargetInvocationException t ? t.InnerException : e;
+                Engine.Exceptions.Add(inner);
+                Debug.Log("Exception: " + inner);
+            }
         }
 
         static object Arg(Type t, string s) =>

@@ -197,6 +197,26 @@ namespace CarromTests
         }
 
         [Fact]
+        public void SoundAndMusicButtonsTurnTheirPrefOverAndTheNextStartKeepsIt()
+        {
+            var game = Play.ToMenu();
+            for (int on = 0; on < 2; on++)
+            {
+                game.Do("click ButtonHandler.OnClickSettings");
+                game.Do("click ButtonHandler.OnClickSound");
+                game.Do("click ButtonHandler.OnClickMusic");
+                Assert.Equal((on, on), (PlayerPrefs.GetInt("Sound"), PlayerPrefs.GetInt("Music")));
+                Assert.Equal(on == 0, Sound_handler.Instance.ClickSound.mute);
+                Assert.Equal(on == 1, Sound_handler.Instance.IntroSound.isPlaying);
+                var (shown, hidden) = on == 1 ? ("On", "Off") : ("Off", "On");
+                Assert.True(Shown("img_SettingPanel_Sound" + shown) && !Shown("img_SettingPanel_Sound" + hidden) && Shown("img_SettingPanel_Music" + shown));
+                game = Play.Start(keepPrefs: true);
+                game.Do("wait 3.1");
+                Assert.Equal(on, PlayerPrefs.GetInt("Sound"));
+            }
+        }
+
+        [Fact]
         public void RulesBackClosesTheRules()
         {
             var game = Play.ToMenu();
@@ -245,6 +265,8 @@ namespace CarromTests
             Assert.False(Find("Btn_GameSelectionPanel_BlackAndWhite").GetComponent<Button>().interactable);
             Assert.False(Shown("GameSelectionPanel_Box"));
             Assert.Equal(message, Text("txt_GameSelectionPanel_Msg"));
+            Assert.Equal("ButtonHandler.OnClickFreestyle: its button is not interactable, the tap does nothing", game.Do("click ButtonHandler.OnClickFreestyle"));
+            Assert.False(Gm.b_Freestyle);
         }
 
         [Theory]

@@ -128,6 +128,16 @@ namespace CarromTests
         }
 
         [Fact]
+        public void ANonNumericValueIsLoggedAndTheGameGoesOn()
+        {
+            var game = Table();
+            game.Do("type ipMass1 abc");
+            Assert.IsType<System.FormatException>(Assert.Single(Engine.Exceptions));
+            game.Do("type ipMass1 0.8");
+            Assert.Equal(0.8f, PlayerPrefs.GetFloat("Mass1"));
+        }
+
+        [Fact]
         public void PowerAppliedIsThePowerSlidersMaximum()
         {
             var game = Table();

@@ -44,6 +44,13 @@ namespace CarromTests
         static float X(string name) => Find(name).transform.localPosition.x;
         static Color Colour(string name) => Find(name).GetComponent<Image>().color;
 
+        /// <summary>The settings panel, then the button wired to the handler (a selection panel's Start runs with its button).</summary>
+        static void Open(Game game, string handler)
+        {
+            game.Do("click ButtonHandler.OnClickSettings");
+            game.Do("click " + handler);
+        }
+
         static void Swipe(Game game, string script, float from, float to)
         {
             game.Do($"down {from} 960 {script}.on_star");
@@ -60,7 +67,7 @@ namespace CarromTests
             var game = Play.Start();
             PlayerPrefs.SetInt(key, 3);
             game.Do("wait 3.1");
-            game.Do("click " + start);
+            Open(game, start);
             Assert.Equal(shown, Text(name));
             Assert.Equal(-1200, X(carousel));
             Assert.True(Shown(state));
@@ -71,7 +78,7 @@ namespace CarromTests
         public void BoardSelectionStartDisablesTheArrowAtTheFirstBoard()
         {
             var game = Menu();
-            game.Do("click SwipeBoard.BoardSelectionStart");
+            Open(game, "SwipeBoard.BoardSelectionStart");
             Assert.Equal(Disabled, Colour("img_BoardSelectionPanel_RightArrow"));
             Assert.Equal(Enabled, Colour("img_BoardSelectionPanel_LeftArrow"));
         }
@@ -138,7 +145,7 @@ namespace CarromTests
         public void CarromMenAndCarpetChosenShowOnTheNextVisit(string script, string start, string key, string carousel)
         {
             var game = Menu();
-            game.Do($"click {script}.{start}");
+            Open(game, $"{script}.{start}");
             Swipe(game, script, 800, 300);
             Swipe(game, script, 800, 300);
             game.Do($"click {script}.on_right_slider");
@@ -148,7 +155,7 @@ namespace CarromTests
             Assert.Equal(2, PlayerPrefs.GetInt(key));
             game = Play.Start(keepPrefs: true);
             game.Do("wait 3.1");
-            game.Do($"click {script}.{start}");
+            Open(game, $"{script}.{start}");
             Assert.Equal(-800, X(carousel));
             Assert.Equal(Vector3.one, Find(carousel).transform.GetChild(2).localScale);
         }
@@ -210,6 +217,31 @@ namespace CarromTests
             ToTable(game);
             var arrows = new[] { 3, 2 }.Select(i => GameController.Instance.StrikerSelectionPanel_PopUp.transform.GetChild(i).GetChild(0).GetComponent<Image>().color);
             Assert.Equal(SwipeStriker.Instance.DisableColorList, arrows.ToList());
+        }
+
+        [Theory]
+        [InlineData("IntroScene", "Board")]
+        [InlineData("IntroScene", "Striker")]
+        [InlineData("GameScene", "Board")]
+        public void ASelectionPanelOpensShutsByBackAndOpensAgain(string scene, string item)
+        {
+            var game = Menu();
+            if (scene == "GameScene") ToTable(game);
+            var panel = Find(item + "SelectionPanel");
+            for (int i = 0; i < 2; i++)
+            {
+                Open(game, $"ButtonHandler.OnClick{item}Selection");
+                game.Do($"click Swipe{item}.on_left_slider");
+                game.Do("wait 1");
+                Assert.Equal(Vector3.one, panel.transform.localScale);
+                Assert.True(Shown(item + "_Lock"));
+                Assert.Equal(scene == "GameScene" ? Vector3.zero : Vector3.one, Find("SettingPanel").transform.localScale);
+                game.Do($"click ButtonHandler.OnClickBack{item}Selection");
+                game.Do(scene == "GameScene" ? "click ButtonHandler.OnClickSettings" : "wait 0.5");
+                game.Do("wait 0.5");
+                Assert.Equal(Vector3.zero, panel.transform.localScale);
+            }
+            Assert.Empty(Engine.Exceptions);
         }
 
         // Rules

@@ -116,6 +116,8 @@ namespace CarromTests
         public void WatchVideoPanelOpensAndShuts()
         {
             var game = Play.ToMenu();
+            LastSpin(1, DateTime.Now);
+            game.Do("wait 1.1");
             game.Do("click WheelScript.WatchVideo1");
             game.Do("wait 0.3");
             Assert.Equal(Vector3.one, WatchVideo.Instance.WatchVideoPanel.transform.localScale);

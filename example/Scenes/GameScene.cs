@@ -85,16 +85,20 @@ namespace CarromExample
             Build.Kids(Build.UI("StrikerSelectionPanel_PopUp", Build.Find("StrikerSelectionPanel").transform), 4, 1, 1);
             Build.Kids(Build.UI("SettingPanel_PopUp", Build.Find("SettingPanel").transform), 7, 2);
             Build.UI("confirmation_Panel").SetActive(false);
-            Build.Kids(Build.UI("Board_Object"), 10);
-            Build.Kids(Build.UI("Striker_Object"), 10);
+            Build.UI("btn_RulesBack").SetActive(false);
             Build.Node("ButtonHandler", null, typeof(ButtonHandler));
-            // The in-game board and striker selection (the inventory as the menu keeps it; the first item owned).
-            var boards = Build.Node("SwipeBoard", null, typeof(SwipeBoard)).GetComponent<SwipeBoard>();
-            boards.DisableColorList = ArrowColors();
-            boards.Item = BoardItems();
-            var strikers = Build.Node("SwipeStriker", null, typeof(SwipeStriker)).GetComponent<SwipeStriker>();
-            strikers.DisableColorList = ArrowColors();
-            strikers.Item = StrikerItems();
+            // The in-game board and striker selection, each in its panel as the menu's (the same inventory).
+            AddSwipeBoard(Build.Find("BoardSelectionPanel"));
+            AddSwipeStriker(Build.Find("StrikerSelectionPanel"));
+            // The settings pop-up's buttons (2 music and 6 sound, as Sound_handler reads them), wired as the inspector wires them.
+            var settings = Build.Find("SettingPanel_PopUp").transform;
+            foreach (var (i, n) in new[] { (2, "Music"), (6, "Sound") })
+                for (int on = 0; on < 2; on++) settings.GetChild(i).GetChild(on).GetComponent<Text>().text = n + (on == 0 ? "On" : "Off");
+            Build.Wire(settings.GetChild(2).gameObject, "ButtonHandler.OnClickMusic");
+            Build.Wire(settings.GetChild(3).gameObject, "ButtonHandler.OnClickBoardSelection", "SwipeBoard.BoardSelectionStart");
+            Build.Wire(settings.GetChild(4).gameObject, "ButtonHandler.OnClickStrikerSelection", "SwipeStriker.StrikerSelectionStart");
+            Build.Wire(settings.GetChild(5).gameObject, "ButtonHandler.OnClickRulesBtn");
+            Build.Wire(settings.GetChild(6).gameObject, "ButtonHandler.OnClickSound");
             Build.Node("ComputerShotLog", null, typeof(ComputerShotLog));
             PhysicsPanel();
         }

@@ -11,6 +11,22 @@ namespace CarromExample
             IntroMenu();
             IntroWheel();
             IntroSelection();
+
+            // The buttons whose state the scripts set, wired to their handlers as the inspector wires them.
+            static void Wire(string button, params string[] handlers) => Build.Wire(Build.Find(button), handlers);
+            Wire("Btn_GameSelectionPanel_Freestyle", "ButtonHandler.OnClickFreestyle");
+            Wire("Btn_GameSelectionPanel_BlackAndWhite", "ButtonHandler.OnClickBlackAndWhite");
+            Wire("btn_P1FreeChips_FreeChips", "WheelScript.ToggleWheel 1");
+            Wire("btn_P2FreeChips_FreeChips", "WheelScript.ToggleWheel 2");
+            Wire("btn_P1FreeChips_Video", "WheelScript.WatchVideo1");
+            Wire("btn_P2FreeChips_Video", "WheelScript.WatchVideo1");
+            Wire("g_Spin", "WheelScript.RotateWheel");
+            Wire("btn_SettingPanel_Sound", "ButtonHandler.OnClickSound");
+            Wire("btn_SettingPanel_Music", "ButtonHandler.OnClickMusic");
+            Wire("btn_SettingPanel_BoardSelection", "ButtonHandler.OnClickBoardSelection", "SwipeBoard.BoardSelectionStart");
+            Wire("btn_SettingPanel_StrikerSelection", "ButtonHandler.OnClickStrikerSelection", "SwipeStriker.StrikerSelectionStart");
+            Wire("btn_SettingPanel_ThemeSelection", "ButtonHandler.OnClickThemeSelection", "SwipeCoin.CoinSelectionStart", "swipe.CarpetSelectionStart");
+            Wire("btn_SettingPanel_Rules", "ButtonHandler.OnClickRulesBtn");
         }
 
         /// <summary>The menu: IntroScript, ButtonHandler and the panels they open.</summary>
@@ -40,8 +56,8 @@ namespace CarromExample
             Panel("AdLoaderPanel", "AdLoader_", -1);
             Panel("StillLoadingAdPanel", "StillLoadingAd_", -1);
             Panel("PlayerSelectionPanel", "PlayerSelectionPopup", -1);
-            Panel("P1StatsPanel", "P1StatsPanel_", -1);
-            Panel("P2StatsPanel", "P2StatsPanel_", -1);
+            Panel("P1StatsPanel", "P1StatsPanel_", 1);
+            Panel("P2StatsPanel", "P2StatsPanel_", 1);
             foreach (var n in new[] { "RulesPanel", "btn_RulesBack", "TemperedPanel", "CoinAnimation", "TossCoin", "txt_GameSelectionPanel_Msg", "SettingPanel_Support", "img_SettingPanel_SoundOff", "img_SettingPanel_MusicOff" })
                 (Build.Find(n) ?? Build.UI(n)).SetActive(false);
             // What the toss shows later (SelectCoinInComputer, TossResultInComputer / TossResultInLocal) starts shut.
@@ -49,6 +65,8 @@ namespace CarromExample
                 Build.Find(n).transform.localScale = Vector3.zero;
             foreach (var n in new[] { "btn_GameSelectionPanel_Play", "btn_EnterNamePanel_Play" })
                 Build.Find(n).GetComponent<Text>().text = "Play";
+            foreach (var n in new[] { "SoundOn", "SoundOff", "MusicOn", "MusicOff" })
+                Build.Find("img_SettingPanel_" + n).GetComponent<Text>().text = n;
             Build.Find("CoinAnimation").AddComponent<Animator>();
 
             // The name panels' pictures (P1Selected_Pic / P2Selected_Pic index them), each with its tick (off) as child 0.

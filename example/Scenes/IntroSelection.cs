@@ -15,7 +15,7 @@ namespace CarromExample
         static List<SwipeStriker.LocalInventoryData> StrikerItems() => StrikerCosts.Select((c, i) => new SwipeStriker.LocalInventoryData { coinCost = c, isPurchased = i == 0, isActive = i == 0 }).ToList();
         static List<Color> ArrowColors() => new List<Color> { Color.white, new Color(1f, 1f, 1f, 0.3f) };
 
-        /// <summary>The selection panels: SwipeBoard, SwipeStriker, SwipeCoin, swipe, P1PicPicker, SwipeTheme.</summary>
+        /// <summary>The selection panels (shut): SwipeBoard, SwipeStriker, SwipeCoin, swipe, SwipeTheme; and P1PicPicker.</summary>
         static void IntroSelection()
         {
             var board = SelectionPanel("BoardSelectionPanel", "img_BoardSelectionPanel_LeftArrow", "img_BoardSelectionPanel_RightArrow");
@@ -35,6 +35,7 @@ namespace CarromExample
         {
             var panel = Build.Find(name) ?? Build.UI(name);
             foreach (var a in arrows) if (Build.Find(a) == null) Build.UI(a, panel.transform);
+            panel.transform.localScale = Vector3.zero;     // shut until its settings button opens it
             return panel;
         }
 

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 // The rest of ButtonHandler (see also EVDEVEL-StrikerSoccerLeague_Unity/.../ButtonHandler.cs):
-// the mode buttons of the intro, the settings button and the update panel.
+// the mode buttons of the intro, the settings button and its panel's buttons, and the update panel.
 public partial class ButtonHandler : MonoBehaviour
 {
     private static ButtonHandler _instance = null;
@@ -99,6 +99,131 @@ public partial class ButtonHandler : MonoBehaviour
                 GameController.Instance.ScenePatch.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
                 GameController.Instance.b_SettingPanel = true;
             }
+        }
+    }
+
+    // Settings panel: sound effects on / off (PlayerPrefs "Sound"), applied as a start applies it.
+    public void OnClickSound()
+    {
+        Sound_handler.Instance.Play_ClickSound();
+
+        PlayerPrefs.SetInt("Sound", PlayerPrefs.GetInt("Sound") == 1 ? 0 : 1);
+        if (SceneManager.GetActiveScene().name == "IntroScene")
+        {
+            if (PlayerPrefs.GetInt("Sound") == 1)
+            {
+                Sound_handler.Instance.unmute_all();
+            }
+            else
+            {
+                Sound_handler.Instance.mute_all();
+            }
+        }
+        else if (PlayerPrefs.GetInt("Sound") == 1)
+        {
+            Sound_handler.Instance.GameControllerUnmute_all();
+        }
+        else
+        {
+            Sound_handler.Instance.GameControllerMute_all();
+        }
+        Sound_handler.Instance.SoundSpriteChange();
+    }
+
+    // Settings panel: the menu's music on / off (PlayerPrefs "Music"); Play_IntroSound plays in the menu only.
+    public void OnClickMusic()
+    {
+        Sound_handler.Instance.Play_ClickSound();
+
+        PlayerPrefs.SetInt("Music", PlayerPrefs.GetInt("Music") == 1 ? 0 : 1);
+        if (PlayerPrefs.GetInt("Music") == 1)
+        {
+            Sound_handler.Instance.Play_IntroSound();
+        }
+        else
+        {
+            Sound_handler.Instance.Stop_IntroSound();
+        }
+        Sound_handler.Instance.SoundSpriteChange();
+    }
+
+    // Settings panel: the board, striker, theme and rules panels, each closed by its back handler
+    // (OnClickBackBoardSelection ...). In a game the settings panel closes on the way; the back
+    // handler opens it again.
+    public void OnClickBoardSelection()
+    {
+        Sound_handler.Instance.Play_ClickSound();
+
+        if (SceneManager.GetActiveScene() == SceneManager.GetSceneByName("IntroScene"))
+        {
+            IntroScript.Instance.BoardSelectionPanel.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.SettingsPatch.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.b_BoardSelectionPanel = true;
+        }
+        if (SceneManager.GetActiveScene().name == "GameScene" || SceneManager.GetActiveScene().name == "LocalModeScene" || SceneManager.GetActiveScene().name == "Local1")
+        {
+            OnClickSettings();
+            GameController.Instance.BoardSelectionPanel.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+            GameController.Instance.ScenePatch.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+            GameController.Instance.b_BoardSelectionPanel = true;
+        }
+    }
+
+    public void OnClickStrikerSelection()
+    {
+        Sound_handler.Instance.Play_ClickSound();
+
+        if (SceneManager.GetActiveScene() == SceneManager.GetSceneByName("IntroScene"))
+        {
+            IntroScript.Instance.StrikerSelectionPanel.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.SettingsPatch.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.b_StrikerSelectionPanel = true;
+        }
+        if (SceneManager.GetActiveScene().name == "GameScene" || SceneManager.GetActiveScene().name == "LocalModeScene" || SceneManager.GetActiveScene().name == "Local1")
+        {
+            OnClickSettings();
+            GameController.Instance.StrikerSelectionPanel.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+            GameController.Instance.ScenePatch.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+            GameController.Instance.b_StrikerSelectionPanel = true;
+        }
+    }
+
+    // The menu's theme panel (carrom men and carpets).
+    public void OnClickThemeSelection()
+    {
+        Sound_handler.Instance.Play_ClickSound();
+
+        IntroScript.Instance.ThemeSelectionPanel.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.SettingsPatch.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.b_ThemeSelectionPanel = true;
+    }
+
+    public void OnClickBackThemeSelection()
+    {
+        Sound_handler.Instance.Play_ClickSound();
+
+        IntroScript.Instance.ThemeSelectionPanel.transform.DOScale(Vector3.zero, 0.3f).SetEase(Ease.InBack);
+        IntroScript.Instance.SettingsPatch.transform.DOScale(Vector3.zero, 0.3f).SetEase(Ease.InBack);
+        IntroScript.Instance.b_ThemeSelectionPanel = false;
+    }
+
+    public void OnClickRulesBtn()
+    {
+        Sound_handler.Instance.Play_ClickSound();
+
+        if (SceneManager.GetActiveScene().name == "IntroScene")
+        {
+            IntroScript.Instance.RulesPanel.SetActive(true);
+            IntroScript.Instance.btn_RulesBack.SetActive(true);
+            IntroScript.Instance.b_RulesPanel = true;
+        }
+        if (SceneManager.GetActiveScene().name == "GameScene" || SceneManager.GetActiveScene().name == "LocalModeScene" || SceneManager.GetActiveScene().name == "Local1")
+        {
+            OnClickSettings();
+            GameController.Instance.RulesPanel.SetActive(true);
+            GameController.Instance.ScenePatch.transform.DOScale(Vector3.one, 0.3f).SetEase(Ease.OutBack);
+            GameController.Instance.btn_RulesBack.SetActive(true);
+            GameController.Instance.b_RulesPanel = true;
         }
     }
 

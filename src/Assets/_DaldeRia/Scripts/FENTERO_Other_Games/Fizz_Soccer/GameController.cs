@@ -151,7 +151,7 @@ public partial class GameController : MonoBehaviour
             Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, st2FinalPointAngle, Striker.transform.eulerAngles.z);
 
 
-            float DistX = Mathf.Sqrt(Mathf.Pow(SelectedCoins2[FinalPos].StructCoin.transform.position.x - Striker.transform.position.x, 2) + Mathf.Pow(SelectedCoins2[FinalPos].StructCoin.transform.position.y - Striker.transform.position.y, 2));
+            float DistX = Mathf.Sqrt(Mathf.Pow(SelectedCoins2[FinalPos].StructCoin.transform.position.x - Striker.transform.position.x, 2) + Mathf.Pow(SelectedCoins2[FinalPos].StructCoin.transform.position.z - Striker.transform.position.z, 2));
             float DistFinal = SelectedCoins2[FinalPos].StructDist;
 
             Vector3 Force = Vector3.zero;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using CarromExample;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -122,6 +123,34 @@ namespace CarromTests
             var panels = Game.Screen().Split('\n')[1];
             Assert.Equal(rateUs, panels.Contains("RateNowPanel"));
             Assert.Equal(!rateUs, panels.Contains("GameoverPanel"));
+        }
+
+        [Fact]
+        public void HomeGoesBackToTheMenuWhereTheNextGameStarts()
+        {
+            var game = Play.Table("LocalModeScene", true);
+            Play.Shoot(game, "Coin_Queen", "Coin_White1", "Coin_White2", "Coin_White3", "Coin_White4", "Coin_White5", "Coin_White6", "Coin_White7", "Coin_White8", "Coin_White9");
+            foreach (var line in new[] { "wait 3", "click GameOverScript.OnClickHome", "wait 1" }) game.Do(line);
+            Assert.Equal("IntroScene", SceneManager.GetActiveScene().name);
+            foreach (var line in new[] { "click ButtonHandler.OnClickLocalMode", "click ButtonHandler.OnClickHelp", "wait 0.6", "click HelpController.LoadScene", "wait 1" }) game.Do(line);
+            Assert.Equal("LocalModeScene", SceneManager.GetActiveScene().name);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Theory]
+        [InlineData("OnClickRateNow", 1)]       // rated: never asked again
+        [InlineData("OnClickRateLater", 0)]     // asked again on the sixth game
+        public void TheRateUsAnswersShowTheResult(string answer, int rated)
+        {
+            Finish("Player 1 Wins", () => PlayerPrefs.SetInt("GameOverCount", 2));
+            var game = new Game();
+            game.Do("click GameOverScript." + answer);
+            game.Do("wait 0.5");
+            Assert.Equal(rated, PlayerPrefs.GetInt("IsRateNowDone"));
+            Assert.Equal(Vector3.zero, GameOverScript.Instance.RateNowPanel.transform.localScale);
+            Assert.Equal(0.7f, GameOverScript.Instance.GameoverPanel.transform.localScale.x);
+            for (int i = 0; i < 3; i++) { Engine.LoadSceneNow("GameOverScene"); game.Do("wait 0.5"); }
+            Assert.Equal(rated == 0, Game.Screen().Split('\n')[1].Contains("RateNowPanel"));
         }
     }
 }

@@ -496,20 +496,41 @@ public class GameOverScript : MonoBehaviour
         }
         else
         {
-            if (AspectRatio.GetAspectRatio() == new Vector2(37f, 18f))
-            {
-                Instance.GameoverPanel.transform.localScale = new Vector2(0.7f, 0.7f);
-            }
-            else if (AspectRatio.GetAspectRatio() == new Vector2(2f, 1f))
-            {
-                Instance.GameoverPanel.transform.localScale = new Vector2(0.62f, 0.62f);
-            }
-            else
-            {
-                Instance.GameoverPanel.transform.DOScale(new Vector3(0.7f, 0.7f), .3f).SetEase(Ease.InOutBack);
-            }
-            Instance.RateNowPanel.transform.DOScale(Vector3.zero, 0.3f).SetEase(Ease.InBack);
+            ShowGameoverPanel();
         }
+    }
+    void ShowGameoverPanel()
+    {
+        if (AspectRatio.GetAspectRatio() == new Vector2(37f, 18f))
+        {
+            Instance.GameoverPanel.transform.localScale = new Vector2(0.7f, 0.7f);
+        }
+        else if (AspectRatio.GetAspectRatio() == new Vector2(2f, 1f))
+        {
+            Instance.GameoverPanel.transform.localScale = new Vector2(0.62f, 0.62f);
+        }
+        else
+        {
+            Instance.GameoverPanel.transform.DOScale(new Vector3(0.7f, 0.7f), .3f).SetEase(Ease.InOutBack);
+        }
+        Instance.RateNowPanel.transform.DOScale(Vector3.zero, 0.3f).SetEase(Ease.InBack);
+    }
+    public void OnClickHome()
+    {
+        Sound_handler.Instance.Play_ClickSound();
+        SceneManager.LoadScene("IntroScene");
+    }
+    public void OnClickRateNow()
+    {
+        Sound_handler.Instance.Play_ClickSound();
+        PlayerPrefs.SetInt("IsRateNowDone", 1);
+        Application.OpenURL("market://details?id=" + Application.identifier);
+        ShowGameoverPanel();
+    }
+    public void OnClickRateLater()
+    {
+        Sound_handler.Instance.Play_ClickSound();
+        ShowGameoverPanel();
     }
     #endregion
 }

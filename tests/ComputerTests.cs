@@ -118,6 +118,19 @@ namespace CarromTests
         }
 
         [Fact]
+        public void WithItsLastPieceBarredByTheQueenItStillShoots()
+        {
+            var game = Table(true, "Head");
+            Shoot(game, "Coin_Queen", "Coin_White1");
+            game.Do("wait 3");
+            Shoot(game, Enumerable.Range(1, 8).Select(i => "Coin_Black" + i).ToArray());
+            game.Do("wait 5.5");
+            Assert.Empty(Engine.Exceptions);
+            Assert.Equal(1, Gc.PlayerTurn);
+            Assert.True(Force > 100);
+        }
+
+        [Fact]
         public void TheForceGrowsWithTheShotsLength()
         {
             // Two straight shots: along the baseline into the top right pocket (7.6 long, the piece

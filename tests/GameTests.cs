@@ -202,6 +202,47 @@ namespace CarromTests
             Assert.Equal("Player 1", PlayerPrefs.GetString("Winner"));
         }
 
+        /// <summary>A finger down and up on the striker where the screen shows it.</summary>
+        static void TapStriker(Game game)
+        {
+            var at = Camera.main.WorldToScreenPoint(Gc.Striker.transform.position);
+            game.Do("down " + at.x + " " + at.y);
+            game.Do("up " + at.x + " " + at.y);
+        }
+
+        [Fact]
+        public void ATapOnTheStrikerWhileItRunsOrInTheComputersTurnLeavesItWhereItIs()
+        {
+            var game = Table();
+            Play.Shoot(game);
+            Gc.Striker.transform.position = new Vector3(2, Gc.StrikerPos, 1);
+            Gc.CoinGroup_Coin_White5.transform.position = new Vector3(2.5f, Gc.Coin_YPos, 1);
+            TapStriker(game);
+            Assert.Equal(1, Gc.Striker.transform.position.z, 3);
+
+            game = Table("GameScene");
+            Play.Shoot(game);
+            game.Do("wait 3.5");
+            var spot = Gc.Striker.transform.position;
+            Gc.CoinGroup_Coin_White5.transform.position = new Vector3(spot.x + 0.5f, Gc.Coin_YPos, spot.z);
+            TapStriker(game);
+            Assert.Equal(spot.x, Gc.Striker.transform.position.x, 3);
+            Assert.Empty(Engine.Exceptions);
+        }
+
+        [Fact]
+        public void WithEverySpotOnTheBaselineTakenTheNextTurnStillStarts()
+        {
+            var game = Table();
+            Play.Shoot(game);
+            for (int i = 0; i < 14; i++)
+                Gc.TokenList[i].transform.position = new Vector3(-3.3f + 0.5f * i, Gc.Coin_YPos, 3.841f);
+            game.Do("wait 3");
+            Assert.Empty(Engine.Exceptions);
+            Assert.Equal(1, Gc.PlayerTurn);
+            Assert.Equal(3.841f, Gc.Striker.transform.position.z, 3);
+        }
+
         [Fact]
         public void TwoFingersTiltTheCameraBetween40And90Degrees()
         {

@@ -2,7 +2,7 @@
 // developer would follow it in Unity's console: the baseline spot, the aim angle (Atan2(dz, dx) in
 // degrees, as the scripts measure it), the force applied (mass x velocity gained / fixed step,
 // as AddForce gives it), the piece chosen (GameController.Selected_Coin before the shot) and the
-// piece the shot's line meets first. It only watches.
+// piece the shot's line meets first. A shot is the frame the striker starts from rest. It only watches.
 using UnityEngine;
 
 namespace CarromExample
@@ -19,7 +19,7 @@ namespace CarromExample
             if (gc.Selected_Coin != null) chosen = gc.Selected_Coin.name;
             var gained = body.velocity - last;
             last = body.velocity;
-            if (!GameManager.Instance.b_VsComputer || !GameManager.Instance.b_Debug || gc.PlayerTurn != 1 || gained == Vector3.zero || body.velocity == Vector3.zero)
+            if (!GameManager.Instance.b_VsComputer || !GameManager.Instance.b_Debug || gc.PlayerTurn != 1 || gained != body.velocity || body.velocity == Vector3.zero)
                 return;
             var force = gained * body.mass / Time.fixedDeltaTime;
             var striker = gc.Striker.transform.position;

@@ -207,7 +207,10 @@ public partial class GameController : MonoBehaviour
                         x111 = hit.point.x + (Striker_Diameter / 2) * Mathf.Cos((90f - AngleOfStrikerEdge * Mathf.Rad2Deg) * Mathf.Deg2Rad);
                         x222 = hit.point.z + (Striker_Diameter / 2) * Mathf.Sin((90f - AngleOfStrikerEdge * Mathf.Rad2Deg) * Mathf.Deg2Rad);
                     }
-                    Striker_Direction.transform.position = new Vector3(x111, Aimer1.transform.position.y, x222);
+                    if (!float.IsNaN(x111))
+                        Striker_Direction.transform.position = new Vector3(x111, Aimer1.transform.position.y, x222);
+                    else
+                        Striker_Direction.transform.localPosition = new Vector3(Aimer1.transform.localPosition.x, Aimer1.transform.localPosition.y, Distance - Striker_Diameter / 2);
                 }
 
 

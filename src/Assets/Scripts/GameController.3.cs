@@ -355,7 +355,7 @@ public partial class GameController : MonoBehaviour
                 }
                 else
                 {
-                    if (Queen_Done = 1 == 0 || StrikerTouch == condition)
+                    if (Queen_Done == true || StrikerTouch == condition)
                     {
                         if (Pocket_Done)
                         {
@@ -782,7 +782,7 @@ public partial class GameController : MonoBehaviour
                 }
                 else
                 {
-                    if (Queen_Done = 1 == 0 || StrikerTouch == condition)
+                    if (Queen_Done == true || StrikerTouch == condition)
                     {
                         if (Pocket_Done == true)
                         {

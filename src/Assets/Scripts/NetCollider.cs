@@ -111,7 +111,7 @@ public class NetCollider : MonoBehaviour {
 						_object.gameObject.transform.GetComponent<Rigidbody> ().freezeRotation = true;
 						_object.gameObject.transform.GetComponent<MeshCollider> ().isTrigger = true;
 
-						_object.gameObject.transform.position = new Vector3 (123, -0.1f, (GameController.Instance.RemovedPlayer2TokenList.Count * 0.5f));
+						_object.gameObject.transform.position = new Vector3 (123, -0.1f, ((GameManager.Instance.String_Toss == "Tail" ? GameController.Instance.RemovedPlayer1TokenList : GameController.Instance.RemovedPlayer2TokenList).Count * 0.5f));
 					}
 
 				}
@@ -191,10 +191,10 @@ public class NetCollider : MonoBehaviour {
 						_object.gameObject.transform.GetComponent<Rigidbody> ().freezeRotation = true;
 						_object.gameObject.transform.GetComponent<MeshCollider> ().isTrigger = true;
 
-						_object.gameObject.transform.position = new Vector3 (123, -0.1f, (GameController.Instance.RemovedPlayer2TokenList.Count * 0.5f));
+						_object.gameObject.transform.position = new Vector3 (123, -0.1f, ((GameManager.Instance.String_Toss == "Head" ? GameController.Instance.RemovedPlayer1TokenList : GameController.Instance.RemovedPlayer2TokenList).Count * 0.5f));
 					}
-					GameController.Instance.b_WhiteNetTouched = true;
 				}
+				GameController.Instance.b_WhiteNetTouched = true;
 
 			}
 

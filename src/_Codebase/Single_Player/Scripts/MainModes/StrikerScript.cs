@@ -14,6 +14,7 @@ public class StrikerScript : MonoBehaviour {
 	private Vector3 newVector;
 	private float tempZ;
 	private bool CheckPosFirstTime;
+	private int SafePosTries;
 	private RaycastHit hit;
 
 	private void Awake () {
@@ -150,7 +151,10 @@ public class StrikerScript : MonoBehaviour {
 		if (GameManager.Instance.b_Debug) {
 			Debug.Log ("OnMouseUp");
 		}
-        StrikerSafePos ();
+		if (OnTouch_Striker && GameController.Instance.Striker_coll) {
+			StrikerSafePos ();
+		}
+		OnTouch_Striker = false;
 	}
 
 	public static StrikerScript Instance {
@@ -291,7 +295,11 @@ public class StrikerScript : MonoBehaviour {
 					transform.localPosition = new Vector3 (3.3f, GameController.Instance.StrikerLocalPos, 3.841f);
 				}
 			}
-			StrikerSafePos ();
+			// The baseline has 13 spots 0.5 apart: from any spot, two laps try them all.
+			if (++SafePosTries < 26) {
+				StrikerSafePos ();
+			}
+			SafePosTries = 0;
 		}
 	}
 

@@ -91,7 +91,7 @@ public partial class GameController : MonoBehaviour
             //for corner above vanish
             for (int i = 0; i < SelectedCoins2.Count; i++)
             {
-                if (SelectedCoins2[i].StructCoin.transform.position.x <= -4.965f || SelectedCoins2[i].StructCoin.transform.position.x >= 4.965f|| SelectedCoins2[i].StructCoin.transform.position.y <= -4.965f|| SelectedCoins2[i].StructCoin.transform.position.y >= 4.965f)
+                if (SelectedCoins2[i].StructCoin.transform.position.x <= -4.965f || SelectedCoins2[i].StructCoin.transform.position.x >= 4.965f|| SelectedCoins2[i].StructCoin.transform.position.z <= -4.965f|| SelectedCoins2[i].StructCoin.transform.position.z >= 4.965f)
                 {
                     CornersPosList.Add(i);
                 }

@@ -220,7 +220,7 @@ public partial class GameController : MonoBehaviour
                 }
             }
 
-            Selected_Coin = RandNumList1[(UnityEngine.Random.Range(0, (RandNumList1.Count)))].gameObject;
+            Selected_Coin = RandNumList1.Count > 0 ? RandNumList1[(UnityEngine.Random.Range(0, (RandNumList1.Count)))].gameObject : CoinGroup.transform.GetChild(UnityEngine.Random.Range(0, CoinGroup.transform.childCount)).gameObject;
 
             for (int k = 0; k < StrikerPosList.Count; k++)
             {

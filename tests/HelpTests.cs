@@ -28,11 +28,14 @@ namespace CarromTests
             Assert.Equal(40, HelpController.Instance.Striker.transform.eulerAngles.y, 0.5);
             Assert.Contains("Drag power to green point", Game.Screen());
 
-            Do(game, "slider MainSlider 1800", "wait 3.5");
+            // Frames as "wait" runs them; the board tilts to 45 degrees and back, never past straight down (the pitch would read back folded, turned 180).
+            void Frames(int count) { for (int frame = 0; frame < count; frame++) { Engine.Frame(); Assert.Equal(0, Camera.main.transform.eulerAngles.y); } }
+            Do(game, "slider MainSlider 1800");
+            Frames(175);
             Assert.NotEqual(Vector3.zero, HelpController.Instance.striker.velocity);
             Assert.Contains("Drag with two fingers", Game.Screen());
 
-            Do(game, "wait 8");
+            Frames(400);
             Assert.Contains("panels: StartGamePanel", Game.Screen());
             Assert.Equal(90, Camera.main.transform.eulerAngles.x, 0.5);
             Assert.Empty(Engine.Exceptions);

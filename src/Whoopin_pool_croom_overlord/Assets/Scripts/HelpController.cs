@@ -483,7 +483,7 @@ public class HelpController : MonoBehaviour
         txt_Msg.text = "Drag with two fingers to set the angle of board";
         if (AddToFinger2 == 0)
         {
-            Camera.main.transform.eulerAngles = new Vector3(Camera.main.transform.eulerAngles.x + 0.3f, 0, 0);
+            Camera.main.transform.eulerAngles = new Vector3(Mathf.Min(Camera.main.transform.eulerAngles.x + 0.3f, 90f), 0, 0);
             Camera.main.transform.position = new Vector3(Camera.main.transform.position.x,
                                                    Mathf.Cos(Mathf.Deg2Rad * (90f - Camera.main.transform.eulerAngles.x)) * 11.5f,
                                                    -(Mathf.Sin(Mathf.Deg2Rad * (90f - Camera.main.transform.eulerAngles.x))) * 11.5f);
@@ -507,7 +507,7 @@ public class HelpController : MonoBehaviour
         }
         else if (AddToFinger2 == 2)
         {
-            Camera.main.transform.eulerAngles = new Vector3(Camera.main.transform.eulerAngles.x + 0.3f, 0, 0);
+            Camera.main.transform.eulerAngles = new Vector3(Mathf.Min(Camera.main.transform.eulerAngles.x + 0.3f, 90f), 0, 0);
             Camera.main.transform.position = new Vector3(Camera.main.transform.position.x,
                                                    Mathf.Cos(Mathf.Deg2Rad * (90f - Camera.main.transform.eulerAngles.x)) * 11.5f,
                                                    -(Mathf.Sin(Mathf.Deg2Rad * (90f - Camera.main.transform.eulerAngles.x))) * 11.5f);

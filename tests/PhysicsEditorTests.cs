@@ -128,11 +128,12 @@ namespace CarromTests
         }
 
         [Fact]
-        public void ANonNumericValueIsLoggedAndTheGameGoesOn()
+        public void ANonNumericValueKeepsTheStoredOne()
         {
             var game = Table();
             game.Do("type ipMass1 abc");
-            Assert.IsType<System.FormatException>(Assert.Single(Engine.Exceptions));
+            Assert.Empty(Engine.Exceptions);
+            Assert.Equal(0.5f, PlayerPrefs.GetFloat("Mass1"));
             game.Do("type ipMass1 0.8");
             Assert.Equal(0.8f, PlayerPrefs.GetFloat("Mass1"));
         }

@@ -137,6 +137,7 @@ namespace CarromExample
                     list.options.AddRange(new[] { "Average", "Minimum", "Multiply", "Maximum" }.Select(o => new Dropdown.OptionData(o)));
                     list.onValueChanged.AddListener(i => handler.Invoke(pe, new object[] { list }));
                     list.captionText = ui.GetComponent<Text>();
+                    list.RefreshShownValue(); // the caption shows the chosen option, as the scene's does
                     f.SetValue(pe, list);
                 }
             }

@@ -213,7 +213,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("Power", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("Power", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("Power"));
         }
         else
         {
@@ -224,7 +224,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("Mass1", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("Mass1", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("Mass1"));
         }
         else
         {
@@ -236,7 +236,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("Mass2", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("Mass2", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("Mass2"));
         }
         else
         {
@@ -248,7 +248,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("Drag1", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("Drag1", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("Drag1"));
         }
         else
         {
@@ -260,7 +260,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("Drag2", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("Drag2", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("Drag2"));
         }
         else
         {
@@ -272,7 +272,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("AngularDrag1", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("AngularDrag1", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("AngularDrag1"));
         }
         else
         {
@@ -284,7 +284,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("AngularDrag2", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("AngularDrag2", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("AngularDrag2"));
         }
         else
         {
@@ -296,7 +296,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("DynamicFriction1", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("DynamicFriction1", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("DynamicFriction1"));
         }
         else
         {
@@ -308,7 +308,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("DynamicFriction2", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("DynamicFriction2", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("DynamicFriction2"));
         }
         else
         {
@@ -320,7 +320,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("DynamicFriction3", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("DynamicFriction3", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("DynamicFriction3"));
         }
         else
         {
@@ -332,7 +332,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("DynamicFriction4", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("DynamicFriction4", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("DynamicFriction4"));
         }
         else
         {
@@ -344,7 +344,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("Bounciness1", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("Bounciness1", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("Bounciness1"));
         }
         else
         {
@@ -356,7 +356,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("Bounciness2", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("Bounciness2", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("Bounciness2"));
         }
         else
         {
@@ -367,7 +367,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("Bounciness3", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("Bounciness3", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("Bounciness3"));
         }
         else
         {
@@ -379,7 +379,7 @@ public class PhysicsEditor : MonoBehaviour
     {
         if (!string.IsNullOrEmpty(Value.text))
         {
-            PlayerPrefs.SetFloat("Bounciness4", float.Parse(Value.text));
+            PlayerPrefs.SetFloat("Bounciness4", float.TryParse(Value.text, out float typed) ? typed : PlayerPrefs.GetFloat("Bounciness4"));
         }
         else
         {
@@ -500,13 +500,13 @@ public class PhysicsEditor : MonoBehaviour
         ipBounciness2.text = PlayerPrefs.GetFloat("Bounciness2").ToString();
         ipBounciness3.text = PlayerPrefs.GetFloat("Bounciness3").ToString();
         ipBounciness4.text = PlayerPrefs.GetFloat("Bounciness4").ToString();
-        dpFriction1.captionText.text = PlayerPrefs.GetString("dpFriction1");
-        dpFriction2.captionText.text = PlayerPrefs.GetString("dpFriction2");
-        dpFriction3.captionText.text = PlayerPrefs.GetString("dpFriction3");
-        dpFriction4.captionText.text = PlayerPrefs.GetString("dpFriction4");
-        dpBounce1.captionText.text = PlayerPrefs.GetString("dpBounce1");
-        dpBounce2.captionText.text = PlayerPrefs.GetString("dpBounce2");
-        dpBounce3.captionText.text = PlayerPrefs.GetString("dpBounce3");
-        dpBounce4.captionText.text = PlayerPrefs.GetString("dpBounce4");
+        dpFriction1.value = dpFriction1.options.FindIndex(o => o.text == PlayerPrefs.GetString("dpFriction1"));
+        dpFriction2.value = dpFriction2.options.FindIndex(o => o.text == PlayerPrefs.GetString("dpFriction2"));
+        dpFriction3.value = dpFriction3.options.FindIndex(o => o.text == PlayerPrefs.GetString("dpFriction3"));
+        dpFriction4.value = dpFriction4.options.FindIndex(o => o.text == PlayerPrefs.GetString("dpFriction4"));
+        dpBounce1.value = dpBounce1.options.FindIndex(o => o.text == PlayerPrefs.GetString("dpBounce1"));
+        dpBounce2.value = dpBounce2.options.FindIndex(o => o.text == PlayerPrefs.GetString("dpBounce2"));
+        dpBounce3.value = dpBounce3.options.FindIndex(o => o.text == PlayerPrefs.GetString("dpBounce3"));
+        dpBounce4.value = dpBounce4.options.FindIndex(o => o.text == PlayerPrefs.GetString("dpBounce4"));
     }
 }

@@ -176,6 +176,38 @@ namespace CarromTests
         }
 
         [Fact]
+        public void PhotoCarouselOpensOnTheSelectedStrikerAndSwipesOnFromThere()
+        {
+            var game = Menu();
+            PlayerPrefs.SetInt("StrikerSelectedNo", 2);
+            game.Do("click P1PicPicker.StrikerSelectionStart");
+            game.Do("down 800 960 P1PicPicker.on_star");
+            game.Do("up 300 960 P1PicPicker.on_end");
+            game.Do("wait 0.6");
+            Assert.Equal(-1425, X("Pic_Object"));
+        }
+
+        /// <summary>Only the chosen carpet keeps its outline, after swipes (L left, R right) and arrows
+        /// (l on_left_slider, r on_right_slider) from the saved carpet.</summary>
+        [Theory]
+        [InlineData(0, "LL", 2)]
+        [InlineData(4, "RR", 2)]
+        [InlineData(0, "llr", 1)]
+        public void OnlyTheChosenCarpetIsOutlined(int saved, string moves, int chosen)
+        {
+            var game = Play.Start();
+            PlayerPrefs.SetInt("CarpetNo", saved);
+            game.Do("wait 3.1");
+            Open(game, "swipe.CarpetSelectionStart");
+            foreach (var m in moves)
+                if (char.IsUpper(m)) Swipe(game, "swipe", m == 'L' ? 800 : 300, m == 'L' ? 300 : 800);
+                else { game.Do(m == 'l' ? "click swipe.on_left_slider" : "click swipe.on_right_slider"); game.Do("wait 0.6"); }
+            Assert.Equal(chosen, PlayerPrefs.GetInt("CarpetNo"));
+            var carpets = Find("Carpet_Object").transform;
+            Assert.Equal(Enumerable.Range(0, 5).Select(i => i == chosen), Enumerable.Range(0, 5).Select(i => carpets.GetChild(i).GetComponent<Outline>().enabled));
+        }
+
+        [Fact]
         public void OffImageDisablesTheEndArrows()
         {
             var game = Play.Start();
@@ -259,6 +291,21 @@ namespace CarromTests
             var gm = GameManager.Instance;
             Assert.Same(script == "SwipeBoard" ? gm.InnerBoard[2].Inner_Board_Texture : gm.Striker_Texture[2],
                 OnTable(script == "SwipeBoard" ? GameController.Instance.Board : GameController.Instance.Striker));
+        }
+
+        [Fact]
+        public void WithEveryStrikerOwnedSwipesPastAllStrikersStayOnIt()
+        {
+            var game = Play.Start();
+            Own("LOCAL_INVENTORY_DATA_STRIKER", Enumerable.Range(0, 9).ToArray());
+            PlayerPrefs.SetInt("StrikerNo", 9);
+            game.Do("wait 3.1");
+            Open(game, "SwipeStriker.StrikerSelectionStart");
+            for (int i = 0; i < 2; i++) game.Do("click SwipeStriker.on_left_slider");
+            game.Do("wait 1");
+            Assert.Equal(-3600, X("Striker_Object"));
+            Assert.Equal(9, PlayerPrefs.GetInt("StrikerNo"));
+            Assert.Equal("All Strikers", Text("txt_strikerName"));
         }
 
         [Fact]

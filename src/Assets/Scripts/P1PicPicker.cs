@@ -85,22 +85,22 @@ public class P1PicPicker : MonoBehaviour
         }
         else if (PlayerPrefs.GetInt("StrikerSelectedNo") == 1)
         {
-            this.Pic_Object.transform.localPosition = new Vector3(-1 * 400, 0, 0);
+            this.Pic_Object.transform.localPosition = new Vector3(-1 * 475, 0, 0);
             this.Pic_Object.transform.GetChild(1).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (PlayerPrefs.GetInt("StrikerSelectedNo") == 2)
         {
-            this.Pic_Object.transform.localPosition = new Vector3(-2 * 400, 0, 0);
+            this.Pic_Object.transform.localPosition = new Vector3(-2 * 475, 0, 0);
             this.Pic_Object.transform.GetChild(2).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (PlayerPrefs.GetInt("StrikerSelectedNo") == 3)
         {
-            this.Pic_Object.transform.localPosition = new Vector3(-3 * 400, 0, 0);
+            this.Pic_Object.transform.localPosition = new Vector3(-3 * 475, 0, 0);
             this.Pic_Object.transform.GetChild(3).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (PlayerPrefs.GetInt("StrikerSelectedNo") == 4)
         {
-            this.Pic_Object.transform.localPosition = new Vector3(-4 * 400, 0, 0);
+            this.Pic_Object.transform.localPosition = new Vector3(-4 * 475, 0, 0);
             this.Pic_Object.transform.GetChild(4).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
 

@@ -44,6 +44,7 @@ public class swipe : MonoBehaviour
                 _object.transform.GetChild(0).gameObject.transform.DOScale(0.75f, 0.5f);
                 _object.transform.GetChild(1).gameObject.transform.DOScale(1f, 0.5f);
                 _object.transform.GetChild(1).gameObject.transform.GetComponent<Outline>().enabled = true;
+                _object.transform.GetChild(0).gameObject.transform.GetComponent<Outline>().enabled = false;
                 PlayerPrefs.SetInt("CarpetNo", 1);
             }
             else if (_object.transform.localPosition.x <= -350 && _object.transform.localPosition.x >= -450)
@@ -52,6 +53,7 @@ public class swipe : MonoBehaviour
                 _object.transform.GetChild(1).gameObject.transform.DOScale(0.75f, 0.5f);
                 _object.transform.GetChild(2).gameObject.transform.DOScale(1f, 0.5f);
                 _object.transform.GetChild(2).gameObject.transform.GetComponent<Outline>().enabled = true;
+                _object.transform.GetChild(1).gameObject.transform.GetComponent<Outline>().enabled = false;
                 PlayerPrefs.SetInt("CarpetNo", 2);
             }
             else if (_object.transform.localPosition.x <= -750 && _object.transform.localPosition.x >= -850)
@@ -60,6 +62,7 @@ public class swipe : MonoBehaviour
                 _object.transform.GetChild(2).gameObject.transform.DOScale(0.75f, 0.5f);
                 _object.transform.GetChild(3).gameObject.transform.DOScale(1f, 0.5f);
                 _object.transform.GetChild(3).gameObject.transform.GetComponent<Outline>().enabled = true;
+                _object.transform.GetChild(2).gameObject.transform.GetComponent<Outline>().enabled = false;
                 PlayerPrefs.SetInt("CarpetNo", 3);
             }
             else if (_object.transform.localPosition.x <= -1150 && _object.transform.localPosition.x >= -1250)
@@ -68,6 +71,7 @@ public class swipe : MonoBehaviour
                 _object.transform.GetChild(3).gameObject.transform.DOScale(0.75f, 0.5f);
                 _object.transform.GetChild(4).gameObject.transform.DOScale(1f, 0.5f);
                 _object.transform.GetChild(4).gameObject.transform.GetComponent<Outline>().enabled = true;
+                _object.transform.GetChild(3).gameObject.transform.GetComponent<Outline>().enabled = false;
                 PlayerPrefs.SetInt("CarpetNo", 4);
             }
         }
@@ -80,6 +84,7 @@ public class swipe : MonoBehaviour
                 _object.transform.GetChild(4).gameObject.transform.DOScale(0.75f, 0.5f);
                 _object.transform.GetChild(3).gameObject.transform.DOScale(1f, 0.5f);
                 _object.transform.GetChild(3).gameObject.transform.GetComponent<Outline>().enabled = true;
+                _object.transform.GetChild(4).gameObject.transform.GetComponent<Outline>().enabled = false;
                 PlayerPrefs.SetInt("CarpetNo", 3);
             }
             else if (_object.transform.localPosition.x <= -1150 && _object.transform.localPosition.x >= -1250)
@@ -88,6 +93,7 @@ public class swipe : MonoBehaviour
                 _object.transform.GetChild(3).gameObject.transform.DOScale(0.75f, 0.5f);
                 _object.transform.GetChild(2).gameObject.transform.DOScale(1f, 0.5f);
                 _object.transform.GetChild(2).gameObject.transform.GetComponent<Outline>().enabled = true;
+                _object.transform.GetChild(3).gameObject.transform.GetComponent<Outline>().enabled = false;
                 PlayerPrefs.SetInt("CarpetNo", 2);
             }
             else if (_object.transform.localPosition.x <= -750 && _object.transform.localPosition.x >= -850)
@@ -96,6 +102,7 @@ public class swipe : MonoBehaviour
                 _object.transform.GetChild(2).gameObject.transform.DOScale(0.75f, 0.5f);
                 _object.transform.GetChild(1).gameObject.transform.DOScale(1f, 0.5f);
                 _object.transform.GetChild(1).gameObject.transform.GetComponent<Outline>().enabled = true;
+                _object.transform.GetChild(2).gameObject.transform.GetComponent<Outline>().enabled = false;
                 PlayerPrefs.SetInt("CarpetNo", 1);
             }
             else if (_object.transform.localPosition.x <= -350 && _object.transform.localPosition.x >= -450)
@@ -104,6 +111,7 @@ public class swipe : MonoBehaviour
                 _object.transform.GetChild(1).gameObject.transform.DOScale(0.75f, 0.5f);
                 _object.transform.GetChild(0).gameObject.transform.DOScale(1f, 0.5f);
                 _object.transform.GetChild(0).gameObject.transform.GetComponent<Outline>().enabled = true;
+                _object.transform.GetChild(1).gameObject.transform.GetComponent<Outline>().enabled = false;
                 PlayerPrefs.SetInt("CarpetNo", 0);
             }
            
@@ -169,6 +177,7 @@ public class swipe : MonoBehaviour
             _object.transform.GetChild(0).gameObject.transform.DOScale(0.75f, 0.5f);
             _object.transform.GetChild(1).gameObject.transform.DOScale(1f, 0.5f);
             _object.transform.GetChild(1).gameObject.transform.GetComponent<Outline>().enabled = true;
+            _object.transform.GetChild(0).gameObject.transform.GetComponent<Outline>().enabled = false;
             PlayerPrefs.SetInt("CarpetNo", 1);
         }
         else if (_object.transform.localPosition.x <= -350 && _object.transform.localPosition.x >= -450)
@@ -177,6 +186,7 @@ public class swipe : MonoBehaviour
             _object.transform.GetChild(1).gameObject.transform.DOScale(0.75f, 0.5f);
             _object.transform.GetChild(2).gameObject.transform.DOScale(1f, 0.5f);
             _object.transform.GetChild(2).gameObject.transform.GetComponent<Outline>().enabled = true;
+            _object.transform.GetChild(1).gameObject.transform.GetComponent<Outline>().enabled = false;
             PlayerPrefs.SetInt("CarpetNo", 2);
         }
         else if (_object.transform.localPosition.x <= -750 && _object.transform.localPosition.x >= -850)
@@ -185,6 +195,7 @@ public class swipe : MonoBehaviour
             _object.transform.GetChild(2).gameObject.transform.DOScale(0.75f, 0.5f);
             _object.transform.GetChild(3).gameObject.transform.DOScale(1f, 0.5f);
             _object.transform.GetChild(3).gameObject.transform.GetComponent<Outline>().enabled = true;
+            _object.transform.GetChild(2).gameObject.transform.GetComponent<Outline>().enabled = false;
             PlayerPrefs.SetInt("CarpetNo", 3);
         }
         else if (_object.transform.localPosition.x <= -1150 && _object.transform.localPosition.x >= -1250)
@@ -193,6 +204,7 @@ public class swipe : MonoBehaviour
             _object.transform.GetChild(3).gameObject.transform.DOScale(0.75f, 0.5f);
             _object.transform.GetChild(4).gameObject.transform.DOScale(1f, 0.5f);
             _object.transform.GetChild(4).gameObject.transform.GetComponent<Outline>().enabled = true;
+            _object.transform.GetChild(3).gameObject.transform.GetComponent<Outline>().enabled = false;
             PlayerPrefs.SetInt("CarpetNo", 4);
         }
     }
@@ -203,6 +215,7 @@ public class swipe : MonoBehaviour
             _object.transform.GetChild(4).gameObject.transform.DOScale(0.75f, 0.5f);
             _object.transform.GetChild(3).gameObject.transform.DOScale(1f, 0.5f);
             _object.transform.GetChild(3).gameObject.transform.GetComponent<Outline>().enabled = true;
+            _object.transform.GetChild(4).gameObject.transform.GetComponent<Outline>().enabled = false;
             PlayerPrefs.SetInt("CarpetNo", 3);
         }
         else if (_object.transform.localPosition.x <= -1150 && _object.transform.localPosition.x >= -1250)
@@ -211,6 +224,7 @@ public class swipe : MonoBehaviour
             _object.transform.GetChild(3).gameObject.transform.DOScale(0.75f, 0.5f);
             _object.transform.GetChild(2).gameObject.transform.DOScale(1f, 0.5f);
             _object.transform.GetChild(2).gameObject.transform.GetComponent<Outline>().enabled = true;
+            _object.transform.GetChild(3).gameObject.transform.GetComponent<Outline>().enabled = false;
             PlayerPrefs.SetInt("CarpetNo", 2);
         }
         else if (_object.transform.localPosition.x <= -750 && _object.transform.localPosition.x >= -850)
@@ -219,6 +233,7 @@ public class swipe : MonoBehaviour
             _object.transform.GetChild(2).gameObject.transform.DOScale(0.75f, 0.5f);
             _object.transform.GetChild(1).gameObject.transform.DOScale(1f, 0.5f);
             _object.transform.GetChild(1).gameObject.transform.GetComponent<Outline>().enabled = true;
+            _object.transform.GetChild(2).gameObject.transform.GetComponent<Outline>().enabled = false;
             PlayerPrefs.SetInt("CarpetNo", 1);
         }
         else if (_object.transform.localPosition.x <= -350 && _object.transform.localPosition.x >= -450)
@@ -227,6 +242,7 @@ public class swipe : MonoBehaviour
             _object.transform.GetChild(1).gameObject.transform.DOScale(0.75f, 0.5f);
             _object.transform.GetChild(0).gameObject.transform.DOScale(1f, 0.5f);
             _object.transform.GetChild(0).gameObject.transform.GetComponent<Outline>().enabled = true;
+            _object.transform.GetChild(1).gameObject.transform.GetComponent<Outline>().enabled = false;
             PlayerPrefs.SetInt("CarpetNo", 0);
         }
     }

@@ -232,7 +232,7 @@ public class SwipeStriker : MonoBehaviour
 
             
         }
-        else if (Striker_purchase && PlayerPrefs.GetInt("StrikerNo") == 9)
+        else if (PlayerPrefs.GetInt("StrikerNo") == 9)
         {
             txt_strikerName.text = "All Strikers";
             j = -3600;
@@ -262,7 +262,7 @@ public class SwipeStriker : MonoBehaviour
             }
         }else
         {
-            if (j != -3200)
+            if (j > -3200)
             {
                 j = j - i;
             }

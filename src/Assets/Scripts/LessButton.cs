@@ -38,6 +38,8 @@ public class LessButton : Button
 
 		if (InvokeCounter % 2.5 == 0) {
 			if (PlayerPrefs.GetInt ("TableAMT") > 100) {
+				if (DateTime.Now.Minute*60 + DateTime.Now.Second < GameManager.Instance.StartTime)
+					GameManager.Instance.StartTime -= 3600;	// the hour turned while the button was held
 
 				if (DateTime.Now.Minute*60 + DateTime.Now.Second -  GameManager.Instance.StartTime >= 0 && DateTime.Now.Minute*60 + DateTime.Now.Second -  GameManager.Instance.StartTime <2) {
 					PlayerPrefs.SetInt ("TableAMT", PlayerPrefs.GetInt ("TableAMT") - 100);

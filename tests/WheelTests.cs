@@ -16,10 +16,11 @@ namespace CarromTests
         static double Coins(int player) => GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player" + player + "Coins"));
         static GameObject FreeSpin(int player) => player == 1 ? Menu.btn_P1FreeChips_FreeChips : Menu.btn_P2FreeChips_FreeChips;
 
-        static void SpinFor(CarromExample.Game game, int player)
+        static void SpinFor(CarromExample.Game game, int player, bool backWhileSpinning = false)
         {
             game.Do("click WheelScript.ToggleWheel " + player);
             game.Do("click WheelScript.RotateWheel");
+            if (backWhileSpinning) game.Do("click WheelScript.OnClickBackWheel");
             game.Do("wait 3");
         }
 
@@ -31,15 +32,17 @@ namespace CarromTests
             for (int i = 0; i < keys.Length; i++) PlayerPrefs.SetInt("P" + player + "_HOURLY_PREV_" + keys[i], values[i]);
         }
 
+        // Back while the wheel still turns shuts it; the spin is spent all the same, so its prize is paid.
         [Theory]
-        [InlineData(1)]
-        [InlineData(2)]
-        public void SpinPaysThePrizeToThePlayerWhoOpenedTheWheel(int player)
+        [InlineData(1, false)]
+        [InlineData(2, false)]
+        [InlineData(2, true)]
+        public void SpinPaysThePrizeToThePlayerWhoOpenedTheWheel(int player, bool backWhileSpinning)
         {
             var game = Play.ToMenu();
             PlayerPrefs.SetInt("P" + player + "VideoWatched", 3);
             var p2Name = Menu.txt_LocalModeInfo_P2Name.text;
-            SpinFor(game, player);
+            SpinFor(game, player, backWhileSpinning);
 
             var prize = int.Parse(Wheel.GetPanel.transform.GetChild(0).GetChild(2).GetComponent<Text>().text.Split(' ')[0]);
             Assert.Contains(prize, new[] { 100, 200, 500, 1000 });

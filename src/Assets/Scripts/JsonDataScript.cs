@@ -37,7 +37,7 @@ public class JsonDataScript : MonoBehaviour {
 
 	void CheckUpdate()
 	{
-		if (Curr_Ver > float.Parse (Application.version)) {
+		if (Curr_Ver > float.Parse (Application.version, System.Globalization.CultureInfo.InvariantCulture)) {
 			ThirdParty.Instance.is_updateAvailable = true;
 		} else {
 			ThirdParty.Instance.is_updateAvailable = false;

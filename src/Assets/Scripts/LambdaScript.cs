@@ -215,7 +215,7 @@ public class LambdaScript : MonoBehaviour {
 		json["Player1"]    = Player1;
 		json["Player2"]    = Player2;
 
-		byte[] pDATA = System.Text.Encoding.ASCII.GetBytes(json.ToString());
+		byte[] pDATA = System.Text.Encoding.UTF8.GetBytes(json.ToString());
 
 
 		WWW request = new WWW(link_saveAll,pDATA);

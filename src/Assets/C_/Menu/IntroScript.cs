@@ -1217,7 +1217,7 @@ public class IntroScript : MonoBehaviour
 
                 }
 
-                if (PlayerPrefs.GetInt("TableAMT") == 0 && PlayerPrefs.GetInt("SelectedPlayer") == 0 && GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player1Coins")) > 100)             // Tableamt is 0, Player1 Is Selected and Player 1 coins are greater than 100 then set table amount to 100
+                if (PlayerPrefs.GetInt("TableAMT") == 0 && PlayerPrefs.GetInt("SelectedPlayer") == 0 && GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player1Coins")) >= 100)             // Tableamt is 0, Player1 Is Selected and Player 1 coins are at least 100 then set table amount to 100
                 {
 
                     PlayerPrefs.SetInt("TableAMT", 100);
@@ -1227,7 +1227,7 @@ public class IntroScript : MonoBehaviour
                     txt_GameSelectionPanel_WinAMT2.text = (PlayerPrefs.GetInt("TableAMT") * 2).ToString("#,#");
                 }
 
-                if (PlayerPrefs.GetInt("TableAMT") == 0 && PlayerPrefs.GetInt("SelectedPlayer") == 1 && GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins")) > 100)             // Tableamt is 0, Player2 Is Selected and Player 2 coins are greater than 100 then set table amount to 100
+                if (PlayerPrefs.GetInt("TableAMT") == 0 && PlayerPrefs.GetInt("SelectedPlayer") == 1 && GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins")) >= 100)             // Tableamt is 0, Player2 Is Selected and Player 2 coins are at least 100 then set table amount to 100
                 {
                     PlayerPrefs.SetInt("TableAMT", 100);
 

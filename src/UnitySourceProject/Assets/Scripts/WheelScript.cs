@@ -400,7 +400,7 @@ public class WheelScript : MonoBehaviour
 
     public void Update_chips(int Chips)
     {
-        if (is_WheelPanelOpen)
+        if (is_WheelPanelOpen || b_Rotation)
         {
             GetPanel.transform.GetChild(0).transform.GetChild(2).transform.GetComponent<Text>().text = (Chips + " coins!").ToString();
             GetPanel.transform.DOScale(Vector3.one, .3f);
@@ -463,11 +463,11 @@ public class WheelScript : MonoBehaviour
                     (GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player1Coins"))).ToString();
             }
 
-            if ((GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player1Coins"))) - PlayerPrefs.GetInt("TableAMT") > 0)
+            if (PlayerPrefs.GetInt("SelectedPlayer") == 0 && (GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player1Coins"))) - PlayerPrefs.GetInt("TableAMT") > 0)
             {
                 IntroScript.Instance.txt_PlayAs_Coins.text = ((GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player1Coins"))) - PlayerPrefs.GetInt("TableAMT")).ToString("#,#");
             }
-            else if ((GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player1Coins"))) - PlayerPrefs.GetInt("TableAMT") < 0)
+            else if (PlayerPrefs.GetInt("SelectedPlayer") == 0 && (GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player1Coins"))) - PlayerPrefs.GetInt("TableAMT") < 0)
             {
                 IntroScript.Instance.txt_PlayAs_Coins.text = ((GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player1Coins"))) - PlayerPrefs.GetInt("TableAMT")).ToString();
             }
@@ -497,12 +497,12 @@ public class WheelScript : MonoBehaviour
                     (GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins"))).ToString();
             }
 
-            if ((GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins"))) - PlayerPrefs.GetInt("TableAMT") > 0)
+            if (PlayerPrefs.GetInt("SelectedPlayer") == 1 && (GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins"))) - PlayerPrefs.GetInt("TableAMT") > 0)
             {
                 IntroScript.Instance.txt_PlayAs_Coins.text = ((GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins")))
                     - PlayerPrefs.GetInt("TableAMT")).ToString("#,#");
             }
-            else if ((GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins"))) - PlayerPrefs.GetInt("TableAMT") < 0)
+            else if (PlayerPrefs.GetInt("SelectedPlayer") == 1 && (GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins"))) - PlayerPrefs.GetInt("TableAMT") < 0)
             {
                 IntroScript.Instance.txt_PlayAs_Coins.text = ((GameManager.Instance.Conversion_Of_String_To_Double(PlayerPrefs.GetString("Player2Coins")))
                     - PlayerPrefs.GetInt("TableAMT")).ToString();
@@ -690,7 +690,7 @@ public class WheelScript : MonoBehaviour
 
     private void Set_Player_Pref()
     {
-        float NumVersion = float.Parse(Application.version);
+        float NumVersion = float.Parse(Application.version, System.Globalization.CultureInfo.InvariantCulture);
 
         if (NumVersion >= 2.1f && PlayerPrefs.GetInt("SetPlayerPref") != 1)
         {
@@ -778,7 +778,7 @@ public class WheelScript : MonoBehaviour
                         IntroScript.Instance.btn_P1FreeChips_Video.transform.GetComponent<Button>().interactable = true;
                     }
                 }
-                var hours = hourly_TimeDiff.Hours;
+                var hours = (int)hourly_TimeDiff.TotalHours;
                 var minutes = hourly_TimeDiff.Minutes;
                 var seconds = hourly_TimeDiff.Seconds;
                 int totalSeconds = hours * 60 * 60 + minutes * 60 + seconds;
@@ -855,7 +855,7 @@ public class WheelScript : MonoBehaviour
                         IntroScript.Instance.btn_P2FreeChips_Video.transform.GetComponent<Button>().interactable = true;
                     }
                 }
-                var hours = hourly_TimeDiff.Hours;
+                var hours = (int)hourly_TimeDiff.TotalHours;
                 var minutes = hourly_TimeDiff.Minutes;
                 var seconds = hourly_TimeDiff.Seconds;
                 int totalSeconds = hours * 60 * 60 + minutes * 60 + seconds;

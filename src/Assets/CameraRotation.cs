@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class CameraRoation : MonoBehaviour
+public class CameraRotation : MonoBehaviour
 {
     // Start is called before the first frame update
     void Start()

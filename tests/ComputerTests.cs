@@ -1,4 +1,4 @@
-// The computer's turn (issue 5): after the player's shot, SetStrikerToInitial has each piece pick
+// The computer's turn: after the player's shot, SetStrikerToInitial has each piece pick
 // its pocket (Coin.DirectionToNetSelection), CheckStrikerPosition places the striker on a free
 // baseline spot with a clear path, ComputerForce (or its last option) aims and CompStrikerForce
 // shoots. Game time runs 1.5x in GameScene: the shot comes 4 s after the player's release.

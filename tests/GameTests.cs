@@ -1,4 +1,4 @@
-// Playing a game (issue 4): the table as Start lays it out, the player's shot, pieces in the
+// Playing a game: the table as Start lays it out, the player's shot, pieces in the
 // pockets, and the rules SetStrikerToInitial applies at the end of each turn.
 using System.Linq;
 using CarromExample;

@@ -1,4 +1,4 @@
-// The physics editor (issue 12): PhysicsEditor's fields and dropdowns store their values, SetData
+// The physics editor: PhysicsEditor's fields and dropdowns store their values, SetData
 // puts them on the striker, the pieces, the board and the outer board and on the power slider,
 // ResetData brings back the defaults; SliderController reads the slider against the Power pref.
 using System.Linq;

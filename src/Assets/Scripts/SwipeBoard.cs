@@ -58,9 +58,9 @@ public class SwipeBoard : MonoBehaviour
     public Text Coin;
     public Text txt_purchase_msg;
     public List<LocalInventoryData> Item;
-    int i = 400;
+    int step = 400;
 
-    int j;
+    int offset;
 
     private void OnEnable()
     {
@@ -133,7 +133,7 @@ public class SwipeBoard : MonoBehaviour
         if (PlayerPrefs.GetInt("BoardNo") == 0)
         {
             txt_BoardName.text = "Junior Star";
-            j = 0;
+            offset = 0;
             if (SceneManager.GetActiveScene().name == "IntroScene")
             {
                 IntroScript.Instance.img_BoardSelectionPanel_RightArrow.gameObject.transform.GetComponent<Image>().color = DisableColorList[1];
@@ -154,14 +154,14 @@ public class SwipeBoard : MonoBehaviour
         else if (PlayerPrefs.GetInt("BoardNo") == 1)
         {
             txt_BoardName.text = "Classic Star";
-            j = -400;
+            offset = -400;
             Board_Object.transform.localPosition = (new Vector3(-400, 0, 0));
             Board_Object.transform.GetChild(1).gameObject.transform.localScale = (new Vector3(1.0f, 1.0f, 1.0f));
         }
         else if (PlayerPrefs.GetInt("BoardNo") == 2)
         {
             txt_BoardName.text = "Deluxe Galaxy Royal";
-            j = -800;
+            offset = -800;
             Board_Object.transform.localPosition = (new Vector3(-800, 0, 0));
             Board_Object.transform.GetChild(2).gameObject.transform.localScale = (new Vector3(1.0f, 1.0f, 1.0f));
 
@@ -169,7 +169,7 @@ public class SwipeBoard : MonoBehaviour
         else if (PlayerPrefs.GetInt("BoardNo") == 3)
         {
             txt_BoardName.text = "Walnut Royal";
-            j = -1200;
+            offset = -1200;
             Board_Object.transform.localPosition = (new Vector3(-1200, 0, 0));
             Board_Object.transform.GetChild(3).gameObject.transform.localScale = (new Vector3(1.0f, 1.0f, 1.0f));
 
@@ -177,35 +177,35 @@ public class SwipeBoard : MonoBehaviour
         else if (PlayerPrefs.GetInt("BoardNo") == 4)
         {
             txt_BoardName.text = "Classic Red Ash";
-            j = -1600;
+            offset = -1600;
             Board_Object.transform.localPosition = (new Vector3(-1600, 0, 0));
             Board_Object.transform.GetChild(4).gameObject.transform.localScale = (new Vector3(1.0f, 1.0f, 1.0f));
         }
         else if (PlayerPrefs.GetInt("BoardNo") == 5)
         {
             txt_BoardName.text = "Geo Matrix";
-            j = -2000;
+            offset = -2000;
             Board_Object.transform.localPosition = (new Vector3(-2000, 0, 0));
             Board_Object.transform.GetChild(5).gameObject.transform.localScale = (new Vector3(1.0f, 1.0f, 1.0f));
         }
         else if (PlayerPrefs.GetInt("BoardNo") == 6)
         {
             txt_BoardName.text = "Funky Star";
-            j = -2400;
+            offset = -2400;
             Board_Object.transform.localPosition = (new Vector3(-2400, 0, 0)); 
             Board_Object.transform.GetChild(6).gameObject.transform.localScale = (new Vector3(1.0f, 1.0f, 1.0f));
         }
         else if (PlayerPrefs.GetInt("BoardNo") == 7)
         {
             txt_BoardName.text = "Classic Army Stud";
-            j = -2800;
+            offset = -2800;
             Board_Object.transform.localPosition = (new Vector3(-2800, 0, 0));
             Board_Object.transform.GetChild(7).gameObject.transform.localScale = (new Vector3(1.0f, 1.0f, 1.0f));
         }
         else if (PlayerPrefs.GetInt("BoardNo") == 8)
         {
             txt_BoardName.text = "The Blue Dragon";
-            j = -3200;
+            offset = -3200;
             Board_Object.transform.localPosition = (new Vector3(-3200, 0, 0));
             Board_Object.transform.GetChild(8).gameObject.transform.localScale = (new Vector3(1.0f, 1.0f, 1.0f));
             if (Board_purchase)
@@ -242,7 +242,7 @@ public class SwipeBoard : MonoBehaviour
         else if (PlayerPrefs.GetInt("BoardNo") == 9 && Board_purchase)
         {
             txt_BoardName.text = "All Boards";
-            j = -3600;
+            offset = -3600;
             Board_Object.transform.localPosition = (new Vector3(-3600, 0, 0));
             Board_Object.transform.GetChild(9).gameObject.transform.localScale = (new Vector3(1.0f, 1.0f, 1.0f));
             if (SceneManager.GetActiveScene().name == "IntroScene")
@@ -263,22 +263,22 @@ public class SwipeBoard : MonoBehaviour
     {
         if (Board_purchase)
         {
-            if (j != (-3600))
+            if (offset != (-3600))
             {
-                j = j - i;
+                offset = offset - step;
             }
         }
         else
         {
-            if (j != (-3200))
+            if (offset != (-3200))
             {
-                j = j - i;
+                offset = offset - step;
             }
         }
 
-        Board_Object.transform.DOLocalMove(new Vector3(j, 0, 0), .5f, false);
+        Board_Object.transform.DOLocalMove(new Vector3(offset, 0, 0), .5f, false);
 
-        if (j == (-400))
+        if (offset == (-400))
         {
             txt_BoardName.text = "Classic Star";
             Board_Object.transform.GetChild(0).gameObject.transform.DOScale(.75f, .2f);
@@ -297,7 +297,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 1);
         }
-        else if (j == (-800))
+        else if (offset == (-800))
         {
             txt_BoardName.text = "Deluxe Galaxy Royal";
             Board_Object.transform.GetChild(1).gameObject.transform.DOScale(.75f, .2f);
@@ -316,7 +316,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 2);
         }
-        else if (j == (-1200))
+        else if (offset == (-1200))
         {
             txt_BoardName.text = "Walnut Royal";
             Board_Object.transform.GetChild(2).gameObject.transform.DOScale(.75f, .2f);
@@ -335,7 +335,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 3);
         }
-        else if (j == (-1600))
+        else if (offset == (-1600))
         {
             txt_BoardName.text = "Classic Red Ash";
             Board_Object.transform.GetChild(3).gameObject.transform.DOScale(.75f, .2f);
@@ -354,7 +354,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 4);
         }
-        else if (j == (-2000))
+        else if (offset == (-2000))
         {
             txt_BoardName.text = "Geo Matrix";
             Board_Object.transform.GetChild(4).gameObject.transform.DOScale(.75f, .2f);
@@ -374,7 +374,7 @@ public class SwipeBoard : MonoBehaviour
             PlayerPrefs.SetInt("BoardNo", 5);
         }
 
-        else if (j == (-2400))
+        else if (offset == (-2400))
         {
             txt_BoardName.text = "Funky Star";
             Board_Object.transform.GetChild(5).gameObject.transform.DOScale(.75f, .2f);
@@ -393,7 +393,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 6);
         }
-        else if (j == (-2800))
+        else if (offset == (-2800))
         {
             txt_BoardName.text = "Classic Army Stud";
             Board_Object.transform.GetChild(6).gameObject.transform.DOScale(.75f, .2f);
@@ -412,7 +412,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 7);
         }
-        else if (j == (-3200))
+        else if (offset == (-3200))
         {
 
             txt_BoardName.text = "The Blue Dragon";
@@ -450,7 +450,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 8);
         }
-        else if (j == (-3600))
+        else if (offset == (-3600))
         {
             txt_BoardName.text = "All Boards";
             Board_Object.transform.GetChild(8).gameObject.transform.DOScale(.75f, .2f);
@@ -474,13 +474,13 @@ public class SwipeBoard : MonoBehaviour
 
     public void on_right_slider()
     {
-        if (j != 0)
+        if (offset != 0)
         {
-            j = j + i;
+            offset = offset + step;
         }
-        Board_Object.transform.DOLocalMove(new Vector3(j, 0, 0), 1, false);
+        Board_Object.transform.DOLocalMove(new Vector3(offset, 0, 0), 1, false);
 
-        if (j == (-3200))
+        if (offset == (-3200))
         {
             txt_BoardName.text = "The Blue Dragon";
             Board_Object.transform.GetChild(9).gameObject.transform.DOScale(.75f, .2f);
@@ -518,7 +518,7 @@ public class SwipeBoard : MonoBehaviour
             }
 
         }
-        else if (j == (-2800))
+        else if (offset == (-2800))
         {
             txt_BoardName.text = "Classic Army Stud";
             Board_Object.transform.GetChild(8).gameObject.transform.DOScale(.75f, .2f);
@@ -537,7 +537,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 7);
         }
-        else if (j == (-2400))
+        else if (offset == (-2400))
         {
             txt_BoardName.text = "Funky Star";
             Board_Object.transform.GetChild(7).gameObject.transform.DOScale(.75f, .2f);
@@ -556,7 +556,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 6);
         }
-        else if (j == (-2000))
+        else if (offset == (-2000))
         {
             txt_BoardName.text = "Geo Matrix";
             Board_Object.transform.GetChild(6).gameObject.transform.DOScale(.75f, .2f);
@@ -575,7 +575,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 5);
         }
-        else if (j == (-1600))
+        else if (offset == (-1600))
         {
             txt_BoardName.text = "Classic Red Ash";
             Board_Object.transform.GetChild(5).gameObject.transform.DOScale(.75f, .2f);
@@ -594,7 +594,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 4);
         }
-        else if (j == (-1200))
+        else if (offset == (-1200))
         {
             txt_BoardName.text = "Walnut Royal";
             Board_Object.transform.GetChild(4).gameObject.transform.DOScale(.75f, .2f);
@@ -614,7 +614,7 @@ public class SwipeBoard : MonoBehaviour
             PlayerPrefs.SetInt("BoardNo", 3);
         }
 
-        else if (j == (-800))
+        else if (offset == (-800))
         {
             txt_BoardName.text = "Deluxe Galaxy Royal";
             Board_Object.transform.GetChild(3).gameObject.transform.DOScale(.75f, .2f);
@@ -633,7 +633,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 2);
         }
-        else if (j == (-400))
+        else if (offset == (-400))
         {
             txt_BoardName.text = "Classic Star";
             Board_Object.transform.GetChild(2).gameObject.transform.DOScale(.75f, .2f);
@@ -652,7 +652,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 1);
         }
-        else if (j == 0)
+        else if (offset == 0)
         {
             txt_BoardName.text = "Junior Star";
             Board_Object.transform.GetChild(1).gameObject.transform.DOScale(.75f, .2f);

@@ -41,8 +41,8 @@ public class SwipeStriker : MonoBehaviour
 
     string stringLocalInventoryPrefas = "LOCAL_INVENTORY_DATA_STRIKER";
 
-    int j = 0;
-    int i = 400;
+    int offset = 0;
+    int step = 400;
 
     private void OnEnable()
     {
@@ -128,7 +128,7 @@ public class SwipeStriker : MonoBehaviour
         if (PlayerPrefs.GetInt("StrikerNo") == 0)
         {
             txt_strikerName.text = "Maze Striker";
-            j = 0;
+            offset = 0;
             if (SceneManager.GetActiveScene().name == "IntroScene")
             {
                 IntroScript.Instance.img_StrikerSelectionPopup_RightArrow.gameObject.transform.GetComponent<Image>().color = DisableColorList[1];
@@ -149,56 +149,56 @@ public class SwipeStriker : MonoBehaviour
         else if (PlayerPrefs.GetInt("StrikerNo") == 1)
         {
             txt_strikerName.text = "Enlightened Lotus";
-            j = -400;
+            offset = -400;
             Striker_Object.transform.localPosition = new Vector3(-400, 0, 0);
             Striker_Object.transform.GetChild(1).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (PlayerPrefs.GetInt("StrikerNo") == 2)
         {
             txt_strikerName.text = "The Acrobat";
-            j = -800;
+            offset = -800;
             Striker_Object.transform.localPosition = new Vector3(-800, 0, 0);
             Striker_Object.transform.GetChild(2).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (PlayerPrefs.GetInt("StrikerNo") == 3)
         {
             txt_strikerName.text = "Rolling Striker";
-            j = -1200;
+            offset = -1200;
             Striker_Object.transform.localPosition = new Vector3(-1200, 0, 0);
             Striker_Object.transform.GetChild(3).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (PlayerPrefs.GetInt("StrikerNo") == 4)
         {
             txt_strikerName.text = "The Bull’s Eye";
-            j = -1600;
+            offset = -1600;
             Striker_Object.transform.localPosition = new Vector3(-1600, 0, 0);
             Striker_Object.transform.GetChild(4).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (PlayerPrefs.GetInt("StrikerNo") == 5)
         {
             txt_strikerName.text = "Pro Ball Striker";
-            j = -2000;
+            offset = -2000;
             Striker_Object.transform.localPosition = new Vector3(-2000, 0, 0);
             Striker_Object.transform.GetChild(5).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (PlayerPrefs.GetInt("StrikerNo") == 6)
         {
             txt_strikerName.text = "The Classic Star";
-            j = -2400;
+            offset = -2400;
             Striker_Object.transform.localPosition = new Vector3(-2400, 0, 0);
             Striker_Object.transform.GetChild(6).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (PlayerPrefs.GetInt("StrikerNo") == 7)
         {
             txt_strikerName.text = "Spiritual Striker";
-            j = -2800;
+            offset = -2800;
             Striker_Object.transform.localPosition = new Vector3(-2800, 0, 0);
             Striker_Object.transform.GetChild(7).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (PlayerPrefs.GetInt("StrikerNo") == 8)
         {
             txt_strikerName.text = "Dark Magic striker";
-            j = -3200;
+            offset = -3200;
             Striker_Object.transform.localPosition = new Vector3(-3200, 0, 0);
             Striker_Object.transform.GetChild(8).gameObject.transform.localScale = new Vector3(1, 1, 1);
 
@@ -235,7 +235,7 @@ public class SwipeStriker : MonoBehaviour
         else if (PlayerPrefs.GetInt("StrikerNo") == 9)
         {
             txt_strikerName.text = "All Strikers";
-            j = -3600;
+            offset = -3600;
             if (SceneManager.GetActiveScene().name == "IntroScene")
             {
                 IntroScript.Instance.img_StrikerSelectionPopup_RightArrow.gameObject.transform.GetComponent<Image>().color = DisableColorList[0];
@@ -256,20 +256,20 @@ public class SwipeStriker : MonoBehaviour
     { 
         if (Striker_purchase)
         {
-            if (j != -3600)
+            if (offset != -3600)
             {
-                j = j - i;
+                offset = offset - step;
             }
         }else
         {
-            if (j > -3200)
+            if (offset > -3200)
             {
-                j = j - i;
+                offset = offset - step;
             }
         }
-        Striker_Object.transform.DOLocalMove(new Vector3(j, 0, 0), 0.5f);
+        Striker_Object.transform.DOLocalMove(new Vector3(offset, 0, 0), 0.5f);
 
-        if (j == -400)
+        if (offset == -400)
         {
             txt_strikerName.text = "Enlightened Lotus";
             Striker_Object.transform.GetChild(0).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -288,7 +288,7 @@ public class SwipeStriker : MonoBehaviour
 
             }
         }
-        else if (j == -800)
+        else if (offset == -800)
         {
             txt_strikerName.text = "The Acrobat";
             Striker_Object.transform.GetChild(1).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -308,7 +308,7 @@ public class SwipeStriker : MonoBehaviour
             }
 
         }
-        else if (j == -1200)
+        else if (offset == -1200)
         {
             txt_strikerName.text = "Rolling Striker";
             Striker_Object.transform.GetChild(2).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -328,7 +328,7 @@ public class SwipeStriker : MonoBehaviour
             }
 
         }
-        else if (j == -1600)
+        else if (offset == -1600)
         {
             txt_strikerName.text = "The Bull’s Eye";
             Striker_Object.transform.GetChild(3).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -347,7 +347,7 @@ public class SwipeStriker : MonoBehaviour
             }
             PlayerPrefs.SetInt("StrikerNo", 4);
         }
-        else if (j == -2000)
+        else if (offset == -2000)
         {
             txt_strikerName.text = "Pro Ball Striker";
             Striker_Object.transform.GetChild(4).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -367,7 +367,7 @@ public class SwipeStriker : MonoBehaviour
 
             PlayerPrefs.SetInt("StrikerNo", 5);
         }
-        else if (j == -2400)
+        else if (offset == -2400)
         {
             txt_strikerName.text = "The Classic Star";
             Striker_Object.transform.GetChild(5).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -387,7 +387,7 @@ public class SwipeStriker : MonoBehaviour
 
             PlayerPrefs.SetInt("StrikerNo", 6);
         }
-        else if (j == -2800)
+        else if (offset == -2800)
         {
             txt_strikerName.text = "Spiritual Striker";
             Striker_Object.transform.GetChild(6).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -407,7 +407,7 @@ public class SwipeStriker : MonoBehaviour
 
             PlayerPrefs.SetInt("StrikerNo", 7);
         }
-        else if (j == -3200)
+        else if (offset == -3200)
         {
             txt_strikerName.text = "Dark Magic Striker";
             Striker_Object.transform.GetChild(7).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -444,7 +444,7 @@ public class SwipeStriker : MonoBehaviour
 
             }
         }
-        else if (j == -3600)
+        else if (offset == -3600)
         {
             txt_strikerName.text = "All Strikers";
             Striker_Object.transform.GetChild(8).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -472,13 +472,13 @@ public class SwipeStriker : MonoBehaviour
 
     public void on_right_slider()
     {
-        if (j != 0)
+        if (offset != 0)
         {
-            j = j + i;
+            offset = offset + step;
         }
-        Striker_Object.transform.DOLocalMove(new Vector3(j, 0, 0), 0.5f);
+        Striker_Object.transform.DOLocalMove(new Vector3(offset, 0, 0), 0.5f);
 
-        if(j == -3600)
+        if(offset == -3600)
         {
             txt_strikerName.text = "All Strikers";
             Striker_Object.transform.GetChild(10).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -498,7 +498,7 @@ public class SwipeStriker : MonoBehaviour
             }
 
         }
-        else if (j == -3200)
+        else if (offset == -3200)
         {
             txt_strikerName.text = "Dark Magic Striker";
             Striker_Object.transform.GetChild(9).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -536,7 +536,7 @@ public class SwipeStriker : MonoBehaviour
 
             }
         }
-        else if (j == -2800)
+        else if (offset == -2800)
         {
             txt_strikerName.text = "Spiritual Striker";
             Striker_Object.transform.GetChild(8).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -556,7 +556,7 @@ public class SwipeStriker : MonoBehaviour
             }
 
         }
-        else if (j == -2400)
+        else if (offset == -2400)
         {
             txt_strikerName.text = "The Classic Star";
             Striker_Object.transform.GetChild(7).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -576,7 +576,7 @@ public class SwipeStriker : MonoBehaviour
             }
 
         }
-        else if (j == -2000)
+        else if (offset == -2000)
         {
             txt_strikerName.text = "Pro Ball Striker";
             Striker_Object.transform.GetChild(6).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -596,7 +596,7 @@ public class SwipeStriker : MonoBehaviour
             }
 
         }
-        else if (j == -1600)
+        else if (offset == -1600)
         {
             txt_strikerName.text = "The Bull’s Eye";
             Striker_Object.transform.GetChild(5).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -616,7 +616,7 @@ public class SwipeStriker : MonoBehaviour
             }
 
         }
-        else if (j == -1200)
+        else if (offset == -1200)
         {
             txt_strikerName.text = "Rolling Striker";
             Striker_Object.transform.GetChild(4).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -637,7 +637,7 @@ public class SwipeStriker : MonoBehaviour
 
 
         }
-        else if (j == -800)
+        else if (offset == -800)
         {
             txt_strikerName.text = "The Acrobat";
             Striker_Object.transform.GetChild(3).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -657,7 +657,7 @@ public class SwipeStriker : MonoBehaviour
             }
 
         }
-        else if (j == -400)
+        else if (offset == -400)
         {
             txt_strikerName.text = "Enlightened Lotus";
             Striker_Object.transform.GetChild(2).gameObject.transform.DOScale(0.75f, 0.2f);
@@ -677,7 +677,7 @@ public class SwipeStriker : MonoBehaviour
             }
 
         }
-        else if (j == 0)
+        else if (offset == 0)
         {
             txt_strikerName.text = "Maze Striker";
             Striker_Object.transform.GetChild(1).gameObject.transform.DOScale(0.75f, 0.2f);

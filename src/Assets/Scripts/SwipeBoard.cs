@@ -263,14 +263,14 @@ public class SwipeBoard : MonoBehaviour
     {
         if (Board_purchase)
         {
-            if (offset != (-3600))
+            if (offset != -3600)
             {
                 offset = offset - step;
             }
         }
         else
         {
-            if (offset != (-3200))
+            if (offset != -3200)
             {
                 offset = offset - step;
             }
@@ -278,7 +278,7 @@ public class SwipeBoard : MonoBehaviour
 
         Board_Object.transform.DOLocalMove(new Vector3(offset, 0, 0), .5f, false);
 
-        if (offset == (-400))
+        if (offset == -400)
         {
             txt_BoardName.text = "Classic Star";
             Board_Object.transform.GetChild(0).gameObject.transform.DOScale(.75f, .2f);
@@ -297,7 +297,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 1);
         }
-        else if (offset == (-800))
+        else if (offset == -800)
         {
             txt_BoardName.text = "Deluxe Galaxy Royal";
             Board_Object.transform.GetChild(1).gameObject.transform.DOScale(.75f, .2f);
@@ -316,7 +316,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 2);
         }
-        else if (offset == (-1200))
+        else if (offset == -1200)
         {
             txt_BoardName.text = "Walnut Royal";
             Board_Object.transform.GetChild(2).gameObject.transform.DOScale(.75f, .2f);
@@ -335,7 +335,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 3);
         }
-        else if (offset == (-1600))
+        else if (offset == -1600)
         {
             txt_BoardName.text = "Classic Red Ash";
             Board_Object.transform.GetChild(3).gameObject.transform.DOScale(.75f, .2f);
@@ -354,7 +354,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 4);
         }
-        else if (offset == (-2000))
+        else if (offset == -2000)
         {
             txt_BoardName.text = "Geo Matrix";
             Board_Object.transform.GetChild(4).gameObject.transform.DOScale(.75f, .2f);
@@ -374,7 +374,7 @@ public class SwipeBoard : MonoBehaviour
             PlayerPrefs.SetInt("BoardNo", 5);
         }
 
-        else if (offset == (-2400))
+        else if (offset == -2400)
         {
             txt_BoardName.text = "Funky Star";
             Board_Object.transform.GetChild(5).gameObject.transform.DOScale(.75f, .2f);
@@ -393,7 +393,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 6);
         }
-        else if (offset == (-2800))
+        else if (offset == -2800)
         {
             txt_BoardName.text = "Classic Army Stud";
             Board_Object.transform.GetChild(6).gameObject.transform.DOScale(.75f, .2f);
@@ -412,7 +412,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 7);
         }
-        else if (offset == (-3200))
+        else if (offset == -3200)
         {
 
             txt_BoardName.text = "The Blue Dragon";
@@ -450,7 +450,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 8);
         }
-        else if (offset == (-3600))
+        else if (offset == -3600)
         {
             txt_BoardName.text = "All Boards";
             Board_Object.transform.GetChild(8).gameObject.transform.DOScale(.75f, .2f);
@@ -480,7 +480,7 @@ public class SwipeBoard : MonoBehaviour
         }
         Board_Object.transform.DOLocalMove(new Vector3(offset, 0, 0), 1, false);
 
-        if (offset == (-3200))
+        if (offset == -3200)
         {
             txt_BoardName.text = "The Blue Dragon";
             Board_Object.transform.GetChild(9).gameObject.transform.DOScale(.75f, .2f);
@@ -518,7 +518,7 @@ public class SwipeBoard : MonoBehaviour
             }
 
         }
-        else if (offset == (-2800))
+        else if (offset == -2800)
         {
             txt_BoardName.text = "Classic Army Stud";
             Board_Object.transform.GetChild(8).gameObject.transform.DOScale(.75f, .2f);
@@ -537,7 +537,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 7);
         }
-        else if (offset == (-2400))
+        else if (offset == -2400)
         {
             txt_BoardName.text = "Funky Star";
             Board_Object.transform.GetChild(7).gameObject.transform.DOScale(.75f, .2f);
@@ -556,7 +556,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 6);
         }
-        else if (offset == (-2000))
+        else if (offset == -2000)
         {
             txt_BoardName.text = "Geo Matrix";
             Board_Object.transform.GetChild(6).gameObject.transform.DOScale(.75f, .2f);
@@ -575,7 +575,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 5);
         }
-        else if (offset == (-1600))
+        else if (offset == -1600)
         {
             txt_BoardName.text = "Classic Red Ash";
             Board_Object.transform.GetChild(5).gameObject.transform.DOScale(.75f, .2f);
@@ -594,7 +594,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 4);
         }
-        else if (offset == (-1200))
+        else if (offset == -1200)
         {
             txt_BoardName.text = "Walnut Royal";
             Board_Object.transform.GetChild(4).gameObject.transform.DOScale(.75f, .2f);
@@ -614,7 +614,7 @@ public class SwipeBoard : MonoBehaviour
             PlayerPrefs.SetInt("BoardNo", 3);
         }
 
-        else if (offset == (-800))
+        else if (offset == -800)
         {
             txt_BoardName.text = "Deluxe Galaxy Royal";
             Board_Object.transform.GetChild(3).gameObject.transform.DOScale(.75f, .2f);
@@ -633,7 +633,7 @@ public class SwipeBoard : MonoBehaviour
             }
             PlayerPrefs.SetInt("BoardNo", 2);
         }
-        else if (offset == (-400))
+        else if (offset == -400)
         {
             txt_BoardName.text = "Classic Star";
             Board_Object.transform.GetChild(2).gameObject.transform.DOScale(.75f, .2f);

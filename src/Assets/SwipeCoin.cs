@@ -39,10 +39,10 @@ public class SwipeCoin : MonoBehaviour
         end = Input.mousePosition.x;
 
         float dist = end - start;
-        doo(dist);
+        on_swipe(dist);
     }
 
-    public void doo(float dist)
+    public void on_swipe(float dist)
     {
         if (dist < -25)
         {

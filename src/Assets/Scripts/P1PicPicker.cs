@@ -43,10 +43,10 @@ public class P1PicPicker : MonoBehaviour
         {
             end = Input.mousePosition.x;
             float Axisx = end - start;
-            doo(Axisx);
+            on_swipe(Axisx);
         }
     }
-    public void doo(float dist)
+    public void on_swipe(float dist)
     {
         if (dist < -25)
         {

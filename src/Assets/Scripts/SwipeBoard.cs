@@ -111,10 +111,10 @@ public class SwipeBoard : MonoBehaviour
         end = Input.mousePosition.x;
 
         var dist = end - start;
-        doo(dist);
+        on_swipe(dist);
     }
 
-    public void doo(float dist)
+    public void on_swipe(float dist)
     {
         if (dist < -25)
         {

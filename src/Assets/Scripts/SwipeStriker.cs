@@ -108,9 +108,9 @@ public class SwipeStriker : MonoBehaviour
     {
         end = Input.mousePosition.x;
         float dist = end - start;
-        doo(dist);
+        on_swipe(dist);
     }
-    public void doo(float dist)
+    public void on_swipe(float dist)
     {
         if (dist < -25f)
         {

@@ -32,9 +32,9 @@ public class swipe : MonoBehaviour
     {
         end = Input.mousePosition.x;
         float dist = end - start;
-        doo(dist);
+        on_swipe(dist);
     }
-    public void doo(float dist)
+    public void on_swipe(float dist)
     {
         if (dist<-25)
         {

@@ -42,8 +42,8 @@ public class P1PicPicker : MonoBehaviour
         if (b_Swipe)
         {
             end = Input.mousePosition.x;
-            float Axisx = end - start;
-            on_swipe(Axisx);
+            float dist = end - start;
+            on_swipe(dist);
         }
     }
     public void on_swipe(float dist)

@@ -80,7 +80,7 @@ public class P1PicPicker : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("StrikerSelectedNo") == 0)
         {
-            this.Pic_Object.transform.localPosition = new Vector3(0 * 400, 0, 0);
+            this.Pic_Object.transform.localPosition = new Vector3(0 * 475, 0, 0);
             this.Pic_Object.transform.GetChild(0).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (PlayerPrefs.GetInt("StrikerSelectedNo") == 1)

@@ -93,8 +93,7 @@ public class SwipeStriker : MonoBehaviour
         {
             if (_instance == null)
             {
-                GameObject SwipeStrikerBase = new GameObject("SwipeStriker");
-                _instance = SwipeStrikerBase.AddComponent<SwipeStriker>();
+                _instance = new GameObject("SwipeStriker").AddComponent<SwipeStriker>();
             }
             return _instance;
         }

@@ -42,11 +42,11 @@ public class P1PicPicker : MonoBehaviour
         if (b_Swipe)
         {
             end = Input.mousePosition.x;
-            float Axisx = end - start;
-            doo(Axisx);
+            float dist = end - start;
+            on_swipe(dist);
         }
     }
-    public void doo(float dist)
+    public void on_swipe(float dist)
     {
         if (dist < -25)
         {
@@ -80,7 +80,7 @@ public class P1PicPicker : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("StrikerSelectedNo") == 0)
         {
-            this.Pic_Object.transform.localPosition = new Vector3(0 * 400, 0, 0);
+            this.Pic_Object.transform.localPosition = new Vector3(0 * 475, 0, 0);
             this.Pic_Object.transform.GetChild(0).gameObject.transform.localScale = new Vector3(1, 1, 1);
         }
         else if (PlayerPrefs.GetInt("StrikerSelectedNo") == 1)

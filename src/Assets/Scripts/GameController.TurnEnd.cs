@@ -1005,29 +1005,29 @@ public partial class GameController : MonoBehaviour
 
         if (PlayerPrefs.GetInt("Orientation") == 1)
         {
-            float querye1z = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
-            if (SceneManager.GetActiveScene().name == "GameScene" || querye1z == -3.8f)
+            float Striker_Height = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
+            if (SceneManager.GetActiveScene().name == "GameScene" || Striker_Height == -3.8f)
             {
                 Camera.main.transform.eulerAngles = new Vector3(PlayerPrefs.GetFloat("TheataAngle"), 0, 0);
-                Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, Mathf.Cos(0.017453292f * (90 - Camera.main.transform.eulerAngles.x)) * 11.5f, -(Mathf.Sin(0.017453292f * (90 - Camera.main.transform.eulerAngles.x)) * 11.5f));
+                Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, Mathf.Cos(Mathf.Deg2Rad * (90 - Camera.main.transform.eulerAngles.x)) * 11.5f, -(Mathf.Sin(Mathf.Deg2Rad * (90 - Camera.main.transform.eulerAngles.x)) * 11.5f));
             }
-            else if (querye1z == 3.8f)
+            else if (Striker_Height == 3.8f)
             {
                 if (SceneManager.GetActiveScene().name == "LocalModeScene")
                 {
                     Camera.main.transform.eulerAngles = new Vector3(180 - PlayerPrefs.GetFloat("TheataAngle"), 0, 0);
-                    Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, Mathf.Cos(0.017453292f * (90 - PlayerPrefs.GetFloat("TheataAngle"))) * 11.5f, Mathf.Sin(0.017453292f * (90 - PlayerPrefs.GetFloat("TheataAngle"))) * 11.5f);
+                    Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, Mathf.Cos(Mathf.Deg2Rad * (90 - PlayerPrefs.GetFloat("TheataAngle"))) * 11.5f, Mathf.Sin(Mathf.Deg2Rad * (90 - PlayerPrefs.GetFloat("TheataAngle"))) * 11.5f);
                 }
             }
         }
         if (PlayerPrefs.GetInt("Orientation") == 0)
         {
-            float querye1 = Mathf.Round(Striker.transform.localPosition.z * 10f) / 10f;
-            if (SceneManager.GetActiveScene().name == "LocalModeScene" && querye1 == -3.8f)
+            float Striker_Height = Mathf.Round(Striker.transform.localPosition.z * 10f) / 10f;
+            if (SceneManager.GetActiveScene().name == "LocalModeScene" && Striker_Height == -3.8f)
             {
                 BoardParent.transform.DORotate(new Vector3(0, 0, 0), 1.5f);
             }
-            else if (SceneManager.GetActiveScene().name == "LocalModeScene" && querye1 == 3.8f)
+            else if (SceneManager.GetActiveScene().name == "LocalModeScene" && Striker_Height == 3.8f)
             {
                 BoardParent.transform.DORotate(new Vector3(0, 180, 0), 1.5f);
             }
@@ -1037,8 +1037,8 @@ public partial class GameController : MonoBehaviour
         b_BlackNetTouched = false;
         if (GameManager.Instance.b_VsComputer == true)
         {
-            float querye1 = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
-            if (querye1 == 3.8f)
+            float Striker_Height = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
+            if (Striker_Height == 3.8f)
             {
                 SliderController.Instance.MainSlider.gameObject.SetActive(false);
             }
@@ -1049,10 +1049,10 @@ public partial class GameController : MonoBehaviour
         }
         if (GameManager.Instance.b_LocalMode == true)
         {
-            float querye1 = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
+            float Striker_Height = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
             if (PlayerPrefs.GetInt("Orientation") == 1)
             {
-                if (querye1 == -3.8f)
+                if (Striker_Height == -3.8f)
                 {
                     ScorePanel.transform.eulerAngles = new Vector3(0, 0, 0);
                     SettingPanel.transform.eulerAngles = new Vector3(0, 0, 0);
@@ -1066,7 +1066,7 @@ public partial class GameController : MonoBehaviour
                         AdController.Instance.ShowBanner(BannerType.Banner);
                     }
                 }
-                else if (querye1 == 3.8f)
+                else if (Striker_Height == 3.8f)
                 {
                     ScorePanel.transform.eulerAngles = new Vector3(0, 0, 180);
                     SettingPanel.transform.eulerAngles = new Vector3(0, 0, 180);

@@ -600,7 +600,7 @@ public partial class GameController : MonoBehaviour
                 GameManager.Instance.Player2Score = RemovedPlayer2TokenList.Count;
             }
 
-            bool b_P1 = false; bool b_P2 = false;
+            bool b_P1HasQueen = false; bool b_P2HasQueen = false;
             for (int k = 0; k < RemovedPlayer1TokenList.Count; k++)
             {
                 if (RemovedPlayer1TokenList[k].gameObject.name == "Coin_Queen")
@@ -622,7 +622,7 @@ public partial class GameController : MonoBehaviour
 
                     ScorePanel_P1Queen.transform.gameObject.SetActive(true);
                     ScorePanel_P1QueenPoints.transform.gameObject.SetActive(true);
-                    b_P1 = true;
+                    b_P1HasQueen = true;
                     break;
                 }
                 else
@@ -645,7 +645,7 @@ public partial class GameController : MonoBehaviour
 
                     ScorePanel_P2Queen.transform.gameObject.SetActive(true);
                     ScorePanel_P2QueenPoints.transform.gameObject.SetActive(true);
-                    b_P2 = true;
+                    b_P2HasQueen = true;
                     break;
                 }
                 else
@@ -655,13 +655,13 @@ public partial class GameController : MonoBehaviour
                     ScorePanel_P2QueenPoints.transform.gameObject.SetActive(false);
                 }
             }
-            if (b_P1 == false)
+            if (b_P1HasQueen == false)
             {
                 P1PatchWhitePoint.text = RemovedPlayer1TokenList.Count.ToString();
                 ScorePanel_P1Points.transform.GetComponent<Text>().text = RemovedPlayer1TokenList.Count.ToString();
                 ScorePanel_txt_P1WhitePoints.transform.GetComponent<Text>().text = RemovedPlayer1TokenList.Count.ToString();
             }
-            if (b_P2 == false)
+            if (b_P2HasQueen == false)
             {
                 P2PatchBlackPoint.text = RemovedPlayer2TokenList.Count.ToString();
                 ScorePanel_P2Points.transform.GetComponent<Text>().text = RemovedPlayer2TokenList.Count.ToString();
@@ -713,20 +713,20 @@ public partial class GameController : MonoBehaviour
         }
         else if (GameManager.Instance.b_Freestyle)
         {
-            int ab = 0, b = 0, bw = 0, w = 0;
+            int P1BlackPoints = 0, P1WhitePoints = 0, P2BlackPoints = 0, P2WhitePoints = 0;
             GameManager.Instance.Player1Score = 0;
             GameManager.Instance.Player2Score = 0;
             for (int k = 0; k < RemovedPlayer1TokenList.Count; k++)
             {
                 if (RemovedPlayer1TokenList[k].gameObject.name.Contains("Coin_Black"))
                 {
-                    ab = ab + 1;
+                    P1BlackPoints = P1BlackPoints + 1;
                     GameManager.Instance.Player1Score = GameManager.Instance.Player1Score + 1;
                 }
                 if (RemovedPlayer1TokenList[k].gameObject.name.Contains("Coin_White"))
                 {
                     GameManager.Instance.Player1Score = GameManager.Instance.Player1Score + 2;
-                    b = b + 2;
+                    P1WhitePoints = P1WhitePoints + 2;
 
                 }
                 if (RemovedPlayer1TokenList[k].gameObject.name == "Coin_Queen")
@@ -772,12 +772,12 @@ public partial class GameController : MonoBehaviour
                 if (RemovedPlayer2TokenList[k].gameObject.name.Contains("Coin_Black"))
                 {
                     GameManager.Instance.Player2Score = GameManager.Instance.Player2Score + 1;
-                    bw = bw + 1;
+                    P2BlackPoints = P2BlackPoints + 1;
                 }
                 if (RemovedPlayer2TokenList[k].gameObject.name.Contains("Coin_White"))
                 {
                     GameManager.Instance.Player2Score = GameManager.Instance.Player2Score + 2;
-                    w = w + 2;
+                    P2WhitePoints = P2WhitePoints + 2;
                 }
                 if (RemovedPlayer2TokenList[k].gameObject.name == "Coin_Queen")
                 {
@@ -828,34 +828,34 @@ public partial class GameController : MonoBehaviour
             }
             if (GameManager.Instance.b_Freestyle)
             {
-                ScorePanel_txt_P1BlackPoints.transform.GetComponent<Text>().text = ab.ToString();
-                ScorePanel_txt_P2BlackPoints.transform.GetComponent<Text>().text = bw.ToString();
-                ScorePanel_txt_P1WhitePoints.transform.GetComponent<Text>().text = (b / 2).ToString();
-                ScorePanel_txt_P2WhitePoints.transform.GetComponent<Text>().text = (w / 2).ToString();
+                ScorePanel_txt_P1BlackPoints.transform.GetComponent<Text>().text = P1BlackPoints.ToString();
+                ScorePanel_txt_P2BlackPoints.transform.GetComponent<Text>().text = P2BlackPoints.ToString();
+                ScorePanel_txt_P1WhitePoints.transform.GetComponent<Text>().text = (P1WhitePoints / 2).ToString();
+                ScorePanel_txt_P2WhitePoints.transform.GetComponent<Text>().text = (P2WhitePoints / 2).ToString();
             }
             else if (GameManager.Instance.b_BlackandWhite)
             {
-                ScorePanel_txt_P1BlackPoints.transform.GetComponent<Text>().text = ab.ToString();
-                ScorePanel_txt_P2BlackPoints.transform.GetComponent<Text>().text = bw.ToString();
-                ScorePanel_txt_P1WhitePoints.transform.GetComponent<Text>().text = b.ToString();
-                ScorePanel_txt_P2WhitePoints.transform.GetComponent<Text>().text = w.ToString();
+                ScorePanel_txt_P1BlackPoints.transform.GetComponent<Text>().text = P1BlackPoints.ToString();
+                ScorePanel_txt_P2BlackPoints.transform.GetComponent<Text>().text = P2BlackPoints.ToString();
+                ScorePanel_txt_P1WhitePoints.transform.GetComponent<Text>().text = P1WhitePoints.ToString();
+                ScorePanel_txt_P2WhitePoints.transform.GetComponent<Text>().text = P2WhitePoints.ToString();
             }
 
             ScorePanel_P1Points.transform.GetComponent<Text>().text = GameManager.Instance.Player1Score.ToString();
 
 
             ScorePanel_P2Points.transform.GetComponent<Text>().text = GameManager.Instance.Player2Score.ToString();
-            P1PatchBlackPoint.text = ab.ToString();
-            P2PatchBlackPoint.text = bw.ToString();
+            P1PatchBlackPoint.text = P1BlackPoints.ToString();
+            P2PatchBlackPoint.text = P2BlackPoints.ToString();
             if (GameManager.Instance.b_Freestyle)
             {
-                P1PatchWhitePoint.text = (b / 2).ToString();
-                P2PatchWhitePoint.text = (w / 2).ToString();
+                P1PatchWhitePoint.text = (P1WhitePoints / 2).ToString();
+                P2PatchWhitePoint.text = (P2WhitePoints / 2).ToString();
             }
             else if (GameManager.Instance.b_BlackandWhite)
             {
-                P1PatchWhitePoint.text = b.ToString();
-                P2PatchWhitePoint.text = w.ToString();
+                P1PatchWhitePoint.text = P1WhitePoints.ToString();
+                P2PatchWhitePoint.text = P2WhitePoints.ToString();
             }
         }
         GameOverCondition();

@@ -8,7 +8,6 @@ public partial class GameController : MonoBehaviour
 {
     void Coins2Condition()
     {
-        bool condition = true;
         CheckOuterBoardTouchCondition = true;
         if (GameManager.Instance.b_Debug)  
             Debug.Log("Coins2Condition");
@@ -355,7 +354,7 @@ public partial class GameController : MonoBehaviour
                 }
                 else
                 {
-                    if (Queen_Done == true || StrikerTouch == condition)
+                    if (Queen_Done == true || StrikerTouch == true)
                     {
                         if (Pocket_Done)
                         {
@@ -782,7 +781,7 @@ public partial class GameController : MonoBehaviour
                 }
                 else
                 {
-                    if (Queen_Done == true || StrikerTouch == condition)
+                    if (Queen_Done == true || StrikerTouch == true)
                     {
                         if (Pocket_Done == true)
                         {

@@ -195,7 +195,6 @@ public partial class GameController : MonoBehaviour
         {
             if (PlayerTurn == 0)
             {
-                var ResultingCoins = SelectedCoins2.OrderByDescending(x => x.StructDist);
                 for (int ICounter = 0; ICounter < SelectedCoins2.Count; ICounter++)
                 {
                     for (int ICounter2 = 0; ICounter2 < SelectedCoins2.Count - 1; ICounter2++)
@@ -215,19 +214,19 @@ public partial class GameController : MonoBehaviour
                         if (Coin_Rotation)
                         {
                             PositiveRoatation = 2;
-                            UnityEngine.Vector3 coinsOnScreen_vector = Camera.main.WorldToScreenPoint(CoinGroup.transform.position);
-                            UnityEngine.Vector3 direction3 = coinsOnScreen_vector - Input.mousePosition;
-                            TempCoinGroup_Angle = Mathf.Round(-Mathf.Rad2Deg * Mathf.Atan2(direction3.y, direction3.x));
+                            Vector3 coinsOnScreen_vector = Camera.main.WorldToScreenPoint(CoinGroup.transform.position);
+                            Vector3 direction = coinsOnScreen_vector - Input.mousePosition;
+                            TempCoinGroup_Angle = Mathf.Round(-Mathf.Rad2Deg * Mathf.Atan2(direction.y, direction.x));
                         }
                     }
                     if (Input.GetKey(KeyCode.Mouse0))
                     {
                         if (Coin_Rotation)
                         {
-                            UnityEngine.Vector3 coinsOnScreen_vector = Camera.main.WorldToScreenPoint(CoinGroup.transform.position);
-                            UnityEngine.Vector3 direction = coinsOnScreen_vector - Input.mousePosition;
+                            Vector3 coinsOnScreen_vector = Camera.main.WorldToScreenPoint(CoinGroup.transform.position);
+                            Vector3 direction = coinsOnScreen_vector - Input.mousePosition;
                             CoinGroup_Angle = Mathf.Round(-Mathf.Rad2Deg * Mathf.Atan2(direction.y, direction.x)) - TempCoinGroup_Angle;
-                            CoinGroup.transform.eulerAngles = new UnityEngine.Vector3(CoinGroup.transform.eulerAngles.x, CoinGroup_Angle, CoinGroup.transform.eulerAngles.z);
+                            CoinGroup.transform.eulerAngles = new Vector3(CoinGroup.transform.eulerAngles.x, CoinGroup_Angle, CoinGroup.transform.eulerAngles.z);
                             BoardArrow.transform.eulerAngles = new Vector3(BoardArrow.transform.eulerAngles.x, CoinGroup_Angle, BoardArrow.transform.eulerAngles.z);
                         }
                     }
@@ -251,7 +250,7 @@ public partial class GameController : MonoBehaviour
     {
         if (PlayerTurn == 0 && GameManager.Instance.b_VsComputer || GameManager.Instance.b_LocalMode)
         {
-            UnityEngine.Vector3 mousePos = Camera.main.ScreenToWorldPoint(new UnityEngine.Vector3(Input.mousePosition.x, Input.mousePosition.y, 11.5f));
+            Vector3 mousePos = Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, 11.5f));
 
             if (Input.GetKeyDown(KeyCode.Mouse0))
             {

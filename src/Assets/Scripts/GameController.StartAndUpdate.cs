@@ -383,8 +383,8 @@ public partial class GameController : MonoBehaviour
 		}
 		if (GameManager.Instance.b_VsComputer)
 		{
-			float Y_height = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
-			if (Y_height == 3.8f)
+			float Striker_Height = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
+			if (Striker_Height == 3.8f)
 			{
 				SliderController.Instance.MainSlider.gameObject.SetActive(false);
 			}

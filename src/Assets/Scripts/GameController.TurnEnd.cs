@@ -600,7 +600,7 @@ public partial class GameController : MonoBehaviour
                 GameManager.Instance.Player2Score = RemovedPlayer2TokenList.Count;
             }
 
-            bool b_P1 = false; bool b_P2 = false;
+            bool b_P1HasQueen = false; bool b_P2HasQueen = false;
             for (int k = 0; k < RemovedPlayer1TokenList.Count; k++)
             {
                 if (RemovedPlayer1TokenList[k].gameObject.name == "Coin_Queen")
@@ -622,7 +622,7 @@ public partial class GameController : MonoBehaviour
 
                     ScorePanel_P1Queen.transform.gameObject.SetActive(true);
                     ScorePanel_P1QueenPoints.transform.gameObject.SetActive(true);
-                    b_P1 = true;
+                    b_P1HasQueen = true;
                     break;
                 }
                 else
@@ -645,7 +645,7 @@ public partial class GameController : MonoBehaviour
 
                     ScorePanel_P2Queen.transform.gameObject.SetActive(true);
                     ScorePanel_P2QueenPoints.transform.gameObject.SetActive(true);
-                    b_P2 = true;
+                    b_P2HasQueen = true;
                     break;
                 }
                 else
@@ -655,13 +655,13 @@ public partial class GameController : MonoBehaviour
                     ScorePanel_P2QueenPoints.transform.gameObject.SetActive(false);
                 }
             }
-            if (b_P1 == false)
+            if (b_P1HasQueen == false)
             {
                 P1PatchWhitePoint.text = RemovedPlayer1TokenList.Count.ToString();
                 ScorePanel_P1Points.transform.GetComponent<Text>().text = RemovedPlayer1TokenList.Count.ToString();
                 ScorePanel_txt_P1WhitePoints.transform.GetComponent<Text>().text = RemovedPlayer1TokenList.Count.ToString();
             }
-            if (b_P2 == false)
+            if (b_P2HasQueen == false)
             {
                 P2PatchBlackPoint.text = RemovedPlayer2TokenList.Count.ToString();
                 ScorePanel_P2Points.transform.GetComponent<Text>().text = RemovedPlayer2TokenList.Count.ToString();
@@ -713,20 +713,20 @@ public partial class GameController : MonoBehaviour
         }
         else if (GameManager.Instance.b_Freestyle)
         {
-            int ab = 0, b = 0, bw = 0, w = 0;
+            int P1BlackPoints = 0, P1WhitePoints = 0, P2BlackPoints = 0, P2WhitePoints = 0;
             GameManager.Instance.Player1Score = 0;
             GameManager.Instance.Player2Score = 0;
             for (int k = 0; k < RemovedPlayer1TokenList.Count; k++)
             {
                 if (RemovedPlayer1TokenList[k].gameObject.name.Contains("Coin_Black"))
                 {
-                    ab = ab + 1;
+                    P1BlackPoints = P1BlackPoints + 1;
                     GameManager.Instance.Player1Score = GameManager.Instance.Player1Score + 1;
                 }
                 if (RemovedPlayer1TokenList[k].gameObject.name.Contains("Coin_White"))
                 {
                     GameManager.Instance.Player1Score = GameManager.Instance.Player1Score + 2;
-                    b = b + 2;
+                    P1WhitePoints = P1WhitePoints + 2;
 
                 }
                 if (RemovedPlayer1TokenList[k].gameObject.name == "Coin_Queen")
@@ -772,12 +772,12 @@ public partial class GameController : MonoBehaviour
                 if (RemovedPlayer2TokenList[k].gameObject.name.Contains("Coin_Black"))
                 {
                     GameManager.Instance.Player2Score = GameManager.Instance.Player2Score + 1;
-                    bw = bw + 1;
+                    P2BlackPoints = P2BlackPoints + 1;
                 }
                 if (RemovedPlayer2TokenList[k].gameObject.name.Contains("Coin_White"))
                 {
                     GameManager.Instance.Player2Score = GameManager.Instance.Player2Score + 2;
-                    w = w + 2;
+                    P2WhitePoints = P2WhitePoints + 2;
                 }
                 if (RemovedPlayer2TokenList[k].gameObject.name == "Coin_Queen")
                 {
@@ -828,34 +828,34 @@ public partial class GameController : MonoBehaviour
             }
             if (GameManager.Instance.b_Freestyle)
             {
-                ScorePanel_txt_P1BlackPoints.transform.GetComponent<Text>().text = ab.ToString();
-                ScorePanel_txt_P2BlackPoints.transform.GetComponent<Text>().text = bw.ToString();
-                ScorePanel_txt_P1WhitePoints.transform.GetComponent<Text>().text = (b / 2).ToString();
-                ScorePanel_txt_P2WhitePoints.transform.GetComponent<Text>().text = (w / 2).ToString();
+                ScorePanel_txt_P1BlackPoints.transform.GetComponent<Text>().text = P1BlackPoints.ToString();
+                ScorePanel_txt_P2BlackPoints.transform.GetComponent<Text>().text = P2BlackPoints.ToString();
+                ScorePanel_txt_P1WhitePoints.transform.GetComponent<Text>().text = (P1WhitePoints / 2).ToString();
+                ScorePanel_txt_P2WhitePoints.transform.GetComponent<Text>().text = (P2WhitePoints / 2).ToString();
             }
             else if (GameManager.Instance.b_BlackandWhite)
             {
-                ScorePanel_txt_P1BlackPoints.transform.GetComponent<Text>().text = ab.ToString();
-                ScorePanel_txt_P2BlackPoints.transform.GetComponent<Text>().text = bw.ToString();
-                ScorePanel_txt_P1WhitePoints.transform.GetComponent<Text>().text = b.ToString();
-                ScorePanel_txt_P2WhitePoints.transform.GetComponent<Text>().text = w.ToString();
+                ScorePanel_txt_P1BlackPoints.transform.GetComponent<Text>().text = P1BlackPoints.ToString();
+                ScorePanel_txt_P2BlackPoints.transform.GetComponent<Text>().text = P2BlackPoints.ToString();
+                ScorePanel_txt_P1WhitePoints.transform.GetComponent<Text>().text = P1WhitePoints.ToString();
+                ScorePanel_txt_P2WhitePoints.transform.GetComponent<Text>().text = P2WhitePoints.ToString();
             }
 
             ScorePanel_P1Points.transform.GetComponent<Text>().text = GameManager.Instance.Player1Score.ToString();
 
 
             ScorePanel_P2Points.transform.GetComponent<Text>().text = GameManager.Instance.Player2Score.ToString();
-            P1PatchBlackPoint.text = ab.ToString();
-            P2PatchBlackPoint.text = bw.ToString();
+            P1PatchBlackPoint.text = P1BlackPoints.ToString();
+            P2PatchBlackPoint.text = P2BlackPoints.ToString();
             if (GameManager.Instance.b_Freestyle)
             {
-                P1PatchWhitePoint.text = (b / 2).ToString();
-                P2PatchWhitePoint.text = (w / 2).ToString();
+                P1PatchWhitePoint.text = (P1WhitePoints / 2).ToString();
+                P2PatchWhitePoint.text = (P2WhitePoints / 2).ToString();
             }
             else if (GameManager.Instance.b_BlackandWhite)
             {
-                P1PatchWhitePoint.text = b.ToString();
-                P2PatchWhitePoint.text = w.ToString();
+                P1PatchWhitePoint.text = P1WhitePoints.ToString();
+                P2PatchWhitePoint.text = P2WhitePoints.ToString();
             }
         }
         GameOverCondition();
@@ -1005,29 +1005,29 @@ public partial class GameController : MonoBehaviour
 
         if (PlayerPrefs.GetInt("Orientation") == 1)
         {
-            float querye1z = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
-            if (SceneManager.GetActiveScene().name == "GameScene" || querye1z == -3.8f)
+            float Striker_Height = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
+            if (SceneManager.GetActiveScene().name == "GameScene" || Striker_Height == -3.8f)
             {
                 Camera.main.transform.eulerAngles = new Vector3(PlayerPrefs.GetFloat("TheataAngle"), 0, 0);
-                Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, Mathf.Cos(0.017453292f * (90 - Camera.main.transform.eulerAngles.x)) * 11.5f, -(Mathf.Sin(0.017453292f * (90 - Camera.main.transform.eulerAngles.x)) * 11.5f));
+                Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, Mathf.Cos(Mathf.Deg2Rad * (90 - Camera.main.transform.eulerAngles.x)) * 11.5f, -(Mathf.Sin(Mathf.Deg2Rad * (90 - Camera.main.transform.eulerAngles.x)) * 11.5f));
             }
-            else if (querye1z == 3.8f)
+            else if (Striker_Height == 3.8f)
             {
                 if (SceneManager.GetActiveScene().name == "LocalModeScene")
                 {
                     Camera.main.transform.eulerAngles = new Vector3(180 - PlayerPrefs.GetFloat("TheataAngle"), 0, 0);
-                    Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, Mathf.Cos(0.017453292f * (90 - PlayerPrefs.GetFloat("TheataAngle"))) * 11.5f, Mathf.Sin(0.017453292f * (90 - PlayerPrefs.GetFloat("TheataAngle"))) * 11.5f);
+                    Camera.main.transform.position = new Vector3(Camera.main.transform.position.x, Mathf.Cos(Mathf.Deg2Rad * (90 - PlayerPrefs.GetFloat("TheataAngle"))) * 11.5f, Mathf.Sin(Mathf.Deg2Rad * (90 - PlayerPrefs.GetFloat("TheataAngle"))) * 11.5f);
                 }
             }
         }
         if (PlayerPrefs.GetInt("Orientation") == 0)
         {
-            float querye1 = Mathf.Round(Striker.transform.localPosition.z * 10f) / 10f;
-            if (SceneManager.GetActiveScene().name == "LocalModeScene" && querye1 == -3.8f)
+            float Striker_Height = Mathf.Round(Striker.transform.localPosition.z * 10f) / 10f;
+            if (SceneManager.GetActiveScene().name == "LocalModeScene" && Striker_Height == -3.8f)
             {
                 BoardParent.transform.DORotate(new Vector3(0, 0, 0), 1.5f);
             }
-            else if (SceneManager.GetActiveScene().name == "LocalModeScene" && querye1 == 3.8f)
+            else if (SceneManager.GetActiveScene().name == "LocalModeScene" && Striker_Height == 3.8f)
             {
                 BoardParent.transform.DORotate(new Vector3(0, 180, 0), 1.5f);
             }
@@ -1037,8 +1037,8 @@ public partial class GameController : MonoBehaviour
         b_BlackNetTouched = false;
         if (GameManager.Instance.b_VsComputer == true)
         {
-            float querye1 = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
-            if (querye1 == 3.8f)
+            float Striker_Height = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
+            if (Striker_Height == 3.8f)
             {
                 SliderController.Instance.MainSlider.gameObject.SetActive(false);
             }
@@ -1049,10 +1049,10 @@ public partial class GameController : MonoBehaviour
         }
         if (GameManager.Instance.b_LocalMode == true)
         {
-            float querye1 = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
+            float Striker_Height = Mathf.Round(Striker.transform.position.z * 10f) / 10f;
             if (PlayerPrefs.GetInt("Orientation") == 1)
             {
-                if (querye1 == -3.8f)
+                if (Striker_Height == -3.8f)
                 {
                     ScorePanel.transform.eulerAngles = new Vector3(0, 0, 0);
                     SettingPanel.transform.eulerAngles = new Vector3(0, 0, 0);
@@ -1066,7 +1066,7 @@ public partial class GameController : MonoBehaviour
                         AdController.Instance.ShowBanner(BannerType.Banner);
                     }
                 }
-                else if (querye1 == 3.8f)
+                else if (Striker_Height == 3.8f)
                 {
                     ScorePanel.transform.eulerAngles = new Vector3(0, 0, 180);
                     SettingPanel.transform.eulerAngles = new Vector3(0, 0, 180);

@@ -60,7 +60,7 @@ public class Loader : MonoBehaviour {
         PlayerPrefs.SetInt("HouseAdFrequency",3);
         PlayerPrefs.SetInt("showAd", 1);
 
-        Invoke("CallMultiPlayerDemo", 3.0f);
+        Invoke("LoadIntroScene", 3.0f);
 
         PlayerPrefs.SetInt("INAD", PlayerPrefs.GetInt("INAD") + 1);
 
@@ -192,7 +192,7 @@ public class Loader : MonoBehaviour {
 
     }
 
-    private void CallMultiPlayerDemo() {
+    private void LoadIntroScene() {
         SceneManager.LoadScene("IntroScene");
     }
 

@@ -36,16 +36,16 @@ public class LambdaScript : MonoBehaviour {
 
 	public void getUser()
 	{
-		StartCoroutine (getUser1());
+		StartCoroutine (getUserCoroutine());
 	}
 
 	void saveAll()
 	{
-		StartCoroutine (saveAll1());
+		StartCoroutine (saveAllCoroutine());
 	}
 
 
-	private IEnumerator getUser1()
+	private IEnumerator getUserCoroutine()
 	{
 		JSONClass json = new JSONClass();
 		if (GameManager.Instance.b_Debug)
@@ -169,7 +169,7 @@ public class LambdaScript : MonoBehaviour {
 		}
 	}
 
-	private IEnumerator saveAll1()
+	private IEnumerator saveAllCoroutine()
 	{
 		JSONClass json = new JSONClass();
 		json["did"] = SystemInfo.deviceUniqueIdentifier.ToString();

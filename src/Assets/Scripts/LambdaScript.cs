@@ -52,9 +52,9 @@ public class LambdaScript : MonoBehaviour {
 			Debug.Log ("deviceUniqueIdentifier  :  " + SystemInfo.deviceUniqueIdentifier);
 		
 		json["did"] = SystemInfo.deviceUniqueIdentifier.ToString();
-		byte[] pDATA = System.Text.Encoding.ASCII.GetBytes(json.ToString());
+		byte[] postData = System.Text.Encoding.ASCII.GetBytes(json.ToString());
 
-		WWW request = new WWW(link_saveAll,pDATA);
+		WWW request = new WWW(link_saveAll,postData);
 
 		yield return request;
 		if (request.error != null)
@@ -215,10 +215,10 @@ public class LambdaScript : MonoBehaviour {
 		json["Player1"]    = Player1;
 		json["Player2"]    = Player2;
 
-		byte[] pDATA = System.Text.Encoding.UTF8.GetBytes(json.ToString());
+		byte[] postData = System.Text.Encoding.UTF8.GetBytes(json.ToString());
 
 
-		WWW request = new WWW(link_saveAll,pDATA);
+		WWW request = new WWW(link_saveAll,postData);
 		yield return request;
 		if (request.error != null)
 		{

@@ -61,7 +61,7 @@ public class JsonDataScript : MonoBehaviour {
 				PlayerPrefs.SetInt ("P2_VIDEO_AVAILABLE", UnityEngine.Random.Range (2, 6));
 			}
 		} else {
-			JSONNode returnData = JSON.Parse (request.text.ToString ());
+			JSONNode returnData = JSON.Parse (request.text);
 
 			Curr_Ver = returnData ["jsonData"] ["result"] ["cur_ver"].AsFloat;
 			PlayerPrefs.SetInt ("AdValue", returnData ["jsonData"] ["result"] ["interstitial_queue"].AsInt);

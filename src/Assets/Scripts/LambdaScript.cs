@@ -51,7 +51,7 @@ public class LambdaScript : MonoBehaviour {
 		if (GameManager.Instance.b_Debug)
 			Debug.Log ("deviceUniqueIdentifier  :  " + SystemInfo.deviceUniqueIdentifier);
 		
-		json["did"] = SystemInfo.deviceUniqueIdentifier.ToString();
+		json["did"] = SystemInfo.deviceUniqueIdentifier;
 		byte[] postData = System.Text.Encoding.ASCII.GetBytes(json.ToString());
 
 		WWW request = new WWW(link_saveAll,postData);
@@ -69,7 +69,7 @@ public class LambdaScript : MonoBehaviour {
 			if(GameManager.Instance.b_Debug)
 				Debug.Log("-----Register Success----"+request.text);
 			
-			JSONNode returnData = SimpleJSON.JSON.Parse(request.text.ToString());
+			JSONNode returnData = SimpleJSON.JSON.Parse(request.text);
 
 			JSONNode SubData = JSON.Parse (returnData ["body"].Value);
 			if (SubData["result"].AsBool) 
@@ -84,7 +84,7 @@ public class LambdaScript : MonoBehaviour {
 					if(GameManager.Instance.b_Debug)
 						Debug.Log ("present  111  ");
 
-					JSONNode IndividualData = JSON.Parse (SubData ["data"].Value.ToString());
+					JSONNode IndividualData = JSON.Parse (SubData ["data"].Value);
 
 					JSONNode PlayerInfo1 = JSON.Parse (IndividualData ["Player1"].AsObject.ToString());
 					JSONNode PlayerInfo2 = JSON.Parse (IndividualData ["Player2"].AsObject.ToString());
@@ -93,12 +93,12 @@ public class LambdaScript : MonoBehaviour {
 					if (PlayerPrefs.GetInt ("ONCE") == 0) {
 						if (GameManager.Instance.b_Debug)
 							Debug.Log ("Player1 Name 11 :  " + PlayerPrefs.GetString ("Player1Name"));
-						PlayerPrefs.SetString ("Player1Name", PlayerInfo1 ["P1name"].Value.ToString ());
+						PlayerPrefs.SetString ("Player1Name", PlayerInfo1 ["P1name"].Value);
 						if (GameManager.Instance.b_Debug) {
 							Debug.Log ("Player1 Name 22 :  " + PlayerPrefs.GetString ("Player1Name"));
-							Debug.Log ("Player1 P1chips :  " + PlayerInfo1 ["P1chips"].Value.ToString ());
+							Debug.Log ("Player1 P1chips :  " + PlayerInfo1 ["P1chips"].Value);
 						}
-						PlayerPrefs.SetString ("Player1Coins", PlayerInfo1 ["P1chips"].Value.ToString ());
+						PlayerPrefs.SetString ("Player1Coins", PlayerInfo1 ["P1chips"].Value);
 						if (GameManager.Instance.b_Debug)
 							Debug.Log ("gahasgsah  :  " + GameManager.Instance.Conversion_Of_String_To_Double (PlayerPrefs.GetString ("Player1Coins")));
 						
@@ -115,12 +115,12 @@ public class LambdaScript : MonoBehaviour {
 
 						if (GameManager.Instance.b_Debug)
 							Debug.Log ("Player2 Name 11 :  " + PlayerPrefs.GetString ("Player2Name"));
-						PlayerPrefs.SetString ("Player2Name", PlayerInfo2 ["P2name"].Value.ToString ());
+						PlayerPrefs.SetString ("Player2Name", PlayerInfo2 ["P2name"].Value);
 						if (GameManager.Instance.b_Debug) {
 							Debug.Log ("Player2 Name 22 :  " + PlayerPrefs.GetString ("Player2Name"));
-							Debug.Log ("Player2 P2chips :  " + PlayerInfo2 ["P2chips"].Value.ToString ());
+							Debug.Log ("Player2 P2chips :  " + PlayerInfo2 ["P2chips"].Value);
 						}
-						PlayerPrefs.SetString ("Player2Coins", PlayerInfo2 ["P2chips"].Value.ToString ());
+						PlayerPrefs.SetString ("Player2Coins", PlayerInfo2 ["P2chips"].Value);
 
 						PlayerPrefs.SetInt ("COMP_P2FREESTYLE_WIN_COUNT", PlayerInfo2 ["P2_CWF"].AsInt);
 						PlayerPrefs.SetInt ("COMP_P2B&W_WIN_COUNT", PlayerInfo2 ["P2_CWBW"].AsInt);
@@ -172,10 +172,10 @@ public class LambdaScript : MonoBehaviour {
 	private IEnumerator saveAllCoroutine()
 	{
 		JSONClass json = new JSONClass();
-		json["did"] = SystemInfo.deviceUniqueIdentifier.ToString();
+		json["did"] = SystemInfo.deviceUniqueIdentifier;
 
 		JSONClass Player1 = new JSONClass();
-		Player1["P1name"]           = PlayerPrefs.GetString("Player1Name").ToString();
+		Player1["P1name"]           = PlayerPrefs.GetString("Player1Name");
 		Player1["P1chips"]          = PlayerPrefs.GetString("Player1Coins");
 
 		Player1["P1_CWF"] 			= PlayerPrefs.GetInt("COMP_P1FREESTYLE_WIN_COUNT").ToString();
@@ -192,7 +192,7 @@ public class LambdaScript : MonoBehaviour {
 
 
 		JSONClass Player2 = new JSONClass();
-		Player2["P2name"]           = (PlayerPrefs.GetString("Player2Name").ToString());
+		Player2["P2name"]           = PlayerPrefs.GetString("Player2Name");
 		Player2["P2chips"]          = PlayerPrefs.GetString("Player2Coins");
 
 		Player2["P2_CWF"]          = PlayerPrefs.GetInt("COMP_P2FREESTYLE_WIN_COUNT").ToString();
@@ -208,7 +208,7 @@ public class LambdaScript : MonoBehaviour {
 		Player2["P2_LMTF"]         = PlayerPrefs.GetInt("LOCAL_P2FREESTYLE_TIE_COUNT").ToString();
 
 
-		json["ver"]               = Application.version.ToString();;
+		json["ver"]               = Application.version;
 		json["Tplay"]               = PlayerPrefs.GetInt("INAD").ToString() ;
 		json["fid"]          		= "1";
 

@@ -147,16 +147,16 @@ public partial class GameController : MonoBehaviour
             float CxFinal = SelectedCoins2[FinalPos].StructCoin.transform.position.x + (Coin_Diameter / 2) * Mathf.Cos(Mathf.Deg2Rad * (180 + SelectedCoins2[FinalPos].StructNetAngle));
             float CyFinal = SelectedCoins2[FinalPos].StructCoin.transform.position.z + (Coin_Diameter / 2) * Mathf.Sin(Mathf.Deg2Rad * (180 + SelectedCoins2[FinalPos].StructNetAngle));
 
-            float st2FinalPointAngle = Mathf.Atan2(CyFinal - StyFinal, CxFinal - StxFinal) * Mathf.Rad2Deg;
-            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, st2FinalPointAngle, Striker.transform.eulerAngles.z);
+            float AimAngle = Mathf.Atan2(CyFinal - StyFinal, CxFinal - StxFinal) * Mathf.Rad2Deg;
+            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, AimAngle, Striker.transform.eulerAngles.z);
 
 
-            float DistX = Mathf.Sqrt(Mathf.Pow(SelectedCoins2[FinalPos].StructCoin.transform.position.x - Striker.transform.position.x, 2) + Mathf.Pow(SelectedCoins2[FinalPos].StructCoin.transform.position.z - Striker.transform.position.z, 2));
+            float Dist = Mathf.Sqrt(Mathf.Pow(SelectedCoins2[FinalPos].StructCoin.transform.position.x - Striker.transform.position.x, 2) + Mathf.Pow(SelectedCoins2[FinalPos].StructCoin.transform.position.z - Striker.transform.position.z, 2));
             float DistFinal = SelectedCoins2[FinalPos].StructDist;
 
             Vector3 Force = Vector3.zero;
 
-            if ((160 * (DistX + DistFinal)) < 1700)
+            if ((160 * (Dist + DistFinal)) < 1700)
             {
                 if (ForceCount == 0)
                 {                  
@@ -165,23 +165,23 @@ public partial class GameController : MonoBehaviour
 
                     if (SelectedLevel == 0)
                     {
-                        Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y) * Mathf.Deg2Rad) * (160 * (DistX + DistFinal)), 0, Mathf.Sin((Striker.transform.eulerAngles.y) * Mathf.Deg2Rad) * (160 * (DistX + DistFinal)));
+                        Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y) * Mathf.Deg2Rad) * (160 * (Dist + DistFinal)), 0, Mathf.Sin((Striker.transform.eulerAngles.y) * Mathf.Deg2Rad) * (160 * (Dist + DistFinal)));
 
-                        Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((st2FinalPointAngle - 90)), Striker.transform.eulerAngles.z);
+                        Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((AimAngle - 90)), Striker.transform.eulerAngles.z);
                     }
                     else if (SelectedLevel == 1)
                     {
                         float Angle = Angle1Array[UnityEngine.Random.Range(0, 2)];
-                        Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (160 * (DistX + DistFinal)), 0, Mathf.Sin((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (160 * (DistX + DistFinal)));
-                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((st2FinalPointAngle + Angle - 90)), Striker.transform.eulerAngles.z);
+                        Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (160 * (Dist + DistFinal)), 0, Mathf.Sin((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (160 * (Dist + DistFinal)));
+                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((AimAngle + Angle - 90)), Striker.transform.eulerAngles.z);
                     }
                     else if (SelectedLevel == 2)
                     {
                         float Angle = Angle2Array[UnityEngine.Random.Range(0, 4)];
-                        Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (160 * (DistX + DistFinal)), 0, Mathf.Sin((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (160 * (DistX + DistFinal)));
+                        Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (160 * (Dist + DistFinal)), 0, Mathf.Sin((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (160 * (Dist + DistFinal)));
                           
 
-                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((st2FinalPointAngle + Angle - 90)), Striker.transform.eulerAngles.z);
+                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((AimAngle + Angle - 90)), Striker.transform.eulerAngles.z);
                     }
 
                    
@@ -191,22 +191,22 @@ public partial class GameController : MonoBehaviour
                     //Strong Force                                      
                     if (SelectedLevel == 0)
                     {
-                        Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y) * Mathf.Deg2Rad) * (208 * (DistX + DistFinal)), 0, Mathf.Sin((Striker.transform.eulerAngles.y) * Mathf.Deg2Rad) * (208 * (DistX + DistFinal)));
+                        Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y) * Mathf.Deg2Rad) * (208 * (Dist + DistFinal)), 0, Mathf.Sin((Striker.transform.eulerAngles.y) * Mathf.Deg2Rad) * (208 * (Dist + DistFinal)));
 
-                        Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((st2FinalPointAngle - 90)), Striker.transform.eulerAngles.z);
+                        Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((AimAngle - 90)), Striker.transform.eulerAngles.z);
                     }
                     else if (SelectedLevel == 1)
                     {
                         float Angle = Angle1Array[UnityEngine.Random.Range(0, 2)];
-                        Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (208 * (DistX + DistFinal)), 0, Mathf.Sin((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (208 * (DistX + DistFinal)));
-                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((st2FinalPointAngle + Angle - 90)), Striker.transform.eulerAngles.z);
+                        Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (208 * (Dist + DistFinal)), 0, Mathf.Sin((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (208 * (Dist + DistFinal)));
+                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((AimAngle + Angle - 90)), Striker.transform.eulerAngles.z);
                     }
                     else if (SelectedLevel == 2)
                     {
                         float Angle = Angle2Array[UnityEngine.Random.Range(0, 4)];
-                        Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (208* (DistX + DistFinal)), 0, Mathf.Sin((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (208 * (DistX + DistFinal)));
+                        Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (208* (Dist + DistFinal)), 0, Mathf.Sin((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * (208 * (Dist + DistFinal)));
                           
-                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((st2FinalPointAngle + Angle - 90)), Striker.transform.eulerAngles.z);
+                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((AimAngle + Angle - 90)), Striker.transform.eulerAngles.z);
                     }
                 }
             }
@@ -219,20 +219,20 @@ public partial class GameController : MonoBehaviour
                     if (SelectedLevel == 0)
                     {
                         Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y) * Mathf.Deg2Rad) * 1700, 0, Mathf.Sin((Striker.transform.eulerAngles.y) * Mathf.Deg2Rad) * 1700);
-                        Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((st2FinalPointAngle - 90)), Striker.transform.eulerAngles.z);
+                        Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((AimAngle - 90)), Striker.transform.eulerAngles.z);
                     }
                     else if (SelectedLevel == 1)
                     {
                         float Angle = Angle1Array[UnityEngine.Random.Range(0, 2)];
                         Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * 1700, 0, Mathf.Sin((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * 1700);
-                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((st2FinalPointAngle + Angle - 90)), Striker.transform.eulerAngles.z);
+                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((AimAngle + Angle - 90)), Striker.transform.eulerAngles.z);
                     }
                     else if (SelectedLevel == 2)
                     {
                         float Angle = Angle2Array[UnityEngine.Random.Range(0, 4)];
                         Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * 1700, 0, Mathf.Sin((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) *1700);
                        
-                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((st2FinalPointAngle + Angle - 90)), Striker.transform.eulerAngles.z);
+                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((AimAngle + Angle - 90)), Striker.transform.eulerAngles.z);
                     }
                 }
                 else if (ForceCount == 1)
@@ -241,19 +241,19 @@ public partial class GameController : MonoBehaviour
                     if (SelectedLevel == 0)
                     {
                         Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y) * Mathf.Deg2Rad) * 2210, 0, Mathf.Sin((Striker.transform.eulerAngles.y) * Mathf.Deg2Rad) * 2210);
-                        Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((st2FinalPointAngle - 90)), Striker.transform.eulerAngles.z);
+                        Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((AimAngle - 90)), Striker.transform.eulerAngles.z);
                     }
                     else if (SelectedLevel == 1)
                     {
                         float Angle = Angle1Array[UnityEngine.Random.Range(0, 2)];
                         Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * 2210, 0, Mathf.Sin((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * 2210);
-                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((st2FinalPointAngle + Angle - 90)), Striker.transform.eulerAngles.z);
+                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((AimAngle + Angle - 90)), Striker.transform.eulerAngles.z);
                     }
                     else if (SelectedLevel == 2)
                     {
                         float Angle = Angle2Array[UnityEngine.Random.Range(0, 4)];
                         Force = new Vector3(Mathf.Cos((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) * 2210, 0, Mathf.Sin((Striker.transform.eulerAngles.y + Angle) * Mathf.Deg2Rad) *2210);
-                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((st2FinalPointAngle + Angle - 90)), Striker.transform.eulerAngles.z);
+                            Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, -((AimAngle + Angle - 90)), Striker.transform.eulerAngles.z);
                     }
                 }
             }
@@ -296,15 +296,15 @@ public partial class GameController : MonoBehaviour
             {
                 Striker.transform.position = new Vector3(StrikerPosFinalList[UnityEngine.Random.Range(0, StrikerPosFinalList.Count)], Striker.transform.position.y, Striker.transform.position.z);
 
-                float st2FinalPointAngle = Mathf.Atan2(Selected_Coin.transform.position.z - Striker.transform.position.z, Selected_Coin.transform.position.x - Striker.transform.position.x) * Mathf.Rad2Deg;
-                Striker.transform.eulerAngles = new Vector3(0, st2FinalPointAngle, 0);
+                float AimAngle = Mathf.Atan2(Selected_Coin.transform.position.z - Striker.transform.position.z, Selected_Coin.transform.position.x - Striker.transform.position.x) * Mathf.Rad2Deg;
+                Striker.transform.eulerAngles = new Vector3(0, AimAngle, 0);
             }
             else
             {
                 Striker.transform.position = new Vector3(StrikerPosList[UnityEngine.Random.Range(0, StrikerPosList.Count)], Striker.transform.position.y, Striker.transform.position.z);
 
-                float st2FinalPointAngle = Mathf.Atan2(Selected_Coin.transform.position.z - Striker.transform.position.z, Selected_Coin.transform.position.x - Striker.transform.position.x) * Mathf.Rad2Deg;
-                Striker.transform.eulerAngles = new Vector3(0, st2FinalPointAngle, 0);
+                float AimAngle = Mathf.Atan2(Selected_Coin.transform.position.z - Striker.transform.position.z, Selected_Coin.transform.position.x - Striker.transform.position.x) * Mathf.Rad2Deg;
+                Striker.transform.eulerAngles = new Vector3(0, AimAngle, 0);
 
             }
           

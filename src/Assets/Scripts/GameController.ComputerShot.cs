@@ -175,40 +175,40 @@ public partial class GameController : MonoBehaviour
 
                 if (CoinCentre.x - CoinHitPos.x > 0)
                 {
-                    float x111 = 0;
-                    float x222 = 0;
+                    float DirectionX = 0;
+                    float DirectionZ = 0;
                     if (Angle > 0)
                     {
-                        x111 = hit.point.x + (Striker_Diameter / 2) * Mathf.Cos((AngleOfStrikerEdge * Mathf.Rad2Deg + 180) * Mathf.Deg2Rad);
-                        x222 = hit.point.z + (Striker_Diameter / 2) * Mathf.Sin((AngleOfStrikerEdge * Mathf.Rad2Deg + 180) * Mathf.Deg2Rad);
+                        DirectionX = hit.point.x + (Striker_Diameter / 2) * Mathf.Cos((AngleOfStrikerEdge * Mathf.Rad2Deg + 180) * Mathf.Deg2Rad);
+                        DirectionZ = hit.point.z + (Striker_Diameter / 2) * Mathf.Sin((AngleOfStrikerEdge * Mathf.Rad2Deg + 180) * Mathf.Deg2Rad);
                     }
                     else
                     {
-                        x111 = hit.point.x + (Striker_Diameter / 2) * Mathf.Cos((180f - AngleOfStrikerEdge * Mathf.Rad2Deg) * Mathf.Deg2Rad);
-                        x222 = hit.point.z + (Striker_Diameter / 2) * Mathf.Sin((180f - AngleOfStrikerEdge * Mathf.Rad2Deg) * Mathf.Deg2Rad);
+                        DirectionX = hit.point.x + (Striker_Diameter / 2) * Mathf.Cos((180f - AngleOfStrikerEdge * Mathf.Rad2Deg) * Mathf.Deg2Rad);
+                        DirectionZ = hit.point.z + (Striker_Diameter / 2) * Mathf.Sin((180f - AngleOfStrikerEdge * Mathf.Rad2Deg) * Mathf.Deg2Rad);
                     }
 
-                    if (!float.IsNaN(x111))
-                        Striker_Direction.transform.position = new Vector3(x111, Aimer1.transform.position.y, x222);
+                    if (!float.IsNaN(DirectionX))
+                        Striker_Direction.transform.position = new Vector3(DirectionX, Aimer1.transform.position.y, DirectionZ);
                     else
                         Striker_Direction.transform.localPosition = new Vector3(Aimer1.transform.localPosition.x, Aimer1.transform.localPosition.y, Distance - Striker_Diameter / 2);
                 }
                 else
                 {
-                    float x111 = 0;
-                    float x222 = 0;
+                    float DirectionX = 0;
+                    float DirectionZ = 0;
                     if (Angle > -90f)
                     {
-                        x111 = hit.point.x + (Striker_Diameter / 2) * Mathf.Cos((AngleOfStrikerEdge * Mathf.Rad2Deg - 90f) * Mathf.Deg2Rad);
-                        x222 = hit.point.z + (Striker_Diameter / 2) * Mathf.Sin((AngleOfStrikerEdge * Mathf.Rad2Deg - 90) * Mathf.Deg2Rad);
+                        DirectionX = hit.point.x + (Striker_Diameter / 2) * Mathf.Cos((AngleOfStrikerEdge * Mathf.Rad2Deg - 90f) * Mathf.Deg2Rad);
+                        DirectionZ = hit.point.z + (Striker_Diameter / 2) * Mathf.Sin((AngleOfStrikerEdge * Mathf.Rad2Deg - 90) * Mathf.Deg2Rad);
                     }
                     else
                     {
-                        x111 = hit.point.x + (Striker_Diameter / 2) * Mathf.Cos((90f - AngleOfStrikerEdge * Mathf.Rad2Deg) * Mathf.Deg2Rad);
-                        x222 = hit.point.z + (Striker_Diameter / 2) * Mathf.Sin((90f - AngleOfStrikerEdge * Mathf.Rad2Deg) * Mathf.Deg2Rad);
+                        DirectionX = hit.point.x + (Striker_Diameter / 2) * Mathf.Cos((90f - AngleOfStrikerEdge * Mathf.Rad2Deg) * Mathf.Deg2Rad);
+                        DirectionZ = hit.point.z + (Striker_Diameter / 2) * Mathf.Sin((90f - AngleOfStrikerEdge * Mathf.Rad2Deg) * Mathf.Deg2Rad);
                     }
-                    if (!float.IsNaN(x111))
-                        Striker_Direction.transform.position = new Vector3(x111, Aimer1.transform.position.y, x222);
+                    if (!float.IsNaN(DirectionX))
+                        Striker_Direction.transform.position = new Vector3(DirectionX, Aimer1.transform.position.y, DirectionZ);
                     else
                         Striker_Direction.transform.localPosition = new Vector3(Aimer1.transform.localPosition.x, Aimer1.transform.localPosition.y, Distance - Striker_Diameter / 2);
                 }

@@ -59,8 +59,8 @@ public partial class GameController : MonoBehaviour
                             CoinPointX = Selected_Coin.transform.position.x + Coin_Diameter / 2 * Mathf.Cos(Mathf.Deg2Rad * (180 + CoinToNetAngle));
                             CoinPointY = Selected_Coin.transform.position.z + Coin_Diameter / 2 * Mathf.Sin(Mathf.Deg2Rad * (180 + CoinToNetAngle));
 
-                            float CoinPointX2 = Selected_Coin.transform.position.x + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Cos(Mathf.Deg2Rad * (180 + CoinToNetAngle));
-                            float CoinPointY2 = Selected_Coin.transform.position.z + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Sin(Mathf.Deg2Rad * (180 + CoinToNetAngle));
+                            float StrikerContactX = Selected_Coin.transform.position.x + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Cos(Mathf.Deg2Rad * (180 + CoinToNetAngle));
+                            float StrikerContactY = Selected_Coin.transform.position.z + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Sin(Mathf.Deg2Rad * (180 + CoinToNetAngle));
 
                             Angle3 = 1000;
                             Angle3 = Mathf.Atan2(CoinPointY - StrikerPointY, CoinPointX - StrikerPointX) * Mathf.Rad2Deg;
@@ -68,7 +68,7 @@ public partial class GameController : MonoBehaviour
 
                             int layers = ~(1 << 9);
 
-                            Physics.SphereCast(new Vector3(StrikerPosList[j], Coin_YPos, Striker.transform.position.z), Striker_Diameter / 2, new Vector3(CoinPointX2 - StrikerPosList[j], 0, CoinPointY2 - Striker.transform.position.z) / new Vector3(CoinPointX2 - StrikerPosList[j], 0, CoinPointY2 - Striker.transform.position.z).magnitude, out hit, Mathf.Infinity, layers);
+                            Physics.SphereCast(new Vector3(StrikerPosList[j], Coin_YPos, Striker.transform.position.z), Striker_Diameter / 2, new Vector3(StrikerContactX - StrikerPosList[j], 0, StrikerContactY - Striker.transform.position.z) / new Vector3(StrikerContactX - StrikerPosList[j], 0, StrikerContactY - Striker.transform.position.z).magnitude, out hit, Mathf.Infinity, layers);
                             if ((Mathf.Abs(Angle3 - CoinToNetAngle) < 90) && (b_PositionChecker == true) && (hit.transform.gameObject.name == Selected_Coin.name))
                             {
                                 b_PositionChecker = false;
@@ -126,8 +126,8 @@ public partial class GameController : MonoBehaviour
                         CoinPointX = Selected_Coin.transform.position.x + Coin_Diameter / 2 * Mathf.Cos(Mathf.Deg2Rad * (180 + CoinToNetAngle));
                         CoinPointY = Selected_Coin.transform.position.z + Coin_Diameter / 2 * Mathf.Sin(Mathf.Deg2Rad * (180 + CoinToNetAngle));
 
-                        float CoinPointX2 = Selected_Coin.transform.position.x + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Cos(Mathf.Deg2Rad * (180 + CoinToNetAngle));
-                        float CoinPointY2 = Selected_Coin.transform.position.z + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Sin(Mathf.Deg2Rad * (180 + CoinToNetAngle));
+                        float StrikerContactX = Selected_Coin.transform.position.x + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Cos(Mathf.Deg2Rad * (180 + CoinToNetAngle));
+                        float StrikerContactY = Selected_Coin.transform.position.z + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Sin(Mathf.Deg2Rad * (180 + CoinToNetAngle));
 
                         Angle3 = 1000;
                         Angle3 = Mathf.Atan2(CoinPointY - StrikerPointY, CoinPointX - StrikerPointX) * Mathf.Rad2Deg;
@@ -135,7 +135,7 @@ public partial class GameController : MonoBehaviour
 
                         int layers = ~(1 << 9);
 
-                        Physics.SphereCast(new Vector3(StrikerPosList[j], Coin_YPos, Striker.transform.position.z), Striker_Diameter / 2, new Vector3(CoinPointX2 - StrikerPosList[j], 0, CoinPointY2 - Striker.transform.position.z) / new Vector3(CoinPointX2 - StrikerPosList[j], 0, CoinPointY2 - Striker.transform.position.z).magnitude, out hit, Mathf.Infinity, layers);
+                        Physics.SphereCast(new Vector3(StrikerPosList[j], Coin_YPos, Striker.transform.position.z), Striker_Diameter / 2, new Vector3(StrikerContactX - StrikerPosList[j], 0, StrikerContactY - Striker.transform.position.z) / new Vector3(StrikerContactX - StrikerPosList[j], 0, StrikerContactY - Striker.transform.position.z).magnitude, out hit, Mathf.Infinity, layers);
                         if ((Mathf.Abs(Angle3 - CoinToNetAngle) < 90) && (b_PositionChecker == true) && (hit.transform.gameObject.name == Selected_Coin.name))
                         {
                             b_PositionChecker = false;

@@ -62,7 +62,6 @@ public partial class GameController : MonoBehaviour
                             float StrikerContactX = Selected_Coin.transform.position.x + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Cos(Mathf.Deg2Rad * (180 + CoinToNetAngle));
                             float StrikerContactY = Selected_Coin.transform.position.z + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Sin(Mathf.Deg2Rad * (180 + CoinToNetAngle));
 
-                            Angle3 = 1000;
                             Angle3 = Mathf.Atan2(CoinPointY - StrikerPointY, CoinPointX - StrikerPointX) * Mathf.Rad2Deg;
                             StrikerSafePos(j);
 
@@ -129,7 +128,6 @@ public partial class GameController : MonoBehaviour
                         float StrikerContactX = Selected_Coin.transform.position.x + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Cos(Mathf.Deg2Rad * (180 + CoinToNetAngle));
                         float StrikerContactY = Selected_Coin.transform.position.z + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Sin(Mathf.Deg2Rad * (180 + CoinToNetAngle));
 
-                        Angle3 = 1000;
                         Angle3 = Mathf.Atan2(CoinPointY - StrikerPointY, CoinPointX - StrikerPointX) * Mathf.Rad2Deg;
                         StrikerSafePos(j);
 

@@ -159,8 +159,8 @@ public partial class GameController : MonoBehaviour
                 }
 
 
-                int vh = -513;
-                if (Physics.SphereCast(Striker.transform.position, (Striker_Diameter / 2), Striker.transform.TransformDirection(Vector3.forward), out hit, Mathf.Infinity, vh))
+                int layerMask = -513;
+                if (Physics.SphereCast(Striker.transform.position, (Striker_Diameter / 2), Striker.transform.TransformDirection(Vector3.forward), out hit, Mathf.Infinity, layerMask))
                 {
                     float Dis = Vector3.Distance(hit.point, Striker.transform.position);
                     Vector3 CoinPos = hit.collider.gameObject.transform.position;
@@ -238,8 +238,8 @@ public partial class GameController : MonoBehaviour
                             Aimer2.transform.localPosition = new Vector3(0f, 0f, 0f);
                             Aimer2.SetActive(true);
                             GameObject CollidedCoin = hit.transform.gameObject;
-                            int vh1 = 1024;
-                            if (Physics.Raycast(CollidedCoin.transform.position, Aimer2.transform.TransformDirection(new Vector2(0f, -1f)), out hit1, 1.8f, vh1))
+                            int sideMask = 1024;
+                            if (Physics.Raycast(CollidedCoin.transform.position, Aimer2.transform.TransformDirection(new Vector2(0f, -1f)), out hit1, 1.8f, sideMask))
                             {
                                 if (hit1.transform.gameObject.name.Contains("corner_coll")
                                     || hit1.transform.gameObject.name.Contains("side_coll")
@@ -358,8 +358,8 @@ public partial class GameController : MonoBehaviour
         {
             CoinGroup.transform.GetChild(i).GetComponent<Coin>().PositionNearToBoardCentre();
         }
-        int vh = -513;
-        Collider[] hitColliders = Physics.OverlapSphere(new Vector3(0f, Coin_YPos, 0f), (Coin_Diameter / 2f), vh);
+        int layerMask = -513;
+        Collider[] hitColliders = Physics.OverlapSphere(new Vector3(0f, Coin_YPos, 0f), (Coin_Diameter / 2f), layerMask);
         if (hitColliders.Length <= 0)
         {
             if (TokenNo >= 0)
@@ -417,8 +417,8 @@ public partial class GameController : MonoBehaviour
                 }
                 for (int n = 0; n < SelectedArcPoint.Count; n++)
                 {
-                    int vh1 = -513;
-                    Collider[] hitColliders1 = Physics.OverlapSphere(new Vector3(SelectedArcPoint[n].PositionNearToArcOfCoin.x, StrikerPos, SelectedArcPoint[n].PositionNearToArcOfCoin.z), (Coin_Diameter / 2f), vh1);
+                    int arcLayerMask = -513;
+                    Collider[] hitColliders1 = Physics.OverlapSphere(new Vector3(SelectedArcPoint[n].PositionNearToArcOfCoin.x, StrikerPos, SelectedArcPoint[n].PositionNearToArcOfCoin.z), (Coin_Diameter / 2f), arcLayerMask);
                     if (hitColliders1.Length <= 0)
                     {
                         if (TokenNo >= 0)

@@ -398,8 +398,7 @@ public partial class GameController : MonoBehaviour
                     pos.x = SelectedCentreToCoinDist[j].StructCoin.gameObject.transform.position.x + (Coin_Diameter * Mathf.Sin(i * Mathf.Deg2Rad));
                     pos.z = SelectedCentreToCoinDist[j].StructCoin.gameObject.transform.position.z + (Coin_Diameter * Mathf.Cos(i * Mathf.Deg2Rad));
                     pos.y = Coin_YPos;
-                    float d = Vector3.Distance(Vector3.zero, pos);
-                    MySelectedArcPoint.Distance = d;
+                    MySelectedArcPoint.Distance = Vector3.Distance(Vector3.zero, pos);
                     MySelectedArcPoint.PositionNearToArcOfCoin = pos;
                     SelectedArcPoint.Add(MySelectedArcPoint);
                 }

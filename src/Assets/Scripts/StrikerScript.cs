@@ -165,9 +165,9 @@ public class StrikerScript : MonoBehaviour {
 			return _instance;
 		}
 	}
-    public void ChangePositionOfStriker (float A, float Z) {
+    public void ChangePositionOfStriker (float X, float Z) {
 		GameController.Instance.TempStrikerGameObject.transform.SetParent (GameController.Instance.BoardParent.transform);
-		GameController.Instance.TempStrikerGameObject.transform.localPosition = new Vector3 (A, GameController.Instance.StrikerLocalPos, Z);
+		GameController.Instance.TempStrikerGameObject.transform.localPosition = new Vector3 (X, GameController.Instance.StrikerLocalPos, Z);
 		b_PerfectPos = true;
 		transform.GetComponent<Rigidbody> ().velocity = Vector3.zero;
 		int layerMask = 1 << 9;
@@ -185,10 +185,10 @@ public class StrikerScript : MonoBehaviour {
 			if (GameManager.Instance.b_VsComputer || GameManager.Instance.b_LocalMode) {
 				OnTouch_Striker = false;
 				if (GameController.Instance.PlayerTurn == 0) {
-					transform.localPosition = new Vector3 (A, GameController.Instance.StrikerLocalPos, Z);
+					transform.localPosition = new Vector3 (X, GameController.Instance.StrikerLocalPos, Z);
 				}
 				if (GameController.Instance.PlayerTurn == 1) {
-					transform.localPosition = new Vector3 (A, GameController.Instance.StrikerLocalPos, Z);
+					transform.localPosition = new Vector3 (X, GameController.Instance.StrikerLocalPos, Z);
 				}
 				transform.GetComponent<MeshCollider> ().isTrigger = false;
 				transform.GetComponent<Rigidbody> ().useGravity = true;
@@ -196,12 +196,12 @@ public class StrikerScript : MonoBehaviour {
 			b_CanSendPos = false;
 		} else {
 			float eZ_1 = Mathf.Round(Z * 10) / 10;
-			if (A >= -2.8f) {
+			if (X >= -2.8f) {
 				if (eZ_1 == -3.8f) {
-					transform.localPosition = new Vector3 (A - 0.5f, GameController.Instance.StrikerLocalPos, -3.841f);
+					transform.localPosition = new Vector3 (X - 0.5f, GameController.Instance.StrikerLocalPos, -3.841f);
 				} 
 				else if(eZ_1 == 3.8f) {
-					transform.localPosition = new Vector3 (A - 0.5f, GameController.Instance.StrikerLocalPos, 3.841f);
+					transform.localPosition = new Vector3 (X - 0.5f, GameController.Instance.StrikerLocalPos, 3.841f);
 				}
 			} 
 			else {

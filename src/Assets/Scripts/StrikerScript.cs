@@ -93,9 +93,9 @@ public class StrikerScript : MonoBehaviour {
 						GameController.Instance.Aimer2.SetActive (false);
 					}
 					Set_StrikerPos = true;
-					var touchPos = Input.mousePosition.x;
-					var height = Input.mousePosition.y;
-					newVector = Camera.main.ScreenToWorldPoint (new Vector3 (touchPos, height, 11f));
+					var touchX = Input.mousePosition.x;
+					var touchY = Input.mousePosition.y;
+					newVector = Camera.main.ScreenToWorldPoint (new Vector3 (touchX, touchY, 11f));
 					if (newVector.x >= -3.33f && newVector.x <= 3.3f) {
 						if (tempZ == -3.8f) {
 							transform.position = new Vector3 (newVector.x, GameController.Instance.StrikerPos, -3.841f);

@@ -195,20 +195,20 @@ public class StrikerScript : MonoBehaviour {
 			}
 			b_CanSendPos = false;
 		} else {
-			float eZ_1 = Mathf.Round(Z * 10) / 10;
+			float eZ = Mathf.Round(Z * 10) / 10;
 			if (X >= -2.8f) {
-				if (eZ_1 == -3.8f) {
+				if (eZ == -3.8f) {
 					transform.localPosition = new Vector3 (X - 0.5f, GameController.Instance.StrikerLocalPos, -3.841f);
 				} 
-				else if(eZ_1 == 3.8f) {
+				else if(eZ == 3.8f) {
 					transform.localPosition = new Vector3 (X - 0.5f, GameController.Instance.StrikerLocalPos, 3.841f);
 				}
 			} 
 			else {
-				if (eZ_1 == -3.8f) {
+				if (eZ == -3.8f) {
 					transform.localPosition = new Vector3 (3.3f, GameController.Instance.StrikerLocalPos, -3.841f);
 				} 
-				else if (eZ_1 == 3.8f) {
+				else if (eZ == 3.8f) {
 					transform.localPosition = new Vector3 (3.3f, GameController.Instance.StrikerLocalPos, 3.841f);
 				}
 			}

@@ -304,9 +304,8 @@ public class StrikerScript : MonoBehaviour {
 	}
 
 	private void CallDebug (float tempZ) {
-		float tZ = tempZ;
 		if (GameManager.Instance.b_Debug) {
-			Debug.Log ("TempZ  :  " + tZ);
+			Debug.Log ("TempZ  :  " + tempZ);
 			Debug.Log ("Orientation  :  " + PlayerPrefs.GetInt("Orientation"));
 		}
 	}

@@ -48,7 +48,7 @@ public class Striker_DirectionScript : MonoBehaviour {
 	public void StrikerDirectionValues()
 	{
 		float angle =  Mathf.Atan2(GameController.Instance.dir.y, GameController.Instance.dir.x);
-		angle = -(57.29578f * angle) + 90;
+		angle = -(Mathf.Rad2Deg * angle) + 90;
 
 		GameController.Instance.Striker.transform.eulerAngles = new Vector3(0, angle, 0);
 		// Angle of the Arrow_Line to keep it the same when we turn the table

@@ -31,12 +31,12 @@ public class SliderController : MonoBehaviour {
 		
 		GameController.Instance.power = MainSlider.value;
 
-        float a = MainSlider.value / PlayerPrefs.GetFloat("Power");
-        float b = PlayerPrefs.GetFloat("Power") - MainSlider.value;
-        float d = b / PlayerPrefs.GetFloat("Power");
+        float PowerFraction = MainSlider.value / PlayerPrefs.GetFloat("Power");
+        float PowerLeft = PlayerPrefs.GetFloat("Power") - MainSlider.value;
+        float PowerLeftFraction = PowerLeft / PlayerPrefs.GetFloat("Power");
 
-        slidercontrol.transform.GetComponent<Renderer>().material.color = new Color(255, 0, 0, a);
-        slidercontrol2.transform.GetComponent<Renderer>().material.color = new Color(255, 255, 255, d);
+        slidercontrol.transform.GetComponent<Renderer>().material.color = new Color(255, 0, 0, PowerFraction);
+        slidercontrol2.transform.GetComponent<Renderer>().material.color = new Color(255, 255, 255, PowerLeftFraction);
 
     }
 }

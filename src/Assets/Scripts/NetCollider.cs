@@ -30,9 +30,6 @@ public class NetCollider : MonoBehaviour {
     void OnTriggerEnter(Collider _object)
     {
 		StartCoroutine (stopAnimation ());
-        if (GameManager.Instance.b_Debug)
-        {
-        }
 
         if (!GameManager.Instance.b_Multiplayer)
         {

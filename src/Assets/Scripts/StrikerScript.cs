@@ -93,9 +93,9 @@ public class StrikerScript : MonoBehaviour {
 						GameController.Instance.Aimer2.SetActive (false);
 					}
 					Set_StrikerPos = true;
-					var touchPos = Input.mousePosition.x;
-					var height = Input.mousePosition.y;
-					newVector = Camera.main.ScreenToWorldPoint (new Vector3 (touchPos, height, 11f));
+					var touchX = Input.mousePosition.x;
+					var touchY = Input.mousePosition.y;
+					newVector = Camera.main.ScreenToWorldPoint (new Vector3 (touchX, touchY, 11f));
 					if (newVector.x >= -3.33f && newVector.x <= 3.3f) {
 						if (tempZ == -3.8f) {
 							transform.position = new Vector3 (newVector.x, GameController.Instance.StrikerPos, -3.841f);
@@ -165,9 +165,9 @@ public class StrikerScript : MonoBehaviour {
 			return _instance;
 		}
 	}
-    public void ChangePositionOfStriker (float A, float Z) {
+    public void ChangePositionOfStriker (float X, float Z) {
 		GameController.Instance.TempStrikerGameObject.transform.SetParent (GameController.Instance.BoardParent.transform);
-		GameController.Instance.TempStrikerGameObject.transform.localPosition = new Vector3 (A, GameController.Instance.StrikerLocalPos, Z);
+		GameController.Instance.TempStrikerGameObject.transform.localPosition = new Vector3 (X, GameController.Instance.StrikerLocalPos, Z);
 		b_PerfectPos = true;
 		transform.GetComponent<Rigidbody> ().velocity = Vector3.zero;
 		int layerMask = 1 << 9;
@@ -185,30 +185,30 @@ public class StrikerScript : MonoBehaviour {
 			if (GameManager.Instance.b_VsComputer || GameManager.Instance.b_LocalMode) {
 				OnTouch_Striker = false;
 				if (GameController.Instance.PlayerTurn == 0) {
-					transform.localPosition = new Vector3 (A, GameController.Instance.StrikerLocalPos, Z);
+					transform.localPosition = new Vector3 (X, GameController.Instance.StrikerLocalPos, Z);
 				}
 				if (GameController.Instance.PlayerTurn == 1) {
-					transform.localPosition = new Vector3 (A, GameController.Instance.StrikerLocalPos, Z);
+					transform.localPosition = new Vector3 (X, GameController.Instance.StrikerLocalPos, Z);
 				}
 				transform.GetComponent<MeshCollider> ().isTrigger = false;
 				transform.GetComponent<Rigidbody> ().useGravity = true;
 			}
 			b_CanSendPos = false;
 		} else {
-			float eZ_1 = Mathf.Round(Z * 10) / 10;
-			if (A >= -2.8f) {
-				if (eZ_1 == -3.8f) {
-					transform.localPosition = new Vector3 (A - 0.5f, GameController.Instance.StrikerLocalPos, -3.841f);
+			float eZ = Mathf.Round(Z * 10) / 10;
+			if (X >= -2.8f) {
+				if (eZ == -3.8f) {
+					transform.localPosition = new Vector3 (X - 0.5f, GameController.Instance.StrikerLocalPos, -3.841f);
 				} 
-				else if(eZ_1 == 3.8f) {
-					transform.localPosition = new Vector3 (A - 0.5f, GameController.Instance.StrikerLocalPos, 3.841f);
+				else if(eZ == 3.8f) {
+					transform.localPosition = new Vector3 (X - 0.5f, GameController.Instance.StrikerLocalPos, 3.841f);
 				}
 			} 
 			else {
-				if (eZ_1 == -3.8f) {
+				if (eZ == -3.8f) {
 					transform.localPosition = new Vector3 (3.3f, GameController.Instance.StrikerLocalPos, -3.841f);
 				} 
-				else if (eZ_1 == 3.8f) {
+				else if (eZ == 3.8f) {
 					transform.localPosition = new Vector3 (3.3f, GameController.Instance.StrikerLocalPos, 3.841f);
 				}
 			}
@@ -304,9 +304,8 @@ public class StrikerScript : MonoBehaviour {
 	}
 
 	private void CallDebug (float tempZ) {
-		float tZ = tempZ;
 		if (GameManager.Instance.b_Debug) {
-			Debug.Log ("TempZ  :  " + tZ);
+			Debug.Log ("TempZ  :  " + tempZ);
 			Debug.Log ("Orientation  :  " + PlayerPrefs.GetInt("Orientation"));
 		}
 	}

@@ -22,7 +22,7 @@ public partial class GameController : MonoBehaviour
 
                 if (Striker_DirectionDrag == false)
                 {
-                    if (XDifference != XDifference1)
+                    if (XDifference != LastXDifference)
                     {
                         if (Striker.transform.position.z < 0)
                         {
@@ -85,10 +85,10 @@ public partial class GameController : MonoBehaviour
                             }
                         }
                         Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, Striker_Angle, Striker.transform.eulerAngles.z);
-                        XDifference1 = XDifference;
+                        LastXDifference = XDifference;
                         ArrowInitialAngle = Striker_Angle;
                     }
-                    if (YDifference != YDifference1)
+                    if (YDifference != LastYDifference)
                     {
                         if (Striker.transform.position.z < 0)
                         {
@@ -153,7 +153,7 @@ public partial class GameController : MonoBehaviour
                             }
                         }
                         Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, Striker_Angle, Striker.transform.eulerAngles.z);
-                        YDifference1 = YDifference;
+                        LastYDifference = YDifference;
                         ArrowInitialAngle = Striker_Angle;
                     }
                 }
@@ -239,14 +239,14 @@ public partial class GameController : MonoBehaviour
                             Aimer2.SetActive(true);
                             GameObject CollidedCoin = hit.transform.gameObject;
                             int sideMask = 1024;
-                            if (Physics.Raycast(CollidedCoin.transform.position, Aimer2.transform.TransformDirection(new Vector2(0f, -1f)), out hit1, 1.8f, sideMask))
+                            if (Physics.Raycast(CollidedCoin.transform.position, Aimer2.transform.TransformDirection(new Vector2(0f, -1f)), out SideHit, 1.8f, sideMask))
                             {
-                                if (hit1.transform.gameObject.name.Contains("corner_coll")
-                                    || hit1.transform.gameObject.name.Contains("side_coll")
-                                    || hit1.transform.gameObject.name.Contains("Outer_Board")
+                                if (SideHit.transform.gameObject.name.Contains("corner_coll")
+                                    || SideHit.transform.gameObject.name.Contains("side_coll")
+                                    || SideHit.transform.gameObject.name.Contains("Outer_Board")
                                    )
                                 {
-                                    Aimer2.transform.localScale = new Vector3(1f, (Vector3.Distance(CollidedCoin.transform.position, hit1.point) / 6.05f), 1f);
+                                    Aimer2.transform.localScale = new Vector3(1f, (Vector3.Distance(CollidedCoin.transform.position, SideHit.point) / 6.05f), 1f);
                                 }
                             }
                             else

@@ -62,13 +62,13 @@ public partial class GameController : MonoBehaviour
                             float StrikerContactX = Selected_Coin.transform.position.x + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Cos(Mathf.Deg2Rad * (180 + CoinToNetAngle));
                             float StrikerContactY = Selected_Coin.transform.position.z + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Sin(Mathf.Deg2Rad * (180 + CoinToNetAngle));
 
-                            Angle3 = Mathf.Atan2(CoinPointY - StrikerPointY, CoinPointX - StrikerPointX) * Mathf.Rad2Deg;
+                            StrikerToCoinAngle = Mathf.Atan2(CoinPointY - StrikerPointY, CoinPointX - StrikerPointX) * Mathf.Rad2Deg;
                             StrikerSafePos(j);
 
                             int layers = ~(1 << 9);
 
                             Physics.SphereCast(new Vector3(StrikerPosList[j], Coin_YPos, Striker.transform.position.z), Striker_Diameter / 2, new Vector3(StrikerContactX - StrikerPosList[j], 0, StrikerContactY - Striker.transform.position.z) / new Vector3(StrikerContactX - StrikerPosList[j], 0, StrikerContactY - Striker.transform.position.z).magnitude, out hit, Mathf.Infinity, layers);
-                            if ((Mathf.Abs(Angle3 - CoinToNetAngle) < 90) && (b_PositionChecker == true) && (hit.transform.gameObject.name == Selected_Coin.name))
+                            if ((Mathf.Abs(StrikerToCoinAngle - CoinToNetAngle) < 90) && (b_PositionChecker == true) && (hit.transform.gameObject.name == Selected_Coin.name))
                             {
                                 b_PositionChecker = false;
                                 Striker.transform.position = new Vector3(StrikerPosList[j],
@@ -76,11 +76,11 @@ public partial class GameController : MonoBehaviour
                                                         Striker.transform.position.z);
                                 MySelectCoinStruct1.StructCoin = Selected_Coin;
                                 MySelectCoinStruct1.StructDist = CoinToNetDistance;
-                                MySelectCoinStruct1.StructAngle3 = Angle3;
+                                MySelectCoinStruct1.StructAngle3 = StrikerToCoinAngle;
                                 MySelectCoinStruct1.StructNetAngle = CoinToNetAngle;
                                 MySelectCoinStruct1.StructNetNo = SelectedCoins2[i].StructNetNo;
                                 MySelectCoinStruct1.StructStrikerPosition = StrikerPosList[j];
-                                MySelectCoinStruct1.StructAngleDifference = Mathf.Abs(Angle3 - CoinToNetAngle);
+                                MySelectCoinStruct1.StructAngleDifference = Mathf.Abs(StrikerToCoinAngle - CoinToNetAngle);
 
                                 SelectedCoins1.Add(MySelectCoinStruct1);
                             }
@@ -128,13 +128,13 @@ public partial class GameController : MonoBehaviour
                         float StrikerContactX = Selected_Coin.transform.position.x + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Cos(Mathf.Deg2Rad * (180 + CoinToNetAngle));
                         float StrikerContactY = Selected_Coin.transform.position.z + (Coin_Diameter / 2 + Striker_Diameter / 2) * Mathf.Sin(Mathf.Deg2Rad * (180 + CoinToNetAngle));
 
-                        Angle3 = Mathf.Atan2(CoinPointY - StrikerPointY, CoinPointX - StrikerPointX) * Mathf.Rad2Deg;
+                        StrikerToCoinAngle = Mathf.Atan2(CoinPointY - StrikerPointY, CoinPointX - StrikerPointX) * Mathf.Rad2Deg;
                         StrikerSafePos(j);
 
                         int layers = ~(1 << 9);
 
                         Physics.SphereCast(new Vector3(StrikerPosList[j], Coin_YPos, Striker.transform.position.z), Striker_Diameter / 2, new Vector3(StrikerContactX - StrikerPosList[j], 0, StrikerContactY - Striker.transform.position.z) / new Vector3(StrikerContactX - StrikerPosList[j], 0, StrikerContactY - Striker.transform.position.z).magnitude, out hit, Mathf.Infinity, layers);
-                        if ((Mathf.Abs(Angle3 - CoinToNetAngle) < 90) && (b_PositionChecker == true) && (hit.transform.gameObject.name == Selected_Coin.name))
+                        if ((Mathf.Abs(StrikerToCoinAngle - CoinToNetAngle) < 90) && (b_PositionChecker == true) && (hit.transform.gameObject.name == Selected_Coin.name))
                         {
                             b_PositionChecker = false;
                             Striker.transform.position = new Vector3(StrikerPosList[j],
@@ -143,11 +143,11 @@ public partial class GameController : MonoBehaviour
 
                             MySelectCoinStruct1.StructCoin = Selected_Coin;
                             MySelectCoinStruct1.StructDist = CoinToNetDistance;
-                            MySelectCoinStruct1.StructAngle3 = Angle3;
+                            MySelectCoinStruct1.StructAngle3 = StrikerToCoinAngle;
                             MySelectCoinStruct1.StructNetAngle = CoinToNetAngle;
                             MySelectCoinStruct1.StructNetNo = SelectedCoins2[i].StructNetNo;
                             MySelectCoinStruct1.StructStrikerPosition = StrikerPosList[j];
-                            MySelectCoinStruct1.StructAngleDifference = Mathf.Abs(Angle3 - CoinToNetAngle);
+                            MySelectCoinStruct1.StructAngleDifference = Mathf.Abs(StrikerToCoinAngle - CoinToNetAngle);
 
                             SelectedCoins1.Add(MySelectCoinStruct1);
                         }

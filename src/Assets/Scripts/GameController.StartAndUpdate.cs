@@ -492,7 +492,7 @@ public partial class GameController : MonoBehaviour
 						if (StrikerScript.Instance.OnTouch_Striker == false)
 						{
 							Vector3 dir = Camera.main.WorldToScreenPoint(Striker.transform.position) - Input.mousePosition;
-							float angle = (90f - Mathf.Round(57.29578f * Mathf.Atan2(dir.y, dir.x))) + 180.0f;
+							float angle = (90f - Mathf.Round(Mathf.Rad2Deg * Mathf.Atan2(dir.y, dir.x))) + 180.0f;
 							if (Aimer1.activeSelf == false)
 							{
 								Striker.transform.eulerAngles = new Vector3(Striker.transform.eulerAngles.x, angle, Striker.transform.eulerAngles.z);

@@ -217,10 +217,10 @@ public partial class GameController : MonoBehaviour
     public bool TurnAnimationOFF;
 
     private RaycastHit hit;
-    private RaycastHit hit1;
+    private RaycastHit SideHit;
     private float Strikerz;
-    private float XDifference1;
-    private float YDifference1;
+    private float LastXDifference;
+    private float LastYDifference;
     private Vector3 CoinPos;
     private bool b_QueenFoundInRemovedCoins;
     private float TempCoinGroup_Angle;
@@ -230,7 +230,7 @@ public partial class GameController : MonoBehaviour
     private bool b_CoinRemoved;
     private float StrikerPointX;
     private float StrikerPointY;
-    private float Angle3;
+    private float StrikerToCoinAngle;
     private bool b_PositionChecker;
     private float CoinPointX;
     private float CoinPointY;

@@ -26,7 +26,7 @@ public class IntroScript : MonoBehaviour
         }
     }
 
-    [HeaderAttribute("Enter Name Panel")]
+    [Header("Enter Name Panel")]
 
     public GameObject EnterNamePanel;
 
@@ -52,7 +52,7 @@ public class IntroScript : MonoBehaviour
     //      Game Selection Panel
     //
 
-    [HeaderAttribute("Game Selection Panel")]
+    [Header("Game Selection Panel")]
 
     public GameObject GameSelectionPanel;
 
@@ -110,7 +110,7 @@ public class IntroScript : MonoBehaviour
     //      Play As
     //
 
-    [HeaderAttribute("Game Selection Play As")]
+    [Header("Game Selection Play As")]
 
     public Text txt_PlayAs_PlayerName;
 
@@ -124,7 +124,7 @@ public class IntroScript : MonoBehaviour
     //      Local Mode Info
     //
 
-    [HeaderAttribute("Game Selection Local Mode Info")]
+    [Header("Game Selection Local Mode Info")]
 
     public Text txt_LocalModeInfo_P1Name;
 
@@ -142,7 +142,7 @@ public class IntroScript : MonoBehaviour
     //      Quit Panel
     //
 
-    [HeaderAttribute("Quit Panel")]
+    [Header("Quit Panel")]
 
     public GameObject QuitPanel;
 
@@ -152,7 +152,7 @@ public class IntroScript : MonoBehaviour
     //      Striker Selection
     //
 
-    [HeaderAttribute("Striker Selection Panel")]
+    [Header("Striker Selection Panel")]
 
     public GameObject StrikerSelectionPanel;
 
@@ -166,7 +166,7 @@ public class IntroScript : MonoBehaviour
     //      Board Selection
     //
 
-    [HeaderAttribute("Board Selection Panel")]
+    [Header("Board Selection Panel")]
 
     public GameObject BoardSelectionPanel;
 
@@ -178,7 +178,7 @@ public class IntroScript : MonoBehaviour
     //      Theme Selection
     //
 
-    [HeaderAttribute("Theme Selection Panel")]
+    [Header("Theme Selection Panel")]
 
     public GameObject ThemeSelectionPanel;
 
@@ -194,7 +194,7 @@ public class IntroScript : MonoBehaviour
     //      Setting Panel
     //
 
-    [HeaderAttribute("Setting Panel")]
+    [Header("Setting Panel")]
 
     public GameObject SettingPanel;
 
@@ -234,7 +234,7 @@ public class IntroScript : MonoBehaviour
     //      Rules Panel
     //
 
-    [HeaderAttribute("Rules Panel")]
+    [Header("Rules Panel")]
 
     public GameObject RulesPanel;
 
@@ -246,7 +246,7 @@ public class IntroScript : MonoBehaviour
     //      InHouseAd Panel
     //
 
-    [HeaderAttribute("InHouseAd Panel")]
+    [Header("InHouseAd Panel")]
 
     public GameObject InHouseAdPanel;
 
@@ -257,7 +257,7 @@ public class IntroScript : MonoBehaviour
     //      Update Panel
     //
 
-    [HeaderAttribute("InHouseAd Panel")]
+    [Header("InHouseAd Panel")]
 
     public GameObject UpdatePanel;
 
@@ -269,7 +269,7 @@ public class IntroScript : MonoBehaviour
     //      Player1 Name Panel
     //
 
-    [HeaderAttribute("Player1 Name Panel")]
+    [Header("Player1 Name Panel")]
 
     public GameObject P1NamePanel;
 
@@ -287,7 +287,7 @@ public class IntroScript : MonoBehaviour
     //      Player2 Name Panel
     //
 
-    [HeaderAttribute("Player2 Name Panel")]
+    [Header("Player2 Name Panel")]
 
     public GameObject P2NamePanel;
 
@@ -305,7 +305,7 @@ public class IntroScript : MonoBehaviour
     //      Player1 Name Box
     //
 
-    [HeaderAttribute("Player1 Name Box")]
+    [Header("Player1 Name Box")]
 
     public Text txt_P1NameBox_Name;
 
@@ -319,7 +319,7 @@ public class IntroScript : MonoBehaviour
     //      Player2 Name Box
     //
 
-    [HeaderAttribute("Player2 Name Box")]
+    [Header("Player2 Name Box")]
 
     public Text txt_P2NameBox_Name;
 
@@ -333,7 +333,7 @@ public class IntroScript : MonoBehaviour
     //      Player Selection Panel
     //
 
-    [HeaderAttribute("Player Selection Panel")]
+    [Header("Player Selection Panel")]
 
     public GameObject PlayerSelectionPanel;
 
@@ -351,7 +351,7 @@ public class IntroScript : MonoBehaviour
     //      Player With Object
     //
 
-    [HeaderAttribute("Player With Obj")]
+    [Header("Player With Obj")]
 
     public GameObject PlayWithObj_Tick;
 
@@ -359,7 +359,7 @@ public class IntroScript : MonoBehaviour
     //      Player1 Free Chips
     //
 
-    [HeaderAttribute("Player1 Free Chips")]
+    [Header("Player1 Free Chips")]
 
     public GameObject P1FreeChips;
 
@@ -371,7 +371,7 @@ public class IntroScript : MonoBehaviour
     //      Player2 Free Chips
     //
 
-    [HeaderAttribute("Player2 Free Chips")]
+    [Header("Player2 Free Chips")]
 
     public GameObject P2FreeChips;
 
@@ -383,7 +383,7 @@ public class IntroScript : MonoBehaviour
     //      Player1 Stats Panel
     //
 
-    [HeaderAttribute("Player1 Stats Panel")]
+    [Header("Player1 Stats Panel")]
 
     public GameObject P1StatsPanel;
 
@@ -423,7 +423,7 @@ public class IntroScript : MonoBehaviour
     //      Player2 Stats Panel
     //
 
-    [HeaderAttribute("Player2 Stats Panel")]
+    [Header("Player2 Stats Panel")]
 
     public GameObject P2StatsPanel;
 
@@ -463,7 +463,7 @@ public class IntroScript : MonoBehaviour
     //      Ad Loader Panel
     //
 
-    [HeaderAttribute("Still Loading Ad Panel")]
+    [Header("Still Loading Ad Panel")]
 
     public GameObject AdLoaderPanel;
 
@@ -473,7 +473,7 @@ public class IntroScript : MonoBehaviour
     //      Still Loading Ad Panel
     //
 
-    [HeaderAttribute("Still Loading Ad Panel")]
+    [Header("Still Loading Ad Panel")]
 
     public GameObject StillLoadingAdPanel;
 
@@ -483,7 +483,7 @@ public class IntroScript : MonoBehaviour
     //      miscellaneous
     //
 
-    [HeaderAttribute("miscellaneous")]
+    [Header("miscellaneous")]
 
     public GameObject IntroPatch;
 
@@ -512,7 +512,7 @@ public class IntroScript : MonoBehaviour
     //      Loader
     //
 
-    [HeaderAttribute("Loader")]
+    [Header("Loader")]
 
     public GameObject SpinRetry;
 

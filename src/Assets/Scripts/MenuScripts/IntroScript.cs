@@ -1405,9 +1405,9 @@ public class IntroScript : MonoBehaviour
 
     public void FetchStats()
     {
-        txt_P1StatsPanel_LocalMode.text = "v/s " + PlayerPrefs.GetString("Player2Name").ToString();
+        txt_P1StatsPanel_LocalMode.text = "v/s " + PlayerPrefs.GetString("Player2Name");
 
-        txt_P1StatsPanel_PlayerName.text = PlayerPrefs.GetString("Player1Name").ToString() + "'s Score";
+        txt_P1StatsPanel_PlayerName.text = PlayerPrefs.GetString("Player1Name") + "'s Score";
 
         // VsCom Stats
 
@@ -1433,9 +1433,9 @@ public class IntroScript : MonoBehaviour
 
         txt_Local_P1StatsPanel_Multi_Lose.text = PlayerPrefs.GetInt("LOCAL_P1B&W_LOSE_COUNT").ToString();
 
-        txt_P2StatsPanel_LocalMode.text = "v/s " + PlayerPrefs.GetString("Player1Name").ToString();
+        txt_P2StatsPanel_LocalMode.text = "v/s " + PlayerPrefs.GetString("Player1Name");
 
-        txt_P2StatsPanel_PlayerName.text = PlayerPrefs.GetString("Player2Name").ToString() + "'s Score";
+        txt_P2StatsPanel_PlayerName.text = PlayerPrefs.GetString("Player2Name") + "'s Score";
 
         // VsCom Stats
 

@@ -126,7 +126,7 @@ public partial class ButtonHandler : MonoBehaviour
                 IntroScript.Instance.btn_GameSelectionPanel_Plus.gameObject.transform.DOScale(Vector3.zero, 0.3f).SetEase(Ease.InBack);
                 IntroScript.Instance.btn_GameSelectionPanel_PlayAs.gameObject.transform.DOScale(Vector3.zero, 0.3f).SetEase(Ease.InBack);
 
-                int ran = UnityEngine.Random.Range(0, 2);
+                int toss = UnityEngine.Random.Range(0, 2);
 
                 Invoke("PlayCoinAnim", 0.2f);
 
@@ -137,12 +137,12 @@ public partial class ButtonHandler : MonoBehaviour
                 }
                 else
                 {
-                    if (ran == 0)
+                    if (toss == 0)
                     {
                         IntroScript.Instance.txt_GameSelectionPanel_TossWinner.text = "You win the toss.\nYou will play first.";
                         GameManager.Instance.String_Toss = "Head";
                     }
-                    else if (ran == 1)
+                    else if (toss == 1)
                     {
                         IntroScript.Instance.txt_GameSelectionPanel_TossWinner.text = "Computer wins the toss.\nComputer will play first.";
                         GameManager.Instance.String_Toss = "Tail";

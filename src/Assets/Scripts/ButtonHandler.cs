@@ -176,8 +176,8 @@ public partial class ButtonHandler : MonoBehaviour
     public void SelectCoinInComputer()
     {
         GameManager.Instance.String_Toss = "Head";
-        IntroScript.Instance.txt_GameSelectionPanel_Select.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
-        IntroScript.Instance.btn_GameSelectionPanel_Play.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.txt_GameSelectionPanel_Select.gameObject.transform.DOScale(Vector2.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.btn_GameSelectionPanel_Play.gameObject.transform.DOScale(Vector2.one, 0.3f).SetEase(Ease.OutBack);
         IntroScript.Instance.GameSelectionPanel_Black.gameObject.transform.DOScale(new Vector2(0.7f, 0.7f), 0.3f).SetEase(Ease.OutBack);
         IntroScript.Instance.GameSelectionPanel_White.gameObject.transform.DOScale(new Vector2(0.7f, 0.7f), 0.3f).SetEase(Ease.OutBack);
     }
@@ -223,15 +223,15 @@ public partial class ButtonHandler : MonoBehaviour
 
     public void TossResultInComputer()
     {
-        IntroScript.Instance.btn_GameSelectionPanel_Play.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
-        IntroScript.Instance.txt_GameSelectionPanel_TossWinner.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.btn_GameSelectionPanel_Play.gameObject.transform.DOScale(Vector2.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.txt_GameSelectionPanel_TossWinner.gameObject.transform.DOScale(Vector2.one, 0.3f).SetEase(Ease.OutBack);
     }
     public void OnClickBlackAndWhite()
     {
         Sound_handler.Instance.Play_ClickSound();
 
-        IntroScript.Instance.txt_GameSelectionPanel_BoxAMT.text = (PlayerPrefs.GetInt("TableAMT")).ToString("#,#");
-        IntroScript.Instance.txt_GameSelectionPanel_WinAMT2.text = ((PlayerPrefs.GetInt("TableAMT") * 2)).ToString("#,#");
+        IntroScript.Instance.txt_GameSelectionPanel_BoxAMT.text = PlayerPrefs.GetInt("TableAMT").ToString("#,#");
+        IntroScript.Instance.txt_GameSelectionPanel_WinAMT2.text = (PlayerPrefs.GetInt("TableAMT") * 2).ToString("#,#");
 
 
         if (GameManager.Instance.b_Debug)
@@ -302,16 +302,16 @@ public partial class ButtonHandler : MonoBehaviour
         }
         else if (GameManager.Instance.b_VsComputer)
         {
-            IntroScript.Instance.txt_GameSelectionPanel_TossWinner.gameObject.transform.DOScale((new Vector2(0, 0)), 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.txt_GameSelectionPanel_TossWinner.gameObject.transform.DOScale(new Vector2(0, 0), 0.3f).SetEase(Ease.OutBack);
 
             IntroScript.Instance.back.SetActive(false);
             IntroScript.Instance.backgameselection.SetActive(true);
             GameManager.Instance.b_BlackandWhite = false;
             GameManager.Instance.b_Freestyle = false;
-            IntroScript.Instance.txt_GameSelectionPanel_Select.gameObject.transform.DOScale((new Vector2(0, 0)), 0.3f).SetEase(Ease.OutBack);
-            IntroScript.Instance.btn_GameSelectionPanel_Play.gameObject.transform.DOScale((new Vector2(0, 0)), 0.3f).SetEase(Ease.OutBack);
-            IntroScript.Instance.GameSelectionPanel_Black.gameObject.transform.DOScale((new Vector2(0, 0)), 0.3f).SetEase(Ease.OutBack);
-            IntroScript.Instance.GameSelectionPanel_White.gameObject.transform.DOScale((new Vector2(0, 0)), 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.txt_GameSelectionPanel_Select.gameObject.transform.DOScale(new Vector2(0, 0), 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.btn_GameSelectionPanel_Play.gameObject.transform.DOScale(new Vector2(0, 0), 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.GameSelectionPanel_Black.gameObject.transform.DOScale(new Vector2(0, 0), 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.GameSelectionPanel_White.gameObject.transform.DOScale(new Vector2(0, 0), 0.3f).SetEase(Ease.OutBack);
 
             IntroScript.Instance.TossCoin.SetActive(false);
             OnClickVsComputer();
@@ -354,8 +354,8 @@ public partial class ButtonHandler : MonoBehaviour
     {
         IntroScript.Instance.btn_EnterNamePanel_Play.gameObject.SetActive(true);
         IntroScript.Instance.txt_EnterNamePanel_TossWinner.gameObject.SetActive(true);
-        IntroScript.Instance.btn_EnterNamePanel_Play.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
-        IntroScript.Instance.txt_EnterNamePanel_TossWinner.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.btn_EnterNamePanel_Play.gameObject.transform.DOScale(Vector2.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.txt_EnterNamePanel_TossWinner.gameObject.transform.DOScale(Vector2.one, 0.3f).SetEase(Ease.OutBack);
 
     }
 

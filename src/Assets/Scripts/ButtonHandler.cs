@@ -191,7 +191,7 @@ public partial class ButtonHandler : MonoBehaviour
             GameManager.Instance.String_Toss = "Head";
             if (GameManager.Instance.b_Debug)
             {
-                Debug.Log("OnClickWhiteSelectButton" + "   " + "String_Toss" + "  " + ":" + "  " + GameManager.Instance.String_Toss);
+                Debug.Log("OnClickWhiteSelectButton   String_Toss  :  " + GameManager.Instance.String_Toss);
             }
         }
     }
@@ -204,7 +204,7 @@ public partial class ButtonHandler : MonoBehaviour
             GameManager.Instance.String_Toss = "Tail";
             if (GameManager.Instance.b_Debug)
             {
-                Debug.Log("OnClickBlackSelectButton" + "   " + "String_Toss" + "  " + ":" + "  " + GameManager.Instance.String_Toss);
+                Debug.Log("OnClickBlackSelectButton   String_Toss  :  " + GameManager.Instance.String_Toss);
             }
         }
     }
@@ -330,22 +330,22 @@ public partial class ButtonHandler : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("LocalTurn") == 0)
             {
-                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player1Name") + " wins the toss" + "." + "\n" + PlayerPrefs.GetString("Player1Name") + " will play first with white coins.";
+                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player1Name") + " wins the toss.\n" + PlayerPrefs.GetString("Player1Name") + " will play first with white coins.";
             }
             else if (PlayerPrefs.GetInt("LocalTurn") == 1)
             {
-                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player2Name") + " wins the toss" + "." + "\n" + PlayerPrefs.GetString("Player2Name") + " will play first with white coins.";
+                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player2Name") + " wins the toss.\n" + PlayerPrefs.GetString("Player2Name") + " will play first with white coins.";
             }
         }
         else if (GameManager.Instance.b_Freestyle)
         {
             if (PlayerPrefs.GetInt("LocalTurn") == 0)
             {
-                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player1Name") + " wins the toss" + "." + "\n" + PlayerPrefs.GetString("Player1Name") + " will play first" + ".";
+                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player1Name") + " wins the toss.\n" + PlayerPrefs.GetString("Player1Name") + " will play first.";
             }
             else if (PlayerPrefs.GetInt("LocalTurn") == 1)
             {
-                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player2Name") + " wins the toss" + "." + "\n" + PlayerPrefs.GetString("Player2Name") + " will play first" + ".";
+                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player2Name") + " wins the toss.\n" + PlayerPrefs.GetString("Player2Name") + " will play first.";
             }
         }
     }

@@ -2,7 +2,7 @@ using DG.Tweening;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
-// The rest of ButtonHandler (see also EVDEVEL-StrikerSoccerLeague_Unity/.../ButtonHandler.cs):
+// The rest of ButtonHandler (see also ButtonHandler.cs):
 // the mode buttons of the intro, the settings button and its panel's buttons, and the update panel.
 public partial class ButtonHandler : MonoBehaviour
 {

@@ -126,7 +126,7 @@ public partial class ButtonHandler : MonoBehaviour
                 IntroScript.Instance.btn_GameSelectionPanel_Plus.gameObject.transform.DOScale(Vector3.zero, 0.3f).SetEase(Ease.InBack);
                 IntroScript.Instance.btn_GameSelectionPanel_PlayAs.gameObject.transform.DOScale(Vector3.zero, 0.3f).SetEase(Ease.InBack);
 
-                int ran = UnityEngine.Random.Range(0, 2);
+                int toss = UnityEngine.Random.Range(0, 2);
 
                 Invoke("PlayCoinAnim", 0.2f);
 
@@ -137,12 +137,12 @@ public partial class ButtonHandler : MonoBehaviour
                 }
                 else
                 {
-                    if (ran == 0)
+                    if (toss == 0)
                     {
                         IntroScript.Instance.txt_GameSelectionPanel_TossWinner.text = "You win the toss.\nYou will play first.";
                         GameManager.Instance.String_Toss = "Head";
                     }
-                    else if (ran == 1)
+                    else if (toss == 1)
                     {
                         IntroScript.Instance.txt_GameSelectionPanel_TossWinner.text = "Computer wins the toss.\nComputer will play first.";
                         GameManager.Instance.String_Toss = "Tail";
@@ -176,8 +176,8 @@ public partial class ButtonHandler : MonoBehaviour
     public void SelectCoinInComputer()
     {
         GameManager.Instance.String_Toss = "Head";
-        IntroScript.Instance.txt_GameSelectionPanel_Select.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
-        IntroScript.Instance.btn_GameSelectionPanel_Play.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.txt_GameSelectionPanel_Select.gameObject.transform.DOScale(Vector2.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.btn_GameSelectionPanel_Play.gameObject.transform.DOScale(Vector2.one, 0.3f).SetEase(Ease.OutBack);
         IntroScript.Instance.GameSelectionPanel_Black.gameObject.transform.DOScale(new Vector2(0.7f, 0.7f), 0.3f).SetEase(Ease.OutBack);
         IntroScript.Instance.GameSelectionPanel_White.gameObject.transform.DOScale(new Vector2(0.7f, 0.7f), 0.3f).SetEase(Ease.OutBack);
     }
@@ -191,7 +191,7 @@ public partial class ButtonHandler : MonoBehaviour
             GameManager.Instance.String_Toss = "Head";
             if (GameManager.Instance.b_Debug)
             {
-                Debug.Log("OnClickWhiteSelectButton" + "   " + "String_Toss" + "  " + ":" + "  " + GameManager.Instance.String_Toss);
+                Debug.Log("OnClickWhiteSelectButton   String_Toss  :  " + GameManager.Instance.String_Toss);
             }
         }
     }
@@ -204,7 +204,7 @@ public partial class ButtonHandler : MonoBehaviour
             GameManager.Instance.String_Toss = "Tail";
             if (GameManager.Instance.b_Debug)
             {
-                Debug.Log("OnClickBlackSelectButton" + "   " + "String_Toss" + "  " + ":" + "  " + GameManager.Instance.String_Toss);
+                Debug.Log("OnClickBlackSelectButton   String_Toss  :  " + GameManager.Instance.String_Toss);
             }
         }
     }
@@ -223,15 +223,15 @@ public partial class ButtonHandler : MonoBehaviour
 
     public void TossResultInComputer()
     {
-        IntroScript.Instance.btn_GameSelectionPanel_Play.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
-        IntroScript.Instance.txt_GameSelectionPanel_TossWinner.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.btn_GameSelectionPanel_Play.gameObject.transform.DOScale(Vector2.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.txt_GameSelectionPanel_TossWinner.gameObject.transform.DOScale(Vector2.one, 0.3f).SetEase(Ease.OutBack);
     }
     public void OnClickBlackAndWhite()
     {
         Sound_handler.Instance.Play_ClickSound();
 
-        IntroScript.Instance.txt_GameSelectionPanel_BoxAMT.text = (PlayerPrefs.GetInt("TableAMT")).ToString("#,#");
-        IntroScript.Instance.txt_GameSelectionPanel_WinAMT2.text = ((PlayerPrefs.GetInt("TableAMT") * 2)).ToString("#,#");
+        IntroScript.Instance.txt_GameSelectionPanel_BoxAMT.text = PlayerPrefs.GetInt("TableAMT").ToString("#,#");
+        IntroScript.Instance.txt_GameSelectionPanel_WinAMT2.text = (PlayerPrefs.GetInt("TableAMT") * 2).ToString("#,#");
 
 
         if (GameManager.Instance.b_Debug)
@@ -302,16 +302,16 @@ public partial class ButtonHandler : MonoBehaviour
         }
         else if (GameManager.Instance.b_VsComputer)
         {
-            IntroScript.Instance.txt_GameSelectionPanel_TossWinner.gameObject.transform.DOScale((new Vector2(0, 0)), 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.txt_GameSelectionPanel_TossWinner.gameObject.transform.DOScale(new Vector2(0, 0), 0.3f).SetEase(Ease.OutBack);
 
             IntroScript.Instance.back.SetActive(false);
             IntroScript.Instance.backgameselection.SetActive(true);
             GameManager.Instance.b_BlackandWhite = false;
             GameManager.Instance.b_Freestyle = false;
-            IntroScript.Instance.txt_GameSelectionPanel_Select.gameObject.transform.DOScale((new Vector2(0, 0)), 0.3f).SetEase(Ease.OutBack);
-            IntroScript.Instance.btn_GameSelectionPanel_Play.gameObject.transform.DOScale((new Vector2(0, 0)), 0.3f).SetEase(Ease.OutBack);
-            IntroScript.Instance.GameSelectionPanel_Black.gameObject.transform.DOScale((new Vector2(0, 0)), 0.3f).SetEase(Ease.OutBack);
-            IntroScript.Instance.GameSelectionPanel_White.gameObject.transform.DOScale((new Vector2(0, 0)), 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.txt_GameSelectionPanel_Select.gameObject.transform.DOScale(new Vector2(0, 0), 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.btn_GameSelectionPanel_Play.gameObject.transform.DOScale(new Vector2(0, 0), 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.GameSelectionPanel_Black.gameObject.transform.DOScale(new Vector2(0, 0), 0.3f).SetEase(Ease.OutBack);
+            IntroScript.Instance.GameSelectionPanel_White.gameObject.transform.DOScale(new Vector2(0, 0), 0.3f).SetEase(Ease.OutBack);
 
             IntroScript.Instance.TossCoin.SetActive(false);
             OnClickVsComputer();
@@ -330,22 +330,22 @@ public partial class ButtonHandler : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("LocalTurn") == 0)
             {
-                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player1Name") + " wins the toss" + "." + "\n" + PlayerPrefs.GetString("Player1Name") + " will play first with white coins.";
+                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player1Name") + " wins the toss.\n" + PlayerPrefs.GetString("Player1Name") + " will play first with white coins.";
             }
             else if (PlayerPrefs.GetInt("LocalTurn") == 1)
             {
-                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player2Name") + " wins the toss" + "." + "\n" + PlayerPrefs.GetString("Player2Name") + " will play first with white coins.";
+                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player2Name") + " wins the toss.\n" + PlayerPrefs.GetString("Player2Name") + " will play first with white coins.";
             }
         }
         else if (GameManager.Instance.b_Freestyle)
         {
             if (PlayerPrefs.GetInt("LocalTurn") == 0)
             {
-                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player1Name") + " wins the toss" + "." + "\n" + PlayerPrefs.GetString("Player1Name") + " will play first" + ".";
+                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player1Name") + " wins the toss.\n" + PlayerPrefs.GetString("Player1Name") + " will play first.";
             }
             else if (PlayerPrefs.GetInt("LocalTurn") == 1)
             {
-                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player2Name") + " wins the toss" + "." + "\n" + PlayerPrefs.GetString("Player2Name") + " will play first" + ".";
+                IntroScript.Instance.txt_EnterNamePanel_TossWinner.text = PlayerPrefs.GetString("Player2Name") + " wins the toss.\n" + PlayerPrefs.GetString("Player2Name") + " will play first.";
             }
         }
     }
@@ -354,8 +354,8 @@ public partial class ButtonHandler : MonoBehaviour
     {
         IntroScript.Instance.btn_EnterNamePanel_Play.gameObject.SetActive(true);
         IntroScript.Instance.txt_EnterNamePanel_TossWinner.gameObject.SetActive(true);
-        IntroScript.Instance.btn_EnterNamePanel_Play.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
-        IntroScript.Instance.txt_EnterNamePanel_TossWinner.gameObject.transform.DOScale((Vector2.one), 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.btn_EnterNamePanel_Play.gameObject.transform.DOScale(Vector2.one, 0.3f).SetEase(Ease.OutBack);
+        IntroScript.Instance.txt_EnterNamePanel_TossWinner.gameObject.transform.DOScale(Vector2.one, 0.3f).SetEase(Ease.OutBack);
 
     }
 

@@ -526,16 +526,16 @@ public class WheelScript : MonoBehaviour
 
     public void checkP1WheelTime()
     {
-        DateTime Zalrerio_WatchTime = new DateTime();
+        DateTime P1_FreeSpinTime = new DateTime();
         try
         {
-            Zalrerio_WatchTime = DateTime.Parse(PlayerPrefs.GetString("P1prev_time"));
-            Zalrerio_WatchTime = Zalrerio_WatchTime.AddHours(1);
+            P1_FreeSpinTime = DateTime.Parse(PlayerPrefs.GetString("P1prev_time"));
+            P1_FreeSpinTime = P1_FreeSpinTime.AddHours(1);
 
             CancelInvoke("ShowRemaingTime");
             InvokeRepeating("ShowRemaingTime", 0f, 1f);
 
-            if (DateTime.Now > Zalrerio_WatchTime)
+            if (DateTime.Now > P1_FreeSpinTime)
             {
                 IntroScript.Instance.btn_P1FreeChips_FreeChips.gameObject.SetActive(true);
                 IntroScript.Instance.btn_P1FreeChips_Video.gameObject.SetActive(false);
@@ -554,16 +554,16 @@ public class WheelScript : MonoBehaviour
     }
     public void checkP2WheelTime()
     {
-        DateTime DoubleZalrerio_WatchTime = new DateTime();
+        DateTime P2_FreeSpinTime = new DateTime();
         try
         {
-            DoubleZalrerio_WatchTime = DateTime.Parse(PlayerPrefs.GetString("P2prev_time"));
-            DoubleZalrerio_WatchTime = DoubleZalrerio_WatchTime.AddHours(1);
+            P2_FreeSpinTime = DateTime.Parse(PlayerPrefs.GetString("P2prev_time"));
+            P2_FreeSpinTime = P2_FreeSpinTime.AddHours(1);
 
             CancelInvoke("ShowRemaingTime");
             InvokeRepeating("ShowRemaingTime", 0f, 1f);
 
-            if (DateTime.Now > DoubleZalrerio_WatchTime)
+            if (DateTime.Now > P2_FreeSpinTime)
             {
                 IntroScript.Instance.btn_P2FreeChips_FreeChips.gameObject.SetActive(true);
                 IntroScript.Instance.btn_P2FreeChips_Video.gameObject.SetActive(false);

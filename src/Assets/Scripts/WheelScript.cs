@@ -174,7 +174,7 @@ public class WheelScript : MonoBehaviour
         }
         for (int i = 0; i < 50; i++)
         {
-            SingleCoinObj = Instantiate(SingleCoin, new Vector2(0, 0), Quaternion.identity) as GameObject;
+            SingleCoinObj = Instantiate(SingleCoin, new Vector2(0, 0), Quaternion.identity);
             SingleCoinObj.transform.SetParent(transform.parent);
             SingleCoinObj.GetComponent<RectTransform>().anchoredPosition = new Vector2(UnityEngine.Random.Range(-100, 100), UnityEngine.Random.Range(-30, 30));
             SingleCoinObj.GetComponent<AnimationCurves>().endValue = point;
@@ -402,7 +402,7 @@ public class WheelScript : MonoBehaviour
     {
         if (is_WheelPanelOpen || b_Rotation)
         {
-            GetPanel.transform.GetChild(0).transform.GetChild(2).transform.GetComponent<Text>().text = (Chips + " coins!").ToString();
+            GetPanel.transform.GetChild(0).transform.GetChild(2).transform.GetComponent<Text>().text = Chips + " coins!";
             GetPanel.transform.DOScale(Vector3.one, .3f);
             GetPanel.transform.GetChild(1).gameObject.SetActive(true);
             GetPanel.transform.GetChild(2).gameObject.SetActive(true);

@@ -71,7 +71,7 @@ public class HelpController : MonoBehaviour
         GO_BoardArrowColider.gameObject.SetActive(false);
         GO_BoardArrowTrigerPont.gameObject.SetActive(false);
         GO_SliderPoint.gameObject.SetActive(false);
-        Invoke("TempInvoke", 0.5f);
+        Invoke("Finger1Invoke", 0.5f);
         upperplane.SetActive(false);
     }
     private void Start()
@@ -214,7 +214,7 @@ public class HelpController : MonoBehaviour
     }
 
 
-    private void TempInvoke()
+    private void Finger1Invoke()
     {
         txt_Msg.text = "Drag red point to green point to set direction of coins for perfect break";
         PositiveRoatation = 5;

@@ -342,7 +342,7 @@ public class HelpController : MonoBehaviour
     }
     private void StrikerAimingInteract()
     {
-        if (Input.GetKeyDown((KeyCode.Mouse0)))
+        if (Input.GetKeyDown(KeyCode.Mouse0))
         {
             PointDirection1.gameObject.SetActive(false);
             PointDirection1.Stop("Slider Move1");
@@ -350,7 +350,7 @@ public class HelpController : MonoBehaviour
             TempCoinGroup_Angle = Mathf.Round(-Mathf.Rad2Deg * Mathf.Atan2(dir.y, dir.x));
         }
 
-        if (Input.GetKey((KeyCode.Mouse0)) && hitcoin)     // Prevents The Striker From Moving When A Coin Hits The Striker
+        if (Input.GetKey(KeyCode.Mouse0) && hitcoin)     // Prevents The Striker From Moving When A Coin Hits The Striker
         {
             Vector3 dir = Camera.main.WorldToScreenPoint(Striker.transform.position) - Input.mousePosition;
             CoinGroup_Angle = Mathf.Round(-Mathf.Rad2Deg * Mathf.Atan2(dir.y, dir.x)) - TempCoinGroup_Angle;
@@ -407,9 +407,7 @@ public class HelpController : MonoBehaviour
                     AddToFinger2 = 15;
                     txt_Msg.text = string.Empty;
 
-                    Quaternion targetRot;
-                    targetRot = this.transform.rotation;
-                    striker.gameObject.transform.rotation = targetRot * Quaternion.Euler(0, 40.0f, 0);
+                    striker.gameObject.transform.rotation = this.transform.rotation * Quaternion.Euler(0, 40.0f, 0);
 
                     striker.constraints = RigidbodyConstraints.FreezeRotation;
                     MainSlider.gameObject.SetActive(true); // show the power slider

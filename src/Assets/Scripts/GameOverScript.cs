@@ -336,7 +336,7 @@ public class GameOverScript : MonoBehaviour
             {
                 if (PlayerPrefs.GetString("GameOverName").Contains(PlayerPrefs.GetString("ComputerPlayerName") + " Wins"))
                 {
-                    if (GameoverPanel.transform.localScale != new Vector3(0f, 0f, 0f))
+                    if (GameoverPanel.transform.localScale != Vector3.zero)
                     {
                         particleplay.gameObject.SetActive(true);
                         Sound_handler.Instance.Play_GameWinner();
@@ -414,7 +414,7 @@ public class GameOverScript : MonoBehaviour
                 }
                 else
                 {
-                    if (GameoverPanel.transform.localScale != new Vector3(0f, 0f, 0f))
+                    if (GameoverPanel.transform.localScale != Vector3.zero)
                     {
                         particleplay.gameObject.SetActive(true);
                         Sound_handler.Instance.Play_GameWinner();
@@ -435,7 +435,7 @@ public class GameOverScript : MonoBehaviour
                 txt_GameOver.text = PlayerPrefs.GetString("GameOverName");
                 if (PlayerPrefs.GetString("GameOverName").Contains(PlayerPrefs.GetString("ComputerPlayerName") + " Wins"))
                 {
-                    if (GameoverPanel.transform.localScale != new Vector3(0f, 0f, 0f))
+                    if (GameoverPanel.transform.localScale != Vector3.zero)
                     {
                         particleplay.gameObject.SetActive(true);
                         Sound_handler.Instance.Play_GameWinner();
@@ -449,7 +449,7 @@ public class GameOverScript : MonoBehaviour
             }
             else if (GameManager.Instance.b_LocalMode)
             {
-                if (GameoverPanel.transform.localScale != new Vector3(0f, 0f, 0f))
+                if (GameoverPanel.transform.localScale != Vector3.zero)
                 {
                     particleplay.gameObject.SetActive(true);
                     Sound_handler.Instance.Play_GameWinner();

@@ -48,7 +48,7 @@ namespace CarromExample
             help.startgame_panel = Build.UI("StartGamePanel");
             help.MainSlider = Build.UI("MainSlider").AddComponent<Slider>();
             help.MainSlider.maxValue = 1800;
-            // The step counters start idle: TempInvoke sets PositiveRoatation 5 after 0.5 s; AddToFinger2 0-2 would start the camera step.
+            // The step counters start idle: Finger1Invoke sets PositiveRoatation 5 after 0.5 s; AddToFinger2 0-2 would start the camera step.
             help.PositiveRoatation = 0;
             help.AddToFinger2 = 10;
         }

@@ -11,7 +11,7 @@ public class StrikerScript : MonoBehaviour {
 	public bool b_CheckPosition;
 	public bool b_PerfectPos;
 	public Material[] StrikerMaterials;
-	private Vector3 newVector;
+	private Vector3 touchWorldPos;
 	private float tempZ;
 	private bool CheckPosFirstTime;
 	private int SafePosTries;
@@ -95,22 +95,22 @@ public class StrikerScript : MonoBehaviour {
 					Set_StrikerPos = true;
 					var touchX = Input.mousePosition.x;
 					var touchY = Input.mousePosition.y;
-					newVector = Camera.main.ScreenToWorldPoint (new Vector3 (touchX, touchY, 11f));
-					if (newVector.x >= -3.33f && newVector.x <= 3.3f) {
+					touchWorldPos = Camera.main.ScreenToWorldPoint (new Vector3 (touchX, touchY, 11f));
+					if (touchWorldPos.x >= -3.33f && touchWorldPos.x <= 3.3f) {
 						if (tempZ == -3.8f) {
-							transform.position = new Vector3 (newVector.x, GameController.Instance.StrikerPos, -3.841f);
+							transform.position = new Vector3 (touchWorldPos.x, GameController.Instance.StrikerPos, -3.841f);
 							transform.eulerAngles = Vector3.zero;
 						}
 						if (tempZ == 3.8f) {
 							if (PlayerPrefs.GetInt("Orientation") == 1) {
-                                transform.position = new Vector3(newVector.x, GameController.Instance.StrikerPos, 3.841f);
+                                transform.position = new Vector3(touchWorldPos.x, GameController.Instance.StrikerPos, 3.841f);
                             } else if (PlayerPrefs.GetInt("Orientation") == 0) {
-                                transform.localPosition = new Vector3(-newVector.x, GameController.Instance.StrikerLocalPos, 3.841f);
+                                transform.localPosition = new Vector3(-touchWorldPos.x, GameController.Instance.StrikerLocalPos, 3.841f);
                             }
 							transform.eulerAngles = new Vector3 (0f, 180f, 0f);
 						}
 					}
-					if (newVector.x < -3.33f) {
+					if (touchWorldPos.x < -3.33f) {
 						if (tempZ == -3.8f) {
 							transform.position = new Vector3 (-3.33f, GameController.Instance.StrikerPos, -3.841f);
 							transform.eulerAngles = Vector3.zero;
@@ -124,7 +124,7 @@ public class StrikerScript : MonoBehaviour {
 							transform.eulerAngles = new Vector3 (0f, 180f, 0f);
 						}
 					}
-					if (newVector.x > 3.3f) {
+					if (touchWorldPos.x > 3.3f) {
 						if (tempZ == -3.8f) {
 							transform.position = new Vector3 (3.33f, GameController.Instance.StrikerPos, -3.841f);
 							transform.eulerAngles = Vector3.zero;

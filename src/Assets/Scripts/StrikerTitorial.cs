@@ -4,7 +4,7 @@ public class StrikerTitorial : MonoBehaviour {
 	public bool Set_StrikerPos;
 	public bool OnTouch_Striker;
 	public bool b_CanSendPos;
-	private Vector3 newVector;
+	private Vector3 touchWorldPos;
 	private float tempZ;
 	private static StrikerTitorial _instance = null;
 
@@ -36,13 +36,13 @@ public class StrikerTitorial : MonoBehaviour {
 		b_CanSendPos = true;
         tempZ = Mathf.Round(transform.localPosition.z * 10) / 10;
         Set_StrikerPos = true;
-		var touchPos = Input.mousePosition.x;
-		var height = Input.mousePosition.y;
-		newVector = Camera.main.ScreenToWorldPoint (new Vector3 (touchPos, height, 11f));
+		var touchX = Input.mousePosition.x;
+		var touchY = Input.mousePosition.y;
+		touchWorldPos = Camera.main.ScreenToWorldPoint (new Vector3 (touchX, touchY, 11f));
         if(OnTouch_Striker) {
             if(this.transform.position.x >= -3.3) {
                 if (this.transform.position.x <= 3.3 && tempZ == -3.8f) {
-                    transform.position = new Vector3(newVector.x, this.transform.position.y, this.transform.position.z);
+                    transform.position = new Vector3(touchWorldPos.x, this.transform.position.y, this.transform.position.z);
                 }
             }
             HelpController.Instance.PointDirection1.Stop("Striker Move1");
